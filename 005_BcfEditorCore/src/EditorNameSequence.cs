@@ -1,0 +1,30 @@
+namespace BcfEditor.Core
+{
+    using BcfEditor.Core.Models;
+    using MelbeBex.BusinessModel;
+
+    /// <summary>
+    /// Builds a default name from the table display name followed by the last value of the integer
+    /// sequence in the named column.
+    /// </summary>
+    public sealed class EditorNameSequence : IBcfSequence<string>
+    {
+        private readonly string sequenceColumn;
+
+        public EditorNameSequence(string sequenceColumn)
+        {
+            this.sequenceColumn = sequenceColumn;
+        }
+
+        public string Next(BcfColumn<string> column)
+        {
+            var seqColumn = (BcfColumn<int>)column.Table.Columns[sequenceColumn];
+            // Relies on the column's sequence being an EditorIntSequence and the table options
+            // being ProjectTableOptions; other types throw InvalidCastException.
+            return $"{((ProjectTableOptions)column.Table.GetOptions()).DisplayName}{((EditorIntSequence)seqColumn.Sequence).Last}";
+        }
+
+        public void Accept(BcfColumn<string> column, string value) { }
+        public void Reset() { }
+    }
+}

@@ -1,0 +1,136 @@
+using BcfEditor.Core.Pocos;
+using BcfEditor.Core.Types;
+using MelbeBex.BusinessModel;
+using System;
+using System.Linq;
+using MelbeBex;
+// ReSharper disable InconsistentNaming
+// ReSharper disable RedundantNameQualifier
+
+namespace BcfEditor.Core.Models
+{
+    /// <summary>
+    ///     Provides a strongly-typed data table for the RuleOption table in the Project database.
+    /// </summary>
+    public partial class RuleOptionTable : EditorTableBase<RuleOptionRow,  ProjectTableOptions>
+    {
+        #region Properties, Indexers
+
+        /// <summary>
+        ///     Gets the parent <see cref="ProjectDataSet" /> for this
+        ///     <see cref="RuleOptionTable" />.
+        /// </summary>
+        public ProjectDataSet DataSet => (ProjectDataSet)base.DataSet;
+
+        /// <summary>
+        ///     The <see cref="RuleOptionRow" /> <see cref="BcfColumn&lt;T,&gt;" /> object.
+        /// </summary>
+        public BcfColumn<System.Guid,ProjectColumnOptions> ColumnRuleId { get; private set; }
+
+        /// <summary>
+        ///     The <see cref="RuleOptionRow" /> <see cref="BcfColumn&lt;T,&gt;" /> object.
+        /// </summary>
+        public BcfColumn<System.Guid,ProjectColumnOptions> ColumnRuleOptionsPropertyId { get; private set; }
+
+        /// <summary>
+        ///     The <see cref="RuleOptionRow" /> <see cref="BcfColumn&lt;T,&gt;" /> object.
+        /// </summary>
+        public BcfColumn<string,ProjectColumnOptions> ColumnValueCode { get; private set; }
+
+        /// <summary>
+        ///     The <see cref="RuleOptionRow" /> <see cref="BcfColumn&lt;T,&gt;" /> object.
+        /// </summary>
+        public BcfColumn<BcfDefaultValueExpression,ProjectColumnOptions> ColumnValueExpression { get; private set; }
+
+        /// <summary>
+        ///     The <see cref="RuleOptionRow" /> <see cref="BcfColumn&lt;T,&gt;" /> object.
+        /// </summary>
+        public BcfColumn<string,ProjectColumnOptions> ColumnValueTypeCode { get; private set; }
+
+
+        #endregion
+
+        #region Constructor
+
+        /// <summary>
+        ///     Constructs a new <see cref="RuleOptionTable" /> object.
+        /// </summary>
+        protected internal RuleOptionTable(BcfTableBuilder builder) : base(builder) { }
+
+        /// <summary>
+        ///     Searches for a data row by primary key column values and returns a reference object that is bound to the row.
+        /// </summary>
+        public RuleOptionRow FindByPrimaryKey(System.Guid ruleId,System.Guid ruleOptionsPropertyId)
+        {
+            // The key is composite, made of rule id and option property id, so each rule holds at
+            // most one value per option property.
+            return (RuleOptionRow)PrimaryKey.Find(ruleId,ruleOptionsPropertyId);
+        }
+
+        /// <summary>
+        ///     Loads a reference object with the same primary key column values as the given POCO, creating a new data row if one could
+        ///     not be found.
+        /// </summary>
+        public RuleOptionRow Load(IRuleOptionPoco source)
+        {
+            // A null source is rejected before any lookup, so no row is searched for or created.
+            if (source == null ) throw new System.ArgumentNullException(nameof(source));
+            // Both key parts come from the POCO. A row matching only one of them counts as not
+            // found.
+            var row = FindByPrimaryKey(source.RuleId,source.RuleOptionsPropertyId);
+            if ( row == null )
+            {
+                // A missing pair means a new row filled from the source.
+                return AddNewRow(source);
+            }
+            // An existing row is overwritten in place from the source.
+            row.UpdateRow(source);
+            return row;
+        }
+
+        /// <summary>
+        ///     Instantiates a new row object, adds it to the table, updates the member properties to match the provided POCO values,
+        ///     and returns the new row.
+        /// </summary>
+        public RuleOptionRow AddNewRow(IRuleOptionPoco source)
+        {
+            if (source == null ) throw new System.ArgumentNullException(nameof(source));
+            // The new row is created detached, so defaults can be set before it joins the table.
+            var dataRow = ((BcfTable<RuleOptionRow>)this).CreateNewRow(false);
+            // Only ValueExpression and ValueTypeCode get defaults. The source's values then
+            // overwrite them in UpdateRow.
+            dataRow.Cells[ColumnValueExpression].SetNextFromSequenceOrDefaultValue();
+            dataRow.Cells[ColumnValueTypeCode].SetNextFromSequenceOrDefaultValue();
+            // UpdateRow has to run before AddToTable so both key columns are set when the table
+            // indexes the row.
+            dataRow.UpdateRow(source);
+            dataRow.AddToTable();
+            return dataRow;
+        }
+
+
+        /// <summary>
+        ///     Creates a new <see cref="RuleOptionRow" /> object from the given builder.
+        /// </summary>
+        protected override RuleOptionRow CreateRow(BcfRowBuilder builder)
+        {
+            return new RuleOptionRow(builder);
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Column lookups are by schema name, with casts that must match the declared types. Call
+        /// this before any column property is used.
+        /// </summary>
+        internal void InitializeSchemaProperties()
+        {
+            ColumnRuleId = (BcfColumn<System.Guid,ProjectColumnOptions>) Columns["RuleId"];
+            ColumnRuleOptionsPropertyId = (BcfColumn<System.Guid,ProjectColumnOptions>) Columns["RuleOptionsPropertyId"];
+            ColumnValueCode = (BcfColumn<string,ProjectColumnOptions>) Columns["ValueCode"];
+            ColumnValueExpression = (BcfColumn<BcfDefaultValueExpression,ProjectColumnOptions>) Columns["ValueExpression"];
+            ColumnValueTypeCode = (BcfColumn<string,ProjectColumnOptions>) Columns["ValueTypeCode"];
+        }
+        
+    }
+}

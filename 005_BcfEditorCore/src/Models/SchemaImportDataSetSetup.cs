@@ -1,0 +1,386 @@
+using System;
+using System.Collections.Immutable;
+using MelbeBex.BusinessModel;
+using MelbeBex.BusinessModel.Design;
+using JetBrains.Annotations;
+
+namespace BcfEditor.Core.Models {
+    /// <summary>
+    /// Setup for the schema-import data set. A Root row holds the file and the target project,
+    /// Entity rows hang under a root, and Prop rows hang under an entity. Computed columns decide
+    /// what is loaded, which names are used, and which props become relations.
+    /// </summary>
+    public class SchemaImportDataSetSetup : BcfDataSetSetup {
+        public SchemaImportDataSetSetup() {
+            // Tables and relations are fixed at construction, so each instance carries the full
+            // schema.
+            InitSetup(this);
+        }
+
+        private static void InitSetup ( [NotNull] SchemaImportDataSetSetup dss ) {
+            dss.Name = "SchemaImport";
+            // The table and column names come from nameof on the row members. A row member rename
+            // therefore changes the schema name too.
+            dss.Tables = new[] {
+                new BcfTableSetup<object> {
+                    Name = nameof ( SchemaImportDataSet.Root ),
+                    PrimaryKeyColumns = new[] { nameof ( RootRow.RootId ) },
+                    Columns = new BcfColumnSetup[] {
+                        new BcfNotNullableValueTypeColumnSetup<Guid, object> {
+                            // The key defaults to Guid.Empty. Callers must assign a distinct id
+                            // before adding a second row, otherwise the primary key collides.
+                            Name = nameof ( RootRow.RootId ),
+                            DefaultValue = Guid.Empty,
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( RootRow.FileName ),
+                            AllowNull = true
+                        },
+                        new BcfReferenceTypeColumnSetup<string [], object> {
+                            Name = nameof ( RootRow.AllEntityNames ),
+                            AllowNull = true,
+                            Function = new BcfFunctionSetup<string[]> {
+                                Func = RootTableAllEntityNamesFunction,
+                                Parameters = new BcfParameterSetup[] {
+                                    new BcfLinkedParameterSetup<ProjectDataSet> {
+                                        // The function reads its arguments by position, not by
+                                        // this name. The name only labels the parameter.
+                                        Name = "projectDataSet",
+                                        AccessPath = nameof ( RootRow.Project ),
+                                    },
+                                    new BcfLinkedParameterSetup<string> {
+                                        Name = "entityNames",
+                                        AccessPath = "+" +
+                                                     nameof ( RootRow.EntitiesInRoot ) + "*." +
+                                                     nameof ( EntityRow.EntityName ),
+                                    },
+                                    new BcfLinkedParameterSetup<bool> {
+                                        Name = "entityImports",
+                                        AccessPath = "+" +
+                                                     nameof ( RootRow.EntitiesInRoot ) + "*." +
+                                                     nameof ( EntityRow.Load ),
+                                    },
+                                },
+                            },
+                        },
+                        new BcfReferenceTypeColumnSetup<ProjectDataSet, object> {
+                            Name = nameof ( RootRow.Project ),
+                            AllowNull = true
+                        },
+                    },
+                },
+                new BcfTableSetup<object> {
+                    Name = nameof ( SchemaImportDataSet.Entity ),
+                    PrimaryKeyColumns = new[] { nameof ( EntityRow.EntityId ) },
+                    Columns = new BcfColumnSetup[] {
+                        new BcfNotNullableValueTypeColumnSetup<Guid, object> {
+                            // Guid.Empty default, the same rule as RootId: every entity needs its
+                            // own id.
+                            Name = nameof ( EntityRow.EntityId ),
+                            DefaultValue = Guid.Empty,
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<Guid, object> {
+                            Name = nameof ( EntityRow.RootId ),
+                            DefaultValue = Guid.Empty,
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( EntityRow.EntityName ),
+                            AllowNull = true
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<bool, object> {
+                            Name = nameof ( EntityRow.Load ),
+                            DefaultValue = false,
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( EntityRow.FullName ),
+                            AllowNull = true
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( EntityRow.EntityNameAs ),
+                            AllowNull = true,
+                            Function = new BcfFunctionSetup<string> {
+                                Func = EntityTableEntityNameAsFunction,
+                                AsyncOption = BcfAsyncOption.None,
+                                Parameters = new BcfParameterSetup[] {
+                                    new BcfLinkedParameterSetup<string> {
+                                        // The manual override comes first and the fallback name
+                                        // second, matching the argument order of
+                                        // EntityTableEntityNameAsFunctionBcf.
+                                        Name = "Reference",
+                                        AccessPath = nameof ( EntityRow.EntityNameAsMan )
+                                    },
+                                    new BcfLinkedParameterSetup<string> {
+                                        Name = "DefaultValue",
+                                        AccessPath = nameof ( EntityRow.EntityName )
+                                    },
+                                },
+                            },
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( EntityRow.EntityNameAsMan ),
+                            AllowNull = true,
+                            Formatter = TrimStringConverter.Trim,
+                        },
+                    },
+                },
+                new BcfTableSetup<object> {
+                    Name = nameof ( SchemaImportDataSet.Prop ),
+                    PrimaryKeyColumns = new[] { nameof ( PropRow.PropId ) },
+                    Columns = new BcfColumnSetup[] {
+                        new BcfNotNullableValueTypeColumnSetup<Guid, object> {
+                            // Guid.Empty default, the same rule as the other keys.
+                            Name = nameof ( PropRow.PropId ),
+                            DefaultValue = Guid.Empty,
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<Guid, object> {
+                            Name = nameof ( PropRow.EntityId ),
+                            DefaultValue = Guid.Empty,
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( PropRow.PropName ),
+                            AllowNull = true
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<bool, object> {
+                            Name = nameof ( PropRow.Load ),
+                            DefaultValue = false,
+                            Function = new BcfFunctionSetup<bool> {
+                                Func = PropTableLoadFunction,
+                                AsyncOption = BcfAsyncOption.None,
+                                Parameters = new BcfParameterSetup[] {
+                                    new BcfNullableLinkedParameterSetup<bool> {
+                                        // Nullable because a prop row need not have a parent
+                                        // entity row. In that case the function receives null
+                                        // instead of a bool.
+                                        Name = "EntityLoad",
+                                        AccessPath = "-" +
+                                                     nameof ( EntityRow.PropsInEntity ) + "*." +
+                                                     nameof ( EntityRow.Load ),
+                                    },
+                                    new BcfLinkedParameterSetup<bool> {
+                                        Name = nameof ( PropRow.LoadMan ),
+                                        AccessPath = nameof ( PropRow.LoadMan )
+                                    },
+                                },
+                            },
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( PropRow.TypeName ),
+                            AllowNull = true
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<bool, object> {
+                            Name = nameof ( PropRow.LoadMan ),
+                            DefaultValue = true
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( PropRow.EnumerableOf ),
+                            AllowNull = true
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( PropRow.EntityName ),
+                            AllowNull = true,
+                            Function = new BcfFunctionSetup<string> {
+                                Func = PropTableEntityNameFunction,
+                                AsyncOption = BcfAsyncOption.None,
+                                Parameters = new BcfParameterSetup[] {
+                                    new BcfLinkedParameterSetup<string> {
+                                        // Copies the parent entity's name onto the prop. It is
+                                        // null when the prop has no parent entity or the entity
+                                        // name is null.
+                                        Name = "Reference",
+                                        AccessPath = "-" +
+                                                     nameof ( EntityRow.PropsInEntity ) + "*." +
+                                                     nameof ( EntityRow.EntityName )
+                                    },
+                                },
+                            },
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( PropRow.PropNameAs ),
+                            AllowNull = true,
+                            Function = new BcfFunctionSetup<string> {
+                                Func = PropTablePropNameAsFunction,
+                                AsyncOption = BcfAsyncOption.None,
+                                Parameters = new BcfParameterSetup[] {
+                                    new BcfLinkedParameterSetup<string> {
+                                        // Same pattern as EntityNameAs: the trimmed manual name
+                                        // wins, otherwise PropName is used.
+                                        Name = "Reference",
+                                        AccessPath = nameof ( PropRow.PropNameAsMan )
+                                    },
+                                    new BcfLinkedParameterSetup<string> {
+                                        Name = "DefaultValue",
+                                        AccessPath = nameof ( PropRow.PropName )
+                                    },
+                                },
+                            },
+                        },
+                        new BcfReferenceTypeColumnSetup<string, object> {
+                            Name = nameof ( PropRow.PropNameAsMan ),
+                            AllowNull = true,
+                            Formatter = TrimStringConverter.Trim,
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<bool, object> {
+                            Name = nameof ( PropRow.LoadAsRelation ),
+                            DefaultValue = false,
+                            Function = new BcfFunctionSetup<bool> {
+                                Func = PropTableLoadAsRelationFunction,
+                                Parameters = new BcfParameterSetup[] {
+                                    new BcfLinkedParameterSetup<string[]> {
+                                        // Two hops: from the prop up to its entity, then up to
+                                        // that entity's root, so every prop reads the root's
+                                        // AllEntityNames. If either relation is renamed, this path
+                                        // must change with it.
+                                        Name = "allEntityNames",
+                                        AccessPath = "-" +
+                                                     nameof ( EntityRow.PropsInEntity ) + "*." +
+                                                     "-" + nameof ( RootRow.EntitiesInRoot ) + "*." +
+                                                     nameof ( RootRow.AllEntityNames ),
+                                    },
+                                    new BcfLinkedParameterSetup<string> {
+                                        Name = "enumerablePropType",
+                                        AccessPath = nameof ( PropRow.EnumerableOf ),
+                                    },
+                                    new BcfLinkedParameterSetup<string> {
+                                        Name = "propType",
+                                        AccessPath = nameof ( PropRow.TypeName ),
+                                    },
+                                },
+                            },
+                        },
+                    },
+                },
+            };
+            // The relation names are also the path segments used in the AccessPath strings above.
+            // Renaming a relation requires updating those strings.
+            dss.Relations = new[] {
+                new BcfRelationSetup {
+                    // Cascade rules mean that deleting a root removes its entities, and through
+                    // PropsInEntity their props. Changing a RootId also moves the child rows with
+                    // it.
+                    Name = nameof ( RootRow.EntitiesInRoot ),
+                    ParentTable = nameof ( SchemaImportDataSet.Root ),
+                    ChildTable = nameof ( SchemaImportDataSet.Entity ),
+                    UpdateRule = BcfRelationRule.Cascade,
+                    DeleteRule = BcfRelationRule.Cascade,
+                    ParentKeyColumns = new[] { nameof ( RootRow.RootId ) },
+                    ChildKeyColumns = new[] { nameof ( EntityRow.RootId ) },
+                },
+                new BcfRelationSetup {
+                    Name = nameof ( EntityRow.PropsInEntity ),
+                    ParentTable = nameof ( SchemaImportDataSet.Entity ),
+                    ChildTable = nameof ( SchemaImportDataSet.Prop ),
+                    UpdateRule = BcfRelationRule.Cascade,
+                    DeleteRule = BcfRelationRule.Cascade,
+                    ParentKeyColumns = new[] { nameof ( EntityRow.EntityId ) },
+                    ChildKeyColumns = new[] { nameof ( PropRow.EntityId ) },
+                },
+            };
+        }
+
+        /// <summary>
+        /// Unpacks the linked parameters by position: parameters[i] pairs with rawArgs[i] and
+        /// follows the order of the Parameters array in the column setup. Reordering that array
+        /// without changing these indexes and casts breaks the call.
+        /// </summary>
+        private static string[] RootTableAllEntityNamesFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
+            params object[] rawArgs ) {
+            // The two collection parameters arrive as BcfArrayBox<BcfRow>, one entry per child
+            // entity row. entityNames and entityImports are read from the same rows, so they line
+            // up index by index.
+            return RootTableAllEntityNamesFunctionBcf(
+                ( ( BcfLinkedParameter<ProjectDataSet> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
+                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValueArray( ( BcfArrayBox<BcfRow> )
+                    rawArgs[ 1 ] ), ( ( BcfLinkedParameter<bool> )parameters[ 2 ] ).GetValueArray(
+                    ( BcfArrayBox<BcfRow> )rawArgs[ 2 ] ) );
+        }
+
+        private static string[] RootTableAllEntityNamesFunctionBcf ( ProjectDataSet projectDataSet,
+            string[] entityNames, bool[] entityImports ) {
+            // Which names end up in the list depends on Util.EntityNames, using the project and
+            // the per-entity Load flags.
+            return Util.EntityNames( projectDataSet, entityNames, entityImports );
+        }
+
+        /// <summary>
+        /// Parameter 0 is the manual name and parameter 1 the default. Swapping them in the setup
+        /// would silently swap the meaning.
+        /// </summary>
+        private static string EntityTableEntityNameAsFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
+            params object[] rawArgs ) {
+            return EntityTableEntityNameAsFunctionBcf(
+                ( ( BcfLinkedParameter<string> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
+                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ) );
+        }
+
+        private static string EntityTableEntityNameAsFunctionBcf ( string Reference, string DefaultValue ) {
+            // Only null falls back to EntityName. An empty manual name is not null, so it is
+            // returned as the name.
+            return Reference ?? DefaultValue;
+        }
+
+        /// <summary>
+        /// Parameter 0 must stay a BcfNullableLinkedParameter&lt;bool&gt; to match the setup. A
+        /// non-nullable cast here would throw.
+        /// </summary>
+        private static bool PropTableLoadFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
+            params object[] rawArgs ) {
+            return PropTableLoadFunctionBcf(
+                ( ( BcfNullableLinkedParameter<bool> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
+                ( ( BcfLinkedParameter<bool> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ) );
+        }
+
+        /// <summary>
+        /// The argument names match the parameter names in the setup.
+        /// </summary>
+        private static bool PropTableLoadFunctionBcf ( bool? EntityLoad, bool LoadMan ) {
+            // A null EntityLoad (no parent entity) counts as not loaded. A prop loads only when
+            // its entity loads and LoadMan is true, so unticking an entity turns off all of its
+            // props without touching their LoadMan.
+            return EntityLoad == true && LoadMan;
+        }
+
+        private static string PropTableEntityNameFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
+            params object[] rawArgs ) {
+            return PropTableEntityNameFunctionBcf(
+                ( ( BcfLinkedParameter<string> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ) );
+        }
+
+        /// <summary>
+        /// Passes the parent entity name through unchanged.
+        /// </summary>
+        private static string PropTableEntityNameFunctionBcf ( string Reference ) {
+            return Reference;
+        }
+
+        private static string PropTablePropNameAsFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
+            params object[] rawArgs ) {
+            return PropTablePropNameAsFunctionBcf(
+                ( ( BcfLinkedParameter<string> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
+                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ) );
+        }
+
+        private static string PropTablePropNameAsFunctionBcf ( string Reference, string DefaultValue ) {
+            // Only null falls back to PropName, the same rule as for entity names.
+            return Reference ?? DefaultValue;
+        }
+
+        /// <summary>
+        /// Indexes 0 to 2 follow the setup order: allEntityNames, then EnumerableOf, then TypeName.
+        /// </summary>
+        private static bool PropTableLoadAsRelationFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
+            params object[] rawArgs ) {
+            return PropTableLoadAsRelationFunctionBcf(
+                ( ( BcfLinkedParameter<string[]> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
+                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ),
+                ( ( BcfLinkedParameter<string> )parameters[ 2 ] ).GetValue( ( BcfRow )rawArgs[ 2 ] ) );
+        }
+
+        private static bool PropTableLoadAsRelationFunctionBcf ( string[] allEntityNames, string enumerablePropType,
+            string
+                propType ) {
+            // Whether the prop becomes a relation is decided by Util.LoadAsRelation from the
+            // root's entity names and the prop's element and plain types.
+            return Util.LoadAsRelation( allEntityNames, enumerablePropType, propType );
+        }
+    }
+}

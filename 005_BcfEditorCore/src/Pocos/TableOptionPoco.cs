@@ -1,0 +1,28 @@
+namespace BcfEditor.Core.Pocos
+{
+	using System;
+	using JetBrains.Annotations;
+	using BcfEditor.Core;
+	using BcfEditor.Core.Models;
+	using System.Collections.Immutable;
+	using System.Runtime.Serialization;
+	using System.Xml.Linq;
+	using System.Runtime.CompilerServices;
+	using cc = MelbeBex.BusinessModel.Extensions;
+	#pragma warning disable 1591
+	
+	[DataContract(Namespace = "BcfEditor.Models.Pocos")]
+	public class TableOptionPoco : ITableOptionPoco
+	{
+		/// <summary>
+		/// All three members share Order 1, so they are written alphabetically: TableId,
+		/// TableOptionsPropertyId, ValueCode.
+		/// </summary>
+		[DataMember(Order = 1, EmitDefaultValue = false)]
+		public Guid TableId { get;set;}
+		[DataMember(Order = 1, EmitDefaultValue = false)]
+		public Guid TableOptionsPropertyId { get;set;}
+		[DataMember(Order = 1, EmitDefaultValue = false)]
+		public string ValueCode { get;set;}
+	}
+}

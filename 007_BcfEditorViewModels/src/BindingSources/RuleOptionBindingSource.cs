@@ -1,0 +1,20 @@
+using BcfEditor.Core.Models;
+using MelbeBex.ViewModel.Forms;
+
+namespace BcfEditor.ViewModels.BindingSources
+{
+    /// <summary>
+    /// Binding source for rule option rows. The list change handler is attached but does nothing.
+    /// </summary>
+    public class RuleOptionBindingSource : ProjectBindingSource<RuleOptionTableViewModel, RuleOptionRowViewModel, RuleOptionRow>
+    {
+        public RuleOptionBindingSource(BcfBindingSourceBuilder builder) : base(builder)
+        {
+            List.ListChanged += List_ListChanged;
+        }
+
+        private void List_ListChanged(object sender, System.ComponentModel.ListChangedEventArgs e)
+        {
+        }
+    }
+}

@@ -1,0 +1,5 @@
+using BcfEditor.Core.Models;
+using MelbeBex.ViewModel.Forms;
+
+namespace BcfEditor.ViewModels {
+}

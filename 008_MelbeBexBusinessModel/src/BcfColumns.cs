@@ -1,0 +1,6 @@
+using JetBrains.Annotations;
+
+
+namespace MelbeBex.BusinessModel
+{
+}

@@ -1,0 +1,102 @@
+using MelbeBex.BusinessModel.Design;
+using JetBrains.Annotations;
+using System;
+using System.Diagnostics;
+using System.Diagnostics.CodeAnalysis;
+
+namespace MelbeBex.BusinessModel
+{
+    /// <summary>
+    /// Represents parameters of a <see cref="BcfRule"/> or <see cref="BcfFunction{T}"/>.
+    /// </summary>
+    [DebuggerDisplay("Name = {Name}")]
+    public abstract class BcfParameter
+    {
+        internal BcfParameter(BcfCalculator calculator, BcfParameterSetup setup)
+        {
+            Name = setup.Name;
+            Calculator = calculator;
+        }
+
+        /// <summary>
+        /// Gets the <see cref="BcfRule"/> to which this parameter belongs. 
+        /// </summary>
+        [CanBeNull]
+        public BcfRule Rule => Calculator as BcfRule;
+
+        /// <summary>
+        /// Gets the <see cref="BcfFunction"/> to which this parameter belongs. 
+        /// </summary>
+        [CanBeNull]
+        public BcfFunction Function => Calculator as BcfFunction;
+
+        /// <summary>
+        /// Gets the name of the parameter. 
+        /// </summary>
+        [NotNull]
+        public string Name { get; }
+
+        /// <summary>
+        /// Gets the calculator which to which this parameter belongs.
+        /// </summary>
+        [NotNull]
+        public BcfCalculator Calculator { get; }
+
+        /// <inheritdoc />
+        public override string ToString() => Name;
+
+        /// <summary>
+        /// The row has to be non-null, in the Valid state, and belong to this calculator's table.
+        /// These checks run in that order, so the state check comes before the table check.
+        /// </summary>
+        internal void EnforceValidCalculatingRow(BcfRow calculatingRow)
+        {
+            if (calculatingRow == null)
+            {
+                throw new ArgumentNullException(nameof(calculatingRow));
+            }
+
+            // Throws when the row is not in the Valid state.
+            calculatingRow.EnforceState(BcfRowState.Valid);
+            if (calculatingRow.Table != Calculator.Table)
+            {
+                throw new ArgumentException("Specified row is not in table");
+            }
+        }
+
+        /// <summary>
+        /// Returns true if the rule is allowed to tag cells.
+        /// </summary>
+        public virtual bool TagCells => false;
+
+        /// <summary>
+        /// Returns true if the source is a linked column. In that case <see cref="SourceColumn" /> returns the source column.
+        /// </summary>
+        public virtual bool IsLinked => false;
+
+        /// <summary>
+        /// Returns true if the source is a linked property and the source is possible to set a value to.
+        /// </summary>
+        public virtual bool CanSetValue => false;
+
+        /// <summary>
+        /// Returns true if the source is a linked column and the <see cref="SourceColumn" /> is a computed column.
+        /// </summary>
+        public virtual bool IsComputed => false;
+
+        /// <summary>
+        /// Returns the reference to the calculation source. This requires the data to be initialized.
+        /// </summary>
+        [CanBeNull]
+        [ExcludeFromCodeCoverage]
+        public virtual BcfColumn SourceColumn => null;
+
+        /// <summary>
+        /// Returns the mapping for the value path. Valid paths are when referencing a column on the own
+        /// table (e.g. "myColumn" or via one relation (e.g. "myRelation.column"). Returns null if the parameter
+        /// is not a column.
+        /// </summary>
+        [CanBeNull]
+        public virtual BcfParameterAccessPath AccessPath => null;
+    }
+}

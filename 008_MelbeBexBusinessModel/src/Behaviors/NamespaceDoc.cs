@@ -1,0 +1,9 @@
+namespace MelbeBex.BusinessModel.Behaviors
+{
+    /// <summary>
+    /// このクラスはドキュメンテーションのみに使われ、デザイン上は存在しません。
+    /// </summary>
+    class NamespaceDoc
+    {
+    }
+}

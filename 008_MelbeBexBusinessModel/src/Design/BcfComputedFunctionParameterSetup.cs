@@ -1,0 +1,27 @@
+using System;
+
+using MelbeBex.BusinessModel.Internals;
+using JetBrains.Annotations;
+
+namespace MelbeBex.BusinessModel.Design {
+    /// <summary>
+    ///     Represents a functional parameter to a <see cref="BcfFunction" />. The parameter-value is the computed by a C# function.
+    /// </summary>
+    /// <typeparam name="T">The type of parameter-value.</typeparam>
+    public sealed class BcfComputedFunctionParameterSetup<T>: BcfParameterSetup<T> {
+        /// <summary>The function used to get the value of the parameter.
+        /// </summary>
+        [CanBeNull] public Func<BcfFunction, BcfRow, T> GetValueFunc { get; set; }
+
+        /// <summary>
+        /// A missing GetValueFunc is rejected at creation, so evaluation never calls a null
+        /// delegate. The cast requires the calculator to be a BcfFunction.
+        /// </summary>
+        internal override BcfParameter CreateParameter(BcfCalculator calculator)
+        {
+            if (GetValueFunc == null)
+                throw new InvalidOperationException(string.Format("Parameter: '{0}' - {1} with {2} = null", Name, nameof(BcfComputedFunctionParameterSetup<T>), nameof(GetValueFunc)));
+            return new ComputedFunctionParameter<T>((BcfFunction)calculator, this);
+        }
+    }
+}

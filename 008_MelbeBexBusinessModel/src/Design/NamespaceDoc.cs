@@ -1,0 +1,6 @@
+namespace MelbeBex.BusinessModel.Design
+{
+    class NamespaceDoc
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace MelbeBex.BusinessModel.Internal
+{
+    /// <summary>
+    /// Anything that can be marked stale for recomputation.
+    /// </summary>
+    internal interface ICell
+    {
+        void Invalidate();
+    }
+}
