@@ -13,8 +13,8 @@ namespace BcfEditor.ViewModels
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        /// <param name="viewBuilder"></param>
-        internal DataSetTableViewModel(BcfTableViewBuilder viewBuilder) : base(viewBuilder)
+        /// <param name="builder"></param>
+        internal DataSetTableViewModel(BcfTableViewBuilder builder) : base(builder)
         {
         }
 

@@ -11,7 +11,7 @@ namespace BcfEditor.ViewModels
     /// </summary>
     public class RelationOptionRowViewModel : EditorRowViewBase
     {
-        internal RelationOptionRowViewModel(BcfRowViewBuilder rowViewBuilder) : base(rowViewBuilder) { }
+        internal RelationOptionRowViewModel(BcfRowViewBuilder builder) : base(builder) { }
 
         [Browsable(false)]
         public new RelationOptionRow Row => (RelationOptionRow)base.Row;

@@ -13,8 +13,8 @@ namespace BcfEditor.ViewModels
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        /// <param name="viewBuilder"></param>
-        internal TableTableViewModel(BcfTableViewBuilder viewBuilder) : base(viewBuilder)
+        /// <param name="builder"></param>
+        internal TableTableViewModel(BcfTableViewBuilder builder) : base(builder)
         {
         }
 
