@@ -120,12 +120,12 @@ namespace BcfEditor.ViewModels
 
             #region DataSet
 
-            CommandManager.AddCommand(ProjectCommands.SaveProject,
-                new Util.Command(execute: null, canExecute: this.CanSave));
+            CommandManager.AddCommand(ProjectCommands.Save,
+                new Util.Command(executeAction: null, canExecuteFunc: this.CanSave));
             // Save As shares the Save enable check, so both are enabled or disabled together.
-            CommandManager.AddCommand(ProjectCommands.SaveProjectAs,
-                new Util.Command(execute: null, canExecute: this.CanSave));
-            CommandManager.AddCommand(ProjectCommands.CloseProject,
+            CommandManager.AddCommand(ProjectCommands.SaveAs,
+                new Util.Command(executeAction: null, canExecuteFunc: this.CanSave));
+            CommandManager.AddCommand(ProjectCommands.Close,
                 new Util.Command(this.CloseProject));
             // The string argument carries the undo entry name chosen from the list that
             // GetUndoNames supplies, which allows undoing several steps at once.
@@ -140,7 +140,7 @@ namespace BcfEditor.ViewModels
 
             // No enable check is given, so tables can always be created. The data-set root row is
             // the parent.
-            CommandManager.AddCommand(ProjectCommands.CreateTable,
+            CommandManager.AddCommand(ProjectCommands.AddTable,
                 new Util.Command(() => this.AddChildRows(this.TableBindingSource)));
             CommandManager.AddCommand(ProjectCommands.DeleteTable,
                 new Util.Command(this.TableBindingSource.DeleteSelectedRowViews, this.TableBindingSource.GetHasRowView));
@@ -151,11 +151,11 @@ namespace BcfEditor.ViewModels
 
             // Creating a column needs a current table row to parent it. The check is GetHasRow
             // rather than GetHasRowView.
-            CommandManager.AddCommand(ProjectCommands.CreateColumn,
+            CommandManager.AddCommand(ProjectCommands.AddColumn,
                 new Util.Command(() => this.AddChildRows(this.ColumnBindingSource), this.TableBindingSource.GetHasRow));
             CommandManager.AddCommand(ProjectCommands.DeleteColumn,
                 new Util.Command(this.ColumnBindingSource.DeleteSelectedRowViews, this.ColumnBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.BrowseColumnDependencies,
+            CommandManager.AddCommand(ProjectCommands.ShowColumnDependencyBrowser,
                 new Util.Command(this.OnBrowseColumnDependencies, this.ColumnBindingSource.GetHasRow));
 
             #endregion
@@ -164,29 +164,29 @@ namespace BcfEditor.ViewModels
 
             // Only names that the current column still reports as unused are accepted. The same
             // list feeds the command's choice of names.
-            CommandManager.AddCommand(ProjectCommands.CreateFunctionParameter,
+            CommandManager.AddCommand(ProjectCommands.AddParameter,
                 new Util.Command<string>(
                     name => AddChildRowsNamed<ColumnRowViewModel>(ParameterBindingSource, name, (v, n) => v.GetUnusedParameterNames().Contains(n)),
                     () => ColumnBindingSource.GetUnusedParameterNames(), ColumnBindingSource.GetHasRow));
             // This adds every unused parameter name of the selected columns at once. It is enabled
             // only when CanAddParameters reports at least one candidate.
-            CommandManager.AddCommand(ProjectCommands.CreateFunctionParameters,
+            CommandManager.AddCommand(ProjectCommands.AddParameters,
                 new Util.Command(() => AddParameters<ColumnRowViewModel>(ParameterBindingSource, columnRowView => columnRowView.GetUnusedParameterNames()),
                     () => ColumnBindingSource.CanAddParameters));
-            CommandManager.AddCommand(ProjectCommands.DeleteFunctionParameter,
+            CommandManager.AddCommand(ProjectCommands.DeleteParameter,
                 new Util.Command(ParameterBindingSource.DeleteSelectedRowViews, ParameterBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.BrowseFunctionParameterAccessPath,
+            CommandManager.AddCommand(ProjectCommands.BrowseParameterAccessPath,
                 new Util.Command(this.BrowseFunctionParameterAccessPath, ParameterBindingSource.GetHasRow));
 
             #endregion
 
             #region Rule
 
-            CommandManager.AddCommand(ProjectCommands.CreateRule,
+            CommandManager.AddCommand(ProjectCommands.AddRule,
                 new Util.Command(() => this.AddChildRows(this.RuleBindingSource), this.TableBindingSource.GetHasRow));
             CommandManager.AddCommand(ProjectCommands.DeleteRule,
                 new Util.Command(this.RuleBindingSource.DeleteSelectedRowViews, this.RuleBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.BrowseRuleDependencies,
+            CommandManager.AddCommand(ProjectCommands.ShowRuleDependencyBrowser,
                 new Util.Command(this.OnBrowseValidatorDependencies, this.RuleBindingSource.GetHasRow));
 
             #endregion
@@ -195,16 +195,16 @@ namespace BcfEditor.ViewModels
 
             // Rule parameters follow the same named-creation rule as column parameters, using the
             // unused names of the current rule.
-            CommandManager.AddCommand(ProjectCommands.CreateRuleParameter,
+            CommandManager.AddCommand(ProjectCommands.AddRuleParameter,
                 new Util.Command<string>(
                     name => AddChildRowsNamed<RuleRowViewModel>(RuleParameterBindingSource, name, (v, n) => v.GetUnusedParameterNames().Contains(n)),
                     () => RuleBindingSource.GetUnusedParameterNames(), RuleBindingSource.GetHasRow));
-            CommandManager.AddCommand(ProjectCommands.CreateRuleParameters,
+            CommandManager.AddCommand(ProjectCommands.AddRuleParameters,
                 new Util.Command(() => AddParameters<RuleRowViewModel>(RuleParameterBindingSource, ruleRowView => ruleRowView.GetUnusedParameterNames()),
                     () => RuleBindingSource.CanAddParameters));
             CommandManager.AddCommand(ProjectCommands.DeleteRuleParameter,
                 new Util.Command(RuleParameterBindingSource.DeleteSelectedRowViews, RuleParameterBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.BrowseValidatorParameterAccessPath,
+            CommandManager.AddCommand(ProjectCommands.BrowseRuleParameterAccessPath,
                 new Util.Command(this.BrowseValidatorParameterAccessPath, RuleParameterBindingSource.GetHasRow));
 
             #endregion
@@ -212,7 +212,7 @@ namespace BcfEditor.ViewModels
             #region Relation
 
             // Add relation command.
-            CommandManager.AddCommand(ProjectCommands.CreateRelation,
+            CommandManager.AddCommand(ProjectCommands.AddRelation,
                 new Util.Command(() => this.AddChildRows(this.RelationBindingSource)));
 
             // Delete relation command.
@@ -221,12 +221,12 @@ namespace BcfEditor.ViewModels
                     this.RelationBindingSource.GetHasRowView));
 
             // Add relation column command.
-            CommandManager.AddCommand(ProjectCommands.CreateRelationColumn,
+            CommandManager.AddCommand(ProjectCommands.AddRelationColumns,
                 new Util.Command(() => this.AddChildRows(this.RelationColumnBindingSource),
                     this.RelationBindingSource.GetHasRowView));
 
             // Delete relation column command.
-            CommandManager.AddCommand(ProjectCommands.DeleteRelationColumn,
+            CommandManager.AddCommand(ProjectCommands.DeleteRelationColumns,
                 new Util.Command(this.RelationColumnBindingSource.DeleteSelectedRowViews,
                     this.RelationColumnBindingSource.GetHasRowView));
 
@@ -236,26 +236,26 @@ namespace BcfEditor.ViewModels
 
             // Each toggle flips one diagnostic category filter. execState reports the current flag
             // so the menu item can show a checked state.
-            CommandManager.AddCommand(ProjectCommands.ToggleShowFatalIssues,
-                new Util.Command(execute: () => this.FaultHelper.ShowFatalIssues = !this.FaultHelper.ShowFatalIssues,
-                    execState: () => this.FaultHelper.ShowFatalIssues));
-            CommandManager.AddCommand(ProjectCommands.ToggleShowCodeGenerationIssues,
-                new Util.Command(execute: () => this.FaultHelper.ShowCodeGenerationIssues = !this.FaultHelper.ShowCodeGenerationIssues,
-                    execState: () => this.FaultHelper.ShowCodeGenerationIssues));
-            CommandManager.AddCommand(ProjectCommands.ToggleShowReliabilityIssues,
-                new Util.Command(execute: () => this.FaultHelper.ShowReliabilityIssues = !this.FaultHelper.ShowReliabilityIssues,
-                    execState: () => this.FaultHelper.ShowReliabilityIssues));
-            CommandManager.AddCommand(ProjectCommands.ToggleShowPerformanceIssues,
-                new Util.Command(execute: () => this.FaultHelper.ShowPerformanceIssues = !this.FaultHelper.ShowPerformanceIssues,
-                    execState: () => this.FaultHelper.ShowPerformanceIssues));
+            CommandManager.AddCommand(ProjectCommands.ShowFatalIssues,
+                new Util.Command(executeAction: () => this.FaultHelper.ShowFatalIssues = !this.FaultHelper.ShowFatalIssues,
+                    isCheckedFunc: () => this.FaultHelper.ShowFatalIssues));
+            CommandManager.AddCommand(ProjectCommands.ShowCodeGenerationIssues,
+                new Util.Command(executeAction: () => this.FaultHelper.ShowCodeGenerationIssues = !this.FaultHelper.ShowCodeGenerationIssues,
+                    isCheckedFunc: () => this.FaultHelper.ShowCodeGenerationIssues));
+            CommandManager.AddCommand(ProjectCommands.ShowReliabilityIssues,
+                new Util.Command(executeAction: () => this.FaultHelper.ShowReliabilityIssues = !this.FaultHelper.ShowReliabilityIssues,
+                    isCheckedFunc: () => this.FaultHelper.ShowReliabilityIssues));
+            CommandManager.AddCommand(ProjectCommands.ShowPerformanceIssues,
+                new Util.Command(executeAction: () => this.FaultHelper.ShowPerformanceIssues = !this.FaultHelper.ShowPerformanceIssues,
+                    isCheckedFunc: () => this.FaultHelper.ShowPerformanceIssues));
 
             #endregion
 
             #region Navigation
 
-            CommandManager.AddCommand(ProjectCommands.ForwardNavigation,
+            CommandManager.AddCommand(ProjectCommands.NavigateForward,
                 new Util.Command(this.NavigateForward, this.CanNavigateForward));
-            CommandManager.AddCommand(ProjectCommands.BackwardNavigation,
+            CommandManager.AddCommand(ProjectCommands.NavigateBackward,
                 new Util.Command(this.NavigateBackward, this.CanNavigateBackward));
 
             #endregion
@@ -265,44 +265,44 @@ namespace BcfEditor.ViewModels
             // Generation runs on the data set model. The enabling rules live in the Update
             // methods, not in these lambdas.
             CommandManager.AddCommand(ProjectCommands.GenerateAllCode,
-                new Util.Command(execute: () => DataSet.GenerateAllCode(), canExecute: this.CanGenerateAllCode));
-            CommandManager.AddCommand(ProjectCommands.GenerateDataSetCode,
-                new Util.Command(execute: () => DataSet.GenerateDataSetCodeExecute(), canExecute: this.GenerateDataSetCodeUpdate));
+                new Util.Command(executeAction: () => DataSet.GenerateAllCode(), canExecuteFunc: this.CanGenerateAllCode));
+            CommandManager.AddCommand(ProjectCommands.GenerateTypedDataSetCode,
+                new Util.Command(executeAction: () => DataSet.GenerateDataSetCodeExecute(), canExecuteFunc: this.GenerateDataSetCodeUpdate));
             CommandManager.AddCommand(ProjectCommands.GeneratePocoCode,
-                new Util.Command(execute: () => DataSet.GeneratePocoCodeExecute(), canExecute: this.GeneratePocoCodeUpdate));
-            CommandManager.AddCommand(ProjectCommands.GenerateSetupCode,
-                new Util.Command(execute: () => DataSet.GenerateDataSetSetupCodeExecute(), canExecute: this.GenerateDataSetSetupCodeUpdate));
+                new Util.Command(executeAction: () => DataSet.GeneratePocoCodeExecute(), canExecuteFunc: this.GeneratePocoCodeUpdate));
+            CommandManager.AddCommand(ProjectCommands.GenerateDataSetSetupCode,
+                new Util.Command(executeAction: () => DataSet.GenerateDataSetSetupCodeExecute(), canExecuteFunc: this.GenerateDataSetSetupCodeUpdate));
             CommandManager.AddCommand(ProjectCommands.GenerateFormsViewManagerCode,
-                new Util.Command(execute: () => DataSet.GenerateFormsViewManagerCodeExecute(), canExecute: this.GenerateFormsViewManagerCodeUpdate));
+                new Util.Command(executeAction: () => DataSet.GenerateFormsViewManagerCodeExecute(), canExecuteFunc: this.GenerateFormsViewManagerCodeUpdate));
             CommandManager.AddCommand(ProjectCommands.GenerateWpfViewManagerCode,
-                new Util.Command(execute: () => DataSet.GenerateWpfViewManagerCodeExecute(), canExecute: this.GenerateWpfViewManagerCodeUpdate));
+                new Util.Command(executeAction: () => DataSet.GenerateWpfViewManagerCodeExecute(), canExecuteFunc: this.GenerateWpfViewManagerCodeUpdate));
 
             #endregion
 
             #region Comments
 
             // Edit data set comments command.
-            CommandManager.AddCommand(ProjectCommands.EditDataSetComments,
+            CommandManager.AddCommand(ProjectCommands.EditDataSetSummary,
                 new Util.Command(() => OpenCommentEditor(DataSetBindingSource.CurrentRow.Cells[DataSetBindingSource.CurrentRow.Table.ColumnSummary]),
                     DataSetBindingSource.GetHasRowView));
 
             // Edit table comments command.
-            CommandManager.AddCommand(ProjectCommands.EditTableComments,
+            CommandManager.AddCommand(ProjectCommands.EditTableSummary,
                 new Util.Command(() => OpenCommentEditor(TableBindingSource.CurrentRow.Cells[TableBindingSource.CurrentRow.Table.ColumnSummary]),
                     TableBindingSource.GetHasRowView));
 
             // Edit column comments command.
-            CommandManager.AddCommand(ProjectCommands.EditColumnComments,
+            CommandManager.AddCommand(ProjectCommands.EditColumnSummary,
                 new Util.Command(() => OpenCommentEditor(ColumnBindingSource.CurrentRow.Cells[ColumnBindingSource.CurrentRow.Table.ColumnSummary]),
                     ColumnBindingSource.GetHasRowView));
 
             // Edit rule comments command.
-            CommandManager.AddCommand(ProjectCommands.EditRuleComments,
+            CommandManager.AddCommand(ProjectCommands.EditRuleSummary,
                 new Util.Command(() => OpenCommentEditor(RuleBindingSource.CurrentRow.Cells[RuleBindingSource.CurrentRow.Table.ColumnSummary]),
                     RuleBindingSource.GetHasRowView));
 
             // Edit relation comments command.
-            CommandManager.AddCommand(ProjectCommands.EditRelationComments,
+            CommandManager.AddCommand(ProjectCommands.EditRelationSummary,
                 new Util.Command(() => OpenCommentEditor(RelationBindingSource.CurrentRow.Cells[RelationBindingSource.CurrentRow.Table.ColumnSummary]),
                     RelationBindingSource.GetHasRowView));
 
@@ -311,19 +311,19 @@ namespace BcfEditor.ViewModels
             #region Other
 
             // Reanalysis works on the whole data set and requires only that a data-set row exists.
-            CommandManager.AddCommand(ProjectCommands.ReanalyzeDependencies,
+            CommandManager.AddCommand(ProjectCommands.ReanalyzeAll,
                 new Util.Command(DataSet.ReanalyzeAll, () => DataSetBindingSource.HasRow));
             CommandManager.AddCommand(ProjectCommands.EditNamespaceImports,
                 new Util.Command(this.OnEditNamespaceImports));
             // Navigation casts the source column row to BcfRow. It is enabled only when the
             // parameter view is tied to a source column.
-            CommandManager.AddCommand(ProjectCommands.NavigateToSourceColumn,
+            CommandManager.AddCommand(ProjectCommands.GotoParameterSourceColumn,
                 new Util.Command(() => NavigateTo((BcfRow)ParameterBindingSource.CurrentRow.SourceColumnRow),
                     () => ParameterBindingSource.GetHasRow() &&
                           ParameterBindingSource.CurrentRowView.ParentParameterSourcesInColumnRowView != null));
             // This mirrors NavigateToSourceColumn for rule parameters. Here the gate uses the
             // HasRow property rather than GetHasRow().
-            CommandManager.AddCommand(ProjectCommands.NavigateToSourceRuleColumn,
+            CommandManager.AddCommand(ProjectCommands.GotoRuleParameterSourceColumn,
                 new Util.Command(() => NavigateTo((BcfRow)RuleParameterBindingSource.CurrentRow.SourceColumnRow),
                     () => RuleParameterBindingSource.HasRow &&
                           RuleParameterBindingSource.CurrentRowView.ParentValidatorParameterSourceInColumnRowView != null));
@@ -350,16 +350,16 @@ namespace BcfEditor.ViewModels
 
             // The extended-property editors carry no enable check. The AreaKey passed in tells the
             // property form which area to show.
-            CommandManager.AddCommand(ProjectCommands.EditColumnExtendedProperties,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.Columns))));
-            CommandManager.AddCommand(ProjectCommands.EditTableExtendedProperties,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.Tables))));
-            CommandManager.AddCommand(ProjectCommands.EditParameterExtendedProperties,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.Parameters))));
-            CommandManager.AddCommand(ProjectCommands.EditRuleExtendedProperties,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.Rules))));
-            CommandManager.AddCommand(ProjectCommands.EditDataSetExtendedProperties,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.DataSet))));
+            CommandManager.AddCommand(ProjectCommands.ShowColumnForm,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.ColumnForm))));
+            CommandManager.AddCommand(ProjectCommands.ShowTableForm,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.TableForm))));
+            CommandManager.AddCommand(ProjectCommands.ShowRelationForm,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.RelationForm))));
+            CommandManager.AddCommand(ProjectCommands.ShowRuleForm,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.RuleForm))));
+            CommandManager.AddCommand(ProjectCommands.ShowDataSet,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.Project))));
 
             #endregion
 
@@ -367,71 +367,71 @@ namespace BcfEditor.ViewModels
 
             // Option definitions are created under the data set row, so a data-set row view has to
             // exist.
-            CommandManager.AddCommand(ProjectCommands.CreateColumnOption,
+            CommandManager.AddCommand(ProjectCommands.AddColumnOptionsProperty,
                 new Util.Command(() => this.AddChildRows(this.ColumnOptionsPropertyBindingSource),
                     this.DataSetBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.DeleteColumnOption,
+            CommandManager.AddCommand(ProjectCommands.DeleteColumnOptionsProperty,
                 new Util.Command(this.ColumnOptionsPropertyBindingSource.DeleteSelectedRowViews,
                     this.ColumnOptionsPropertyBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.EditDefaultColumnOptions,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.ColumnOptions))));
+            CommandManager.AddCommand(ProjectCommands.ShowColumnOptionsProperty,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.ColumnOptionsProperty))));
 
             #endregion
 
             #region Table options
 
-            CommandManager.AddCommand(ProjectCommands.CreateTableOption,
+            CommandManager.AddCommand(ProjectCommands.AddTableOptionsProperty,
                 new Util.Command(() => this.AddChildRows(this.TableOptionsPropertyBindingSource),
                     this.DataSetBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.DeleteTableOption,
+            CommandManager.AddCommand(ProjectCommands.DeleteTableOptionsProperty,
                 new Util.Command(this.TableOptionsPropertyBindingSource.DeleteSelectedRowViews,
                     this.TableOptionsPropertyBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.EditDefaultTableOptions,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.TableOptions))));
+            CommandManager.AddCommand(ProjectCommands.ShowTableOptionsProperty,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.TableOptionsProperty))));
 
             #endregion
 
             #region Rule options
 
-            CommandManager.AddCommand(ProjectCommands.CreateRuleOption,
+            CommandManager.AddCommand(ProjectCommands.AddRuleOptionsProperty,
                 new Util.Command(() => this.AddChildRows(this.RuleOptionsPropertyBindingSource),
                     this.DataSetBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.DeleteRuleOption,
+            CommandManager.AddCommand(ProjectCommands.DeleteRuleOptionsProperty,
                 new Util.Command(this.RuleOptionsPropertyBindingSource.DeleteSelectedRowViews,
                     this.RuleOptionsPropertyBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.EditDefaultRuleOptions,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.RuleOptions))));
+            CommandManager.AddCommand(ProjectCommands.ShowRuleOptionsProperty,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.RuleOptionsProperty))));
 
             #endregion
 
             #region Relation options
 
-            CommandManager.AddCommand(ProjectCommands.CreateRelationOption,
+            CommandManager.AddCommand(ProjectCommands.AddRelationOptionsProperty,
                 new Util.Command(() => this.AddChildRows(this.RelationOptionsPropertyBindingSource),
                     this.DataSetBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.DeleteRelationOption,
+            CommandManager.AddCommand(ProjectCommands.DeleteRelationOptionsProperty,
                 new Util.Command(this.RelationOptionsPropertyBindingSource.DeleteSelectedRowViews,
                     this.RelationOptionsPropertyBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.EditDefaultRelationOptions,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.RelationOptions))));
+            CommandManager.AddCommand(ProjectCommands.ShowRelationOptionsProperty,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.RelationOptionsProperty))));
 
             #endregion
 
             #region Type info
 
-            CommandManager.AddCommand(ProjectCommands.CreateTypeInfo,
+            CommandManager.AddCommand(ProjectCommands.AddTypeInfo,
                 new Util.Command(() => this.AddChildRows(this.TypeInfoBindingSource)));
             CommandManager.AddCommand(ProjectCommands.DeleteTypeInfo,
                 new Util.Command(this.TypeInfoBindingSource.DeleteSelectedRowViews,
                     this.TypeInfoBindingSource.GetHasRowView));
-            CommandManager.AddCommand(ProjectCommands.EditTypeInfo,
-                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.TypeInfos))));
+            CommandManager.AddCommand(ProjectCommands.ShowTypeInfo,
+                new Util.Command(() => this.OnShowPropertyForm(new Util.EventArgs<AreaKey>(AreaKey.TypeInfo))));
 
             #endregion
 
             #region Diagnostics
 
-            CommandManager.AddCommand(ProjectCommands.ShowDiagnostics,
+            CommandManager.AddCommand(ProjectCommands.ShowWorkspaceDiagnostics,
                 new Util.Command(OnShowWorkspaceDiagnostics));
 
             #endregion

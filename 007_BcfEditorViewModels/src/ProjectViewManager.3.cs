@@ -10,7 +10,7 @@ using System.Xml;
 using MelbeBex.BusinessModel;
 using MelbeBex.BusinessModel.UndoRedo;
 using BcfEditor.Core;
-using BcfEditor.Core.License;
+using static BcfEditor.Core.License;
 using BcfEditor.Core.Models;
 using BcfEditor.Core.Pocos;
 using BcfEditor.Core.Types; // BcfType

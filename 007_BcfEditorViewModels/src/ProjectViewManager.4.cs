@@ -16,10 +16,6 @@ namespace BcfEditor.ViewModels
 {
 	public sealed partial class ProjectViewManager : BcfHierarchicalViewManager, IViewManager
 	{
-		private NavigationStateRecord currentViewState;
-
-		private int ViewStateCollectSuppressor;
-
 		private void BrowseFunctionParameterAccessPath()
 		{
 			ParameterRow currentParameter = ParameterBindingSource.CurrentRow;
@@ -531,7 +527,7 @@ namespace BcfEditor.ViewModels
 			// blocking code generation.
 			if (DataSet.Locked == true)
 				return false;
-			if (((BcfDataSet)Repository).Faults.Any(vr => ((ProjectFaultMessage)vr.Message).CodeGeneration))
+			if (DataSet.Faults.Any(vr => ((ProjectFaultMessage)vr.Message).CodeGeneration))
 				return false;
 			return true;
 		}

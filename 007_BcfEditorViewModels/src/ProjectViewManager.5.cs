@@ -5,6 +5,7 @@ using MelbeBex;
 using MelbeBex.BusinessModel;
 using MelbeBex.BusinessModel.UndoSerialization;
 using MelbeBex.ViewModel.Forms;
+using System.Collections.Generic;
 using System.Collections.Immutable;
 using System.ComponentModel;
 using System.Data;
@@ -42,14 +43,13 @@ namespace BcfEditor.ViewModels
             var repository = ColumnBindingSource.List.Repository;
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-            // Starts as the removal set: every descriptor not marked with CustomColumnAttribute.
-            // Each name that still matches a current option is struck out in the loop, so whatever
-            // is left afterwards is removed.
-            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => !x.GetCustomAttributes<CustomColumnAttribute>().Any()).ToList();
-            // New descriptors are added in ProperyOrder order, so on a first pass the grid columns
+            // Starts as the removal set: every "Option." descriptor. Each name that still matches a
+            // current option is struck out in the loop, so whatever is left afterwards is removed.
+            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+            // New descriptors are added in Position order, so on a first pass the grid columns
             // follow the option order. A descriptor that already exists is kept where it is and is
             // not moved.
-            foreach (var columnOptionsPropertyRowView in ColumnOptionsPropertyBindingSource.List.OrderBy(x => x.ColumnOptionsPropertyRow.ProperyOrder))
+            foreach (var columnOptionsPropertyRowView in ColumnOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
                 // The name is built only from the option id, so renaming an option keeps its
                 // column. Two options with the same id would map to one column.
@@ -61,18 +61,13 @@ namespace BcfEditor.ViewModels
                 if (prop == null)
                 {
                     // The row's value is read through ColumnOptionInColumnRelation. The predicate
-                    // accepts a row only when its holder chain reaches this exact option, and the
-                    // null checks keep rows without a holder from throwing. The add callback
-                    // creates a holder for this option. Missing values show as an empty string.
-                    // The setter does nothing when the row has no holder, and a null value is
-                    // passed on as null.
-                    prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(BcfValueRowView.ValueCode), DataSet.ColumnOptionInColumnRelation, false,
-                                                    rv => ((BcfColumnRowView)rv).ColumnOptionInColumnRowView != null
-                                                            && ((BcfColumnRowView)rv).ColumnOptionInColumnRowView.ValueHolderRowView != null
-                                                            && ((BcfColumnRowView)rv).ColumnOptionInColumnRowView.ValueHolderRowView.ColumnOptionsPropertyRowView != null
-                                                            && ((BcfColumnRowView)rv).ColumnOptionInColumnRowView.ValueHolderRowView.ColumnOptionsPropertyRowView == columnOptionsPropertyRowView,
-                                                    (rv, op) => ((BcfColumnRowView)rv).AddHolder(columnOptionsPropertyRowView),
-                                                    string.Empty, (rv, v) => ((BcfColumnRowView)rv).ColumnOptionInColumnHolder?.SetValueCode(v?.ToString()),
+                    // accepts the column option row of this exact option. The add callback creates
+                    // that row with the value. Missing values show as an empty string. The setter
+                    // stores the value, or deletes the row when the value is blank.
+                    prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(ColumnOptionRowViewModel.ValueCode), DataSet.ColumnOptionInColumnRelation, false,
+                                                    rv => ((ColumnOptionRowViewModel)rv).ColumnOptionsPropertyId == columnOptionsPropertyRowView.ColumnOptionsPropertyId,
+                                                    (rv, v) => Perform(() => DataSet.ColumnOptionTable.Load(new Dictionary<string, object> { { "ColumnId", ((ColumnRowViewModel)rv).ColumnId }, { "ColumnOptionsPropertyId", columnOptionsPropertyRowView.ColumnOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Column Option"),
+                                                    string.Empty, ColumnOptionsPropRowChanged,
                                                     false, typeof(string));
                     // Added to the repository, not to the local snapshot, which is why the lookup
                     // above never finds it in the same pass.
@@ -110,20 +105,17 @@ namespace BcfEditor.ViewModels
             var repository = TableBindingSource.List.Repository;
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => !x.GetCustomAttributes<CustomColumnAttribute>().Any()).ToList();
-            foreach (var columnOptionsPropertyRowView in TableOptionsPropertyBindingSource.List.OrderBy(x => x.TableOptionsPropertyRow.ProperyOrder))
+            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+            foreach (var columnOptionsPropertyRowView in TableOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
                 string propName = $"Option.{columnOptionsPropertyRowView.TableOptionsPropertyId}";
                 var prop = propertyDescriptorCollection.Find(propName, true);
                 if (prop == null)
                 {
-                    prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(BcfValueRowView.ValueCode), DataSet.TableOptionInTableRelation, false,
-                                                    rv => ((BcfTableRowView)rv).TableOptionInTableRowView != null
-                                                            && ((BcfTableRowView)rv).TableOptionInTableRowView.ValueHolderRowView != null
-                                                            && ((BcfTableRowView)rv).TableOptionInTableRowView.ValueHolderRowView.TableOptionsPropertyRowView != null
-                                                            && ((BcfTableRowView)rv).TableOptionInTableRowView.ValueHolderRowView.TableOptionsPropertyRowView == columnOptionsPropertyRowView,
-                                                    (rv, op) => ((BcfTableRowView)rv).AddHolder(columnOptionsPropertyRowView),
-                                                    string.Empty, (rv, v) => ((BcfTableRowView)rv).TableOptionInTableHolder?.SetValueCode(v?.ToString()),
+                    prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(TableOptionRowViewModel.ValueCode), DataSet.TableOptionInTableRelation, false,
+                                                    rv => ((TableOptionRowViewModel)rv).TableOptionsPropertyId == columnOptionsPropertyRowView.TableOptionsPropertyId,
+                                                    (rv, v) => Perform(() => DataSet.TableOptionTable.Load(new Dictionary<string, object> { { "TableId", ((TableRowViewModel)rv).TableId }, { "TableOptionsPropertyId", columnOptionsPropertyRowView.TableOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Table Option"),
+                                                    string.Empty, TableOptionsPropRowChanged,
                                                     false, typeof(string));
                     repository.AddProperty(prop);
                 }
@@ -155,21 +147,18 @@ namespace BcfEditor.ViewModels
 			var repository = RuleBindingSource.List.Repository;
 			var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-			var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => !x.GetCustomAttributes<CustomColumnAttribute>().Any()).ToList();
-			foreach (var columnOptionsPropertyRowView in RuleOptionsPropertyBindingSource.List.OrderBy(x => x.RuleOptionsPropertyRow.ProperyOrder))
+			var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+			foreach (var columnOptionsPropertyRowView in RuleOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
 			{
 				string propName = $"Option.{columnOptionsPropertyRowView.RuleOptionsPropertyId}";
 				var prop = propertyDescriptorCollection.Find(propName, true);
 				if (prop == null)
 				{
-					prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(BcfValueRowView.ValueCode), DataSet.RuleOptionInRuleRelation, false,
-													rv => ((BcfRuleRowView)rv).RuleOptionInRuleRowView != null
-															&& ((BcfRuleRowView)rv).RuleOptionInRuleRowView.ValueHolderRowView != null
-															&& ((BcfRuleRowView)rv).RuleOptionInRuleRowView.ValueHolderRowView.RuleOptionsPropertyRowView != null
-															&& ((BcfRuleRowView)rv).RuleOptionInRuleRowView.ValueHolderRowView.RuleOptionsPropertyRowView == columnOptionsPropertyRowView,
-													(rv, op) => ((BcfRuleRowView)rv).AddHolder(columnOptionsPropertyRowView),
-													string.Empty, (rv, v) => ((BcfRuleRowView)rv).RuleOptionInRuleHolder?.SetValueCode(v?.ToString()),
-													false, typeof(string));
+					prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(RuleOptionRowViewModel.ValueCode), DataSet.RuleOptionInRuleRelation, false,
+												rv => ((RuleOptionRowViewModel)rv).RuleOptionsPropertyId == columnOptionsPropertyRowView.RuleOptionsPropertyId,
+												(rv, v) => Perform(() => DataSet.RuleOptionTable.Load(new Dictionary<string, object> { { "RuleId", ((RuleRowViewModel)rv).ValidatorId }, { "RuleOptionsPropertyId", columnOptionsPropertyRowView.RuleOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Rule Option"),
+												string.Empty, RuleOptionsPropRowChanged,
+												false, typeof(string));
 					repository.AddProperty(prop);
 				}
 				fixedProperties.RemoveAll(x => x.Name == propName);
@@ -200,20 +189,17 @@ namespace BcfEditor.ViewModels
             var repository = RelationBindingSource.List.Repository;
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => !x.GetCustomAttributes<CustomColumnAttribute>().Any()).ToList();
-            foreach (var columnOptionsPropertyRowView in RelationOptionsPropertyBindingSource.List.OrderBy(x => x.RelationOptionsPropertyRow.ProperyOrder))
+            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+            foreach (var columnOptionsPropertyRowView in RelationOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
                 string propName = $"Option.{columnOptionsPropertyRowView.RelationOptionsPropertyId}";
                 var prop = propertyDescriptorCollection.Find(propName, true);
                 if (prop == null)
                 {
-                    prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(BcfValueRowView.ValueCode), DataSet.RelationOptionInRelationRelation, false,
-                                                    rv => ((BcfRelationRowView)rv).RelationOptionInRelationRowView != null
-                                                            && ((BcfRelationRowView)rv).RelationOptionInRelationRowView.ValueHolderRowView != null
-                                                            && ((BcfRelationRowView)rv).RelationOptionInRelationRowView.ValueHolderRowView.RelationOptionsPropertyRowView != null
-                                                            && ((BcfRelationRowView)rv).RelationOptionInRelationRowView.ValueHolderRowView.RelationOptionsPropertyRowView == columnOptionsPropertyRowView,
-                                                    (rv, op) => ((BcfRelationRowView)rv).AddHolder(columnOptionsPropertyRowView),
-                                                    string.Empty, (rv, v) => ((BcfRelationRowView)rv).RelationOptionInRelationHolder?.SetValueCode(v?.ToString()),
+                    prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(RelationOptionRowViewModel.ValueCode), DataSet.RelationOptionInRelationRelation, false,
+                                                    rv => ((RelationOptionRowViewModel)rv).RelationOptionsPropertyId == columnOptionsPropertyRowView.RelationOptionsPropertyId,
+                                                    (rv, v) => Perform(() => DataSet.RelationOptionTable.Load(new Dictionary<string, object> { { "RelationId", ((RelationRowViewModel)rv).RelationId }, { "RelationOptionsPropertyId", columnOptionsPropertyRowView.RelationOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Relation Option"),
+                                                    string.Empty, RelationOptionsPropRowChanged,
                                                     false, typeof(string));
                     repository.AddProperty(prop);
                 }

@@ -2,7 +2,6 @@ using BcfEditor.Core;
 using BcfEditor.Core.Models;
 using BcfEditor.Util;
 using BcfEditor.ViewModels.BindingSources;
-using BcfEditor.ViewModels.VirtualProperties;
 using MelbeBex.BusinessModel;
 using MelbeBex.ViewModel.Forms;
 using System;
@@ -426,27 +425,27 @@ namespace BcfEditor.ViewModels
         /// </summary>
         private void ShowDiagnosticStates()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.DataSetTable));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.Project));
         }
 
         private void ShowProjectSettings()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.TableTable));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.Tables));
         }
 
         private void ShowColumnFilters()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.ColumnTable));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.Columns));
         }
 
         private void ShowTypeFilters()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.ParameterTable));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.Parameters));
         }
 
         private void ShowAbout()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.DataSet));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.Project));
         }
 
         private void AddChildRowsColumnOptionsProp()
@@ -456,7 +455,7 @@ namespace BcfEditor.ViewModels
 
         private void ShowColumnSummaries()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.ColumnOption));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.ColumnOptionsProperty));
         }
 
         private void AddChildRowsTableOptionsProp()
@@ -466,7 +465,7 @@ namespace BcfEditor.ViewModels
 
         private void ShowTableSummaries()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.TableOption));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.TableOptionsProperty));
         }
 
         private void AddChildRowsRuleOptionsProp()
@@ -476,7 +475,7 @@ namespace BcfEditor.ViewModels
 
         private void ShowRuleSummaries()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.RuleOption));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.RuleOptionsProperty));
         }
 
         private void AddChildRowsRelationOptionsProp()
@@ -486,7 +485,7 @@ namespace BcfEditor.ViewModels
 
         private void ShowRelationSummaries()
         {
-            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.RelationOption));
+            OnShowPropertyForm(new EventArgs<AreaKey>(AreaKey.RelationOptionsProperty));
         }
 
         private void AddChildRowsTypeInfo()

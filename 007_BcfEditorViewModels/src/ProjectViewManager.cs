@@ -8,12 +8,6 @@ namespace BcfEditor.ViewModels
 	[ToolboxItem(true)]
 	public sealed partial class ProjectViewManager : BcfHierarchicalViewManager, IViewManager
 	{
-		private bool DesignerInstance;
-		private bool _bindingsourcesInitialized;
-		private bool restoringNavigationState;
-		private NavigationStateRecord currentViewState;
-		private int ViewStateCollectSuppressor;
-
 		/// <summary>
 		/// Parameterless constructor builds its own empty project data set and marks the instance
 		/// as designer-created, so the designer can place it from the toolbox.

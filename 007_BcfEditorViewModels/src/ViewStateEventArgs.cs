@@ -1,25 +1,29 @@
 /*
- * Event data carrying a view-state list, which must not be null, and a writable ViewChanged flag
- * that handlers can set for the raiser to read.
+ * Event data carrying a view-state dictionary, which must not be null, the property forms shown,
+ * and a writable ViewChanged flag that handlers can set for the raiser to read.
  */
 using System;
+using System.Collections;
 using System.Collections.Generic;
 
 namespace BcfEditor.ViewModels
 {
   public class ViewStateEventArgs : EventArgs
   {
-    private readonly List<object> viewStateField;
+    private readonly Dictionary<string, string> viewStateField;
 
-    public ViewStateEventArgs(List<object> viewState)
+    public ViewStateEventArgs(Dictionary<string, string> viewState, BitArray propForms)
     {
       if (viewState == null)
         throw new ArgumentNullException("viewState");
 
       viewStateField = viewState;
+      PropForms = propForms;
     }
 
-    public List<Object> ViewState { get => viewStateField; }
+    public Dictionary<string, string> ViewState { get => viewStateField; }
+
+    public BitArray PropForms { get; set; }
 
     public bool ViewChanged { get; set; }
   }

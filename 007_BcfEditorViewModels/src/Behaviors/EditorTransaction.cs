@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BcfEditor.Core.Behaviors;
 using BcfEditor.Core.Models;
-using BcfEditor.Core.Properties;
 using MelbeBex.BusinessModel;
 
 namespace BcfEditor.ViewModels.Behaviors

@@ -51,7 +51,7 @@ namespace BcfEditor.ViewModels.Behaviors
                     return $"Add 1 {builder.Row.Table.GetDisplayName()}";
                 case BcfTransactionCreationReason.DeleteRow:
                     return "Delete " + (row?.ToUiName() ?? builder.Row.Table.GetDisplayName());
-                case BcfTransactionCreationReason.UpdateCell:
+                case BcfTransactionCreationReason.CellUpdate:
                     // Options may be null, and then the header shows as "?", for example "Edit [?]
                     // of Table1".
                     var options = (IProjectColumnOptions)builder.UpdateCell.Column.GetOptions();
