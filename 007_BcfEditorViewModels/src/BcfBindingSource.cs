@@ -26,7 +26,7 @@ namespace BcfEditor.ViewModels
 				// A root source has no parent, so its table view is the first row view source, or
 				// null when there is none.
 				if (ParentBindingSource == null)
-					return (TTableView)base.List.RowViewSources.FirstOrDefault();
+					return (TTableView)base.List.Sources.FirstOrDefault();
 				var rowView = CurrentRowView;
 				// A branch source asks the parent row of the current row for its child view under
 				// the same relation. It returns null when no row is current or the row is
