@@ -79,7 +79,7 @@ namespace BcfEditor.ViewModels
 						.Where(r => newRows.Contains(r.Row))
 						.Select(r => r.RowViewId)
 						.ToArray());
-				childBindingSource.Grid?.Focus();
+				(childBindingSource.Grid as Control)?.Focus();
 			});
 		}
 
@@ -124,7 +124,7 @@ namespace BcfEditor.ViewModels
 						.Where(r => newRows.Contains(r.Row))
 						.Select(r => r.RowViewId)
 						.ToArray());
-				childBindingSource.Grid?.Focus();
+				(childBindingSource.Grid as Control)?.Focus();
 				childBindingSource.Grid?.SetCurrentColumn(childTableTextItem.DefaultColumnName);
 			});
 		}
@@ -184,7 +184,7 @@ namespace BcfEditor.ViewModels
 						.Where(r => newRows.Contains(r.Row))
 						.Select(r => r.RowViewId)
 						.ToArray());
-				childBindingSource.Grid?.Focus();
+				(childBindingSource.Grid as Control)?.Focus();
 				childBindingSource.Grid?.SetCurrentColumn(childTableTextItem.DefaultColumnName);
 			});
 		}
