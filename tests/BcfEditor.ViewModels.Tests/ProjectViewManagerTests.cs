@@ -1,0 +1,233 @@
+using System;
+using System.IO;
+using System.Linq;
+using BcfEditor.Core;
+using BcfEditor.Core.Models;
+using BcfEditor.Util;
+using BcfEditor.ViewModels;
+using MelbeBex.BusinessModel;
+using MelbeBex.ViewModel.Forms;
+using Xunit;
+
+namespace BcfEditor.ViewModels.Tests
+{
+    /// <summary>
+    /// Drives a project through MainViewModel and ProjectViewManager the way the project screens
+    /// do: one command of the CommandManager at a time.
+    /// </summary>
+    public sealed class ProjectViewManagerTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "bcf-vm-" + Guid.NewGuid().ToString("N"));
+        private readonly MainViewModel _main = new MainViewModel();
+
+        public ProjectViewManagerTests()
+        {
+            Directory.CreateDirectory(_dir);
+            // Files written by this editor version open without the upgrade question; older ones
+            // are accepted here as the main window does on "Yes".
+            _main.IrreversibleUpdateRequired += (s, e) => e.Cancel = false;
+            _main.NewCommandExecute(Path.Combine(_dir, "Shop.bcf"), "Shop", "Shop.Model");
+        }
+
+        public void Dispose()
+        {
+            _main.Project?.CloseProject();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
+        }
+
+        private ProjectViewManager Project => _main.Project;
+        private ProjectDataSet DataSet => Project.DataSet;
+
+        private Command Run(ProjectCommands key, string param = null)
+        {
+            var command = Project.CommandManager.Commands[key];
+            command.Update(false);
+            Assert.True(command.Enabled, key + " is disabled");
+            if (command is Command<string> withParam)
+                withParam.Param = param;
+            command.Execute();
+            return command;
+        }
+
+        private bool IsEnabled(ProjectCommands key)
+        {
+            var command = Project.CommandManager.Commands[key];
+            command.Update(false);
+            return command.Enabled;
+        }
+
+        [Fact]
+        public void NewProject_HasOneTableWithTwoColumns_AndEveryCommand()
+        {
+            Assert.True(File.Exists(Path.Combine(_dir, "Shop.bcf")));
+            Assert.Equal("Shop", DataSet.DataSetRow.Name);
+            Assert.Single(DataSet.TableTable);
+            Assert.Equal(2, DataSet.ColumnTable.Count);
+            Assert.False(IsEnabled(ProjectCommands.Undo));
+
+            // The idle refresh walks every ProjectCommands member; a missing one throws.
+            Project.CommandManager.UpdateVisualState();
+            Assert.Equal(Enum.GetValues(typeof(ProjectCommands)).Length, Project.CommandManager.Commands.Count);
+        }
+
+        [Fact]
+        public void Tables_AddCloneDelete_UndoRedo()
+        {
+            Run(ProjectCommands.AddTable);
+            Assert.Equal(2, DataSet.TableTable.Count);
+            var added = Project.TableBindingSource.CurrentRow;
+            Assert.NotNull(added);
+
+            added.Name = "Order";
+            Run(ProjectCommands.DeleteTable);
+            Assert.Single(DataSet.TableTable);
+
+            Run(ProjectCommands.Undo);
+            Assert.Equal(2, DataSet.TableTable.Count);
+            Assert.Contains(DataSet.TableTable, t => t.Name == "Order");
+            Run(ProjectCommands.Redo);
+            Assert.Single(DataSet.TableTable);
+
+            // "2" undoes the delete and the rename in one step, as the drop-down list does.
+            Run(ProjectCommands.Undo, "2");
+            Assert.Equal(2, DataSet.TableTable.Count);
+            Assert.DoesNotContain(DataSet.TableTable, t => t.Name == "Order");
+        }
+
+        [Fact]
+        public void Columns_AddCloneDelete()
+        {
+            var grid = new SelectionGrid(Project.ColumnBindingSource);
+            Project.ColumnBindingSource.Grid = grid;
+            Run(ProjectCommands.AddColumn);
+            Assert.Equal(3, DataSet.ColumnTable.Count);
+            var column = Project.ColumnBindingSource.CurrentRow;
+            column.Name = "Price";
+
+            Run(ProjectCommands.CloneColumns);
+            Assert.Equal(4, DataSet.ColumnTable.Count);
+            Assert.Equal(2, DataSet.ColumnTable.Count(c => c.Name == "Price"));
+            Assert.NotEmpty(grid.Selected);
+
+            Project.ColumnBindingSource.CurrentRow = column;
+            Run(ProjectCommands.DeleteColumn);
+            Assert.Equal(3, DataSet.ColumnTable.Count);
+        }
+
+        [Fact]
+        public void Relation_WithColumn_AndRule()
+        {
+            Run(ProjectCommands.AddRelation);
+            Assert.Single(DataSet.RelationTable);
+            Run(ProjectCommands.AddRelationColumns);
+            Assert.Single(DataSet.RelationColumnTable);
+            Run(ProjectCommands.DeleteRelationColumns);
+            Assert.Empty(DataSet.RelationColumnTable);
+
+            Run(ProjectCommands.AddRule);
+            Assert.Single(DataSet.RuleTable);
+            Run(ProjectCommands.CloneRules);
+            Assert.Equal(2, DataSet.RuleTable.Count);
+        }
+
+        [Fact]
+        public void FunctionParameter_AddDelete()
+        {
+            var before = DataSet.ParameterTable.Count;
+            var names = Project.ColumnBindingSource.GetUnusedParameterNames();
+            Run(ProjectCommands.AddParameter, names.FirstOrDefault());
+            Assert.Equal(before + 1, DataSet.ParameterTable.Count);
+            Run(ProjectCommands.DeleteParameter);
+            Assert.Equal(before, DataSet.ParameterTable.Count);
+        }
+
+        [Fact]
+        public void NavigateBackwardAndForward_RestoresTheCurrentTable()
+        {
+            var first = DataSet.TableTable.Single();
+            Run(ProjectCommands.AddTable);
+            var second = Project.TableBindingSource.CurrentRow;
+            Assert.NotSame(first, second);
+
+            Project.NavigateTo(first);
+            Assert.Same(first, Project.TableBindingSource.CurrentRow);
+
+            Run(ProjectCommands.NavigateBackward);
+            Assert.Same(second, Project.TableBindingSource.CurrentRow);
+            Run(ProjectCommands.NavigateForward);
+            Assert.Same(first, Project.TableBindingSource.CurrentRow);
+        }
+
+        [Fact]
+        public void EmptyTableName_ShowsAFault_UntilNamed()
+        {
+            Run(ProjectCommands.AddTable);
+            var table = Project.TableBindingSource.CurrentRow;
+            var faults = Project.FaultHelper.FaultViewCollection;
+            Assert.Contains(faults, f => f.Fault.Cell.OwningRow == table);
+
+            // The four filter commands hide every kind of fault, and show them again.
+            Run(ProjectCommands.ShowFatalIssues);
+            Run(ProjectCommands.ShowCodeGenerationIssues);
+            Run(ProjectCommands.ShowReliabilityIssues);
+            Run(ProjectCommands.ShowPerformanceIssues);
+            Assert.Empty(faults);
+            Run(ProjectCommands.ShowCodeGenerationIssues);
+            Assert.Contains(faults, f => f.Fault.Cell.OwningRow == table);
+
+            table.Name = "Order";
+            Assert.DoesNotContain(faults, f => f.Fault.Cell.OwningRow == table);
+        }
+
+        [Fact]
+        public void SaveCloseOpen_GivesTheSameContent()
+        {
+            Run(ProjectCommands.AddTable);
+            Project.TableBindingSource.CurrentRow.Name = "Order";
+            Run(ProjectCommands.AddColumn);
+            Project.ColumnBindingSource.CurrentRow.Name = "Total";
+            var file = DataSet.FileName;
+            Project.SaveCommandExecute();
+
+            Run(ProjectCommands.Close);
+            Assert.Null(_main.Project);
+
+            _main.OpenCommandExecute(file);
+            Assert.Equal(new[] { "Order" }, DataSet.TableTable.Select(t => t.Name).Where(n => n == "Order"));
+            Assert.Equal(3, DataSet.ColumnTable.Count);
+            Assert.Contains(DataSet.ColumnTable, c => c.Name == "Total");
+            Assert.False(IsEnabled(ProjectCommands.Undo));
+        }
+
+        [Fact]
+        public void CanSave_KeepsTheFreeEditionsTableLimit()
+        {
+            while (DataSet.TableTable.Count <= License.EffectiveLicense.MaxTables)
+                Run(ProjectCommands.AddTable);
+            Assert.False(IsEnabled(ProjectCommands.Save));
+        }
+
+        /// <summary>
+        /// The part of the grid the binding sources talk to: the current row view is the
+        /// selection, and the rows a command selects afterwards are recorded.
+        /// </summary>
+        private sealed class SelectionGrid : IBcfGridView
+        {
+            private readonly BcfBindingSource _source;
+            public SelectionGrid(BcfBindingSource source) { _source = source; }
+            public int[] Selected = new int[0];
+            public void DeleteSelectedRowViews() { _source.CurrentRowView?.Delete(); }
+            public BcfRowView[] GetRowViewsFromSelection() => _source.CurrentRowView == null ? new BcfRowView[0] : new[] { _source.CurrentRowView };
+            public bool SelectCellAndScrollInto(BcfCell cell, System.Windows.Forms.Form projectForm) => false;
+            public void GetSelected(out int[] rowViewIds, out GridCellId[] cellIds, out GridCellId currentCellId)
+            {
+                rowViewIds = Selected;
+                cellIds = new GridCellId[0];
+                currentCellId = null;
+            }
+            public void SetSelected(int[] rowViewIds, GridCellId[] cellIds = null, GridCellId stateCurrentCellId = null) { Selected = rowViewIds; }
+            public void SetCurrentColumn(string columnName) { }
+            public bool HiddenColumns1Visible { get; set; }
+        }
+    }
+}
