@@ -295,8 +295,9 @@ namespace BcfEditor.ViewModels
         #endregion
 
         /// <summary>
-        /// Names offered for new function parameters of this column.
+        /// Names offered for new function parameters of this column: those its function code
+        /// uses without a parameter.
         /// </summary>
-        public string[] GetUnusedParameterNames() => Row.GetUnusedParameterNames();
+        public string[] GetUnusedParameterNames() => GetUndeclaredNames(AltFunctionCompiled);
     }
 }

@@ -121,8 +121,9 @@ namespace BcfEditor.ViewModels
         #endregion
 
         /// <summary>
-        /// Names offered for new parameters of this rule.
+        /// Names offered for new parameters of this rule: those its function code uses without a
+        /// parameter.
         /// </summary>
-        public string[] GetUnusedParameterNames() => Row.GetUnusedParameterNames();
+        public string[] GetUnusedParameterNames() => GetUndeclaredNames(AltFunctionCompiled);
     }
 }

@@ -14,7 +14,7 @@ namespace BcfEditor.ViewModels.Behaviors
 
         public EditorTransactionFactory(BcfDataSet dataSet) : base(dataSet)
         {
-            MicroTransactionMode = BcfMicroTransactionMode.Batched;
+            MicroTransactionMode = BcfMicroTransactionMode.Disabled;
             EnforceConstraints = false;
         }
 
