@@ -164,7 +164,7 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.AddTable);
             var table = Project.TableBindingSource.CurrentRow;
             var faults = Project.FaultHelper.FaultViewCollection;
-            Assert.Contains(faults, f => f.Fault.Cell.OwningRow == table);
+            Assert.Contains(faults, f => f.Fault.OwningRow == table);
 
             // The four filter commands hide every kind of fault, and show them again.
             Run(ProjectCommands.ShowFatalIssues);
@@ -173,10 +173,10 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.ShowPerformanceIssues);
             Assert.Empty(faults);
             Run(ProjectCommands.ShowCodeGenerationIssues);
-            Assert.Contains(faults, f => f.Fault.Cell.OwningRow == table);
+            Assert.Contains(faults, f => f.Fault.OwningRow == table);
 
             table.Name = "Order";
-            Assert.DoesNotContain(faults, f => f.Fault.Cell.OwningRow == table);
+            Assert.DoesNotContain(faults, f => f.Fault.OwningRow == table);
         }
 
         [Fact]
