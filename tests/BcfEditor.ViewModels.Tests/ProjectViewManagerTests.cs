@@ -202,9 +202,11 @@ namespace BcfEditor.ViewModels.Tests
         [Fact]
         public void CanSave_KeepsTheFreeEditionsTableLimit()
         {
+            // Save and Save As get their action from the project screen; CanSave gates both.
+            Assert.True(Project.CanSave());
             while (DataSet.TableTable.Count <= License.EffectiveLicense.MaxTables)
                 Run(ProjectCommands.AddTable);
-            Assert.False(IsEnabled(ProjectCommands.Save));
+            Assert.False(Project.CanSave());
         }
 
         /// <summary>
