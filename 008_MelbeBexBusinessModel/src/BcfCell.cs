@@ -401,5 +401,23 @@ namespace MelbeBex.BusinessModel
 		internal abstract bool ValueEqualsCellValueOfSimilarType([NotNull] BcfCell sourceCell, BcfValueComparisonMode comparisonMode, bool format, bool pragmaticNull);
 		
 		#endregion
+
+		#region visitor
+
+		internal sealed override void Accept1(BcfDataSetVisitorBase visitor)
+		{
+			visitor.VisitCell(this);
+		}
+
+		internal sealed override TResult Accept1<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+		{
+			return visitor.VisitCell(this, arg);
+		}
+
+		internal abstract void Accept2(BcfDataSetVisitorBase visitor);
+
+		internal abstract TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg);
+
+		#endregion
 	}
 }

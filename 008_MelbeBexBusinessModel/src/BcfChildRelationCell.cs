@@ -663,7 +663,7 @@ namespace MelbeBex.BusinessModel {
 			// Requires the same count and the same members, so reordering can neither add nor drop
 			// rows. The count check also catches duplicates that a set comparison alone would
 			// miss, for example [a, a, b] against [a, b, b].
-			if (childRowsOrdered.Count != Count || !GetInnerList().ToHashSet().SetEquals(childRowsOrdered)) {
+			if (childRowsOrdered.Count != Count || !Util.ToHashSet(GetInnerList()).SetEquals(childRowsOrdered)) {
 				throw new ArgumentException("Specified rows is not a valid set", nameof(childRowsOrdered));
 			}
 
@@ -721,7 +721,7 @@ namespace MelbeBex.BusinessModel {
 			if (other.Count != Count) return false;
 			// Rows in an unprecedented table cannot be created,
 			// so I omit the test of the table.
-			var otherRows = other.Immutable.ToHashSet();
+			var otherRows = Util.ToHashSet(other.Immutable);
 			foreach (BcfRow row in Immutable) {
 				BcfRow otherRow = otherRows.FirstOrDefault(otherRow1 => otherRow1.IsAdequateRowInternal(row, rowComparisonMode));
 				if (otherRow == null) return false;
@@ -754,7 +754,7 @@ namespace MelbeBex.BusinessModel {
 				// The other rows are mapped to rows of this child table. A row with no equivalent
 				// presumably adds null to the set, and then SetEquals fails because the cell holds
 				// no nulls.
-				otherSet.Add(table.TryFindAdequateRowInternal(otherRow, rowComparisonMode));
+				otherSet.Add(table.TryFindAdequateRowInternal(otherRow, rowComparisonMode, -1));
 			}
 
 			return otherSet.SetEquals(Immutable);

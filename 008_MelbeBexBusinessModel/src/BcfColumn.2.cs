@@ -574,5 +574,23 @@ namespace MelbeBex.BusinessModel
 		public override BcfTable Table { get; }
 
 		public override string Name { get; }
+
+		#region visitor
+
+		internal sealed override void Accept1(BcfDataSetVisitorBase visitor)
+		{
+			visitor.VisitColumn(this);
+		}
+
+		internal sealed override TResult Accept1<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+		{
+			return visitor.VisitColumn(this, arg);
+		}
+
+		internal abstract void Accept2(BcfDataSetVisitorBase visitor);
+
+		internal abstract TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg);
+
+		#endregion
 	}
 }

@@ -520,5 +520,21 @@ namespace MelbeBex.BusinessModel
             [CanBeNull] object value,
             [CanBeNull] out object result)
             => TryConvertAndFormatInternal(value, out result);
+
+        /// <summary>
+        /// Returns the column as a value column of the struct type TValue, or null if it is none.
+        /// </summary>
+        internal IBcfValueColumn<TValue> AsValueColumn<TValue>() where TValue : struct
+        {
+            return this as IBcfValueColumn<TValue>;
+        }
+
+        #region visitor
+
+        internal abstract void Accept1(BcfDataSetVisitorBase visitor);
+
+        internal abstract TResult Accept1<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg);
+
+        #endregion
     }
 }

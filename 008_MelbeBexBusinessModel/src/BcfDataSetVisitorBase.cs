@@ -53,23 +53,17 @@ namespace MelbeBex.BusinessModel
       return parameter.Accept(this, arg);
     }
 
-    public TResult Visit([NotNull] BcfTupleParameter tupleParameter, TArg arg)
-    {
-      if (tupleParameter == null) throw new ArgumentNullException(nameof(tupleParameter));
-      return tupleParameter.Accept(this, arg);
-    }
-
     /// <summary>
     /// The column's second Accept sends the call on to the reference, nullable or not-nullable
     /// overload that fits T. Overriding this method without calling base stops that split.
     /// </summary>
-    protected internal virtual TResult VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where TOptions : class
+    protected internal virtual TResult VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg)
     {
       return column.Accept2(this, arg);
     }
 
 
-    protected internal virtual TResult VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where TOptions : class where T : class
+    protected internal virtual TResult VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where T : class
     {
       return default(TResult);
     }
@@ -77,12 +71,12 @@ namespace MelbeBex.BusinessModel
     /// <summary>
     /// BcfColumn&lt;T?&gt; lets T be bound to the underlying struct of a nullable value type.
     /// </summary>
-    protected internal virtual TResult VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column, TArg arg) where TOptions : class where T : struct
+    protected internal virtual TResult VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column, TArg arg) where T : struct
     {
       return default(TResult);
     }
 
-    protected internal virtual TResult VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where TOptions : class where T : struct
+    protected internal virtual TResult VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where T : struct
     {
       return default(TResult);
     }
@@ -113,7 +107,7 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual TResult VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table, TArg arg) where TOptions : class where TRow : BcfRow
+    protected internal virtual TResult VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table, TArg arg) where TRow : BcfRow
     {
       return default(TResult);
     }
@@ -124,13 +118,13 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual TResult VisitRelation<TOptions>(BcfRelation<TOptions> relation, TArg arg) where TOptions : class
+    protected internal virtual TResult VisitRelation<TOptions>(BcfRelation<TOptions> relation, TArg arg)
     {
       return default(TResult);
     }
 
 
-    protected internal virtual TResult VisitRule<TOptions>(BcfRule<TOptions> rule, TArg arg) where TOptions : class
+    protected internal virtual TResult VisitRule<TOptions>(BcfRule<TOptions> rule, TArg arg)
     {
       return default(TResult);
     }
@@ -141,11 +135,6 @@ namespace MelbeBex.BusinessModel
       return default(TResult);
     }
 
-
-    protected internal virtual TResult VisitTupleParameter<T>(BcfTupleParameter<T> tupleParameter, TArg arg)
-    {
-      return default(TResult);
-    }
   }
 
 
@@ -198,30 +187,24 @@ namespace MelbeBex.BusinessModel
       parameter.Accept(this);
     }
 
-    public void Visit([NotNull] BcfTupleParameter tupleParameter)
-    {
-      if (tupleParameter == null) throw new ArgumentNullException(nameof(tupleParameter));
-      tupleParameter.Accept(this);
-    }
-
     /// <summary>
     /// Keep the call to the second Accept in overrides that still need the typed column overloads.
     /// </summary>
-    protected internal virtual void VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column) where TOptions : class
+    protected internal virtual void VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column)
     {
       column.Accept2(this);
     }
 
 
-    protected internal virtual void VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where TOptions : class where T : class
+    protected internal virtual void VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where T : class
     {
     }
 
-    protected internal virtual void VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column) where TOptions : class where T : struct
+    protected internal virtual void VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column) where T : struct
     {
     }
 
-    protected internal virtual void VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where TOptions : class where T : struct
+    protected internal virtual void VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where T : struct
     {
     }
 
@@ -247,7 +230,7 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual void VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table) where TOptions : class where TRow : BcfRow
+    protected internal virtual void VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table) where TRow : BcfRow
     {
     }
 
@@ -256,12 +239,12 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual void VisitRelation<TOptions>(BcfRelation<TOptions> relation) where TOptions : class
+    protected internal virtual void VisitRelation<TOptions>(BcfRelation<TOptions> relation)
     {
     }
 
 
-    protected internal virtual void VisitRule<TOptions>(BcfRule<TOptions> rule) where TOptions : class
+    protected internal virtual void VisitRule<TOptions>(BcfRule<TOptions> rule)
     {
     }
 
@@ -270,9 +253,5 @@ namespace MelbeBex.BusinessModel
     {
     }
 
-
-    protected internal virtual void VisitTupleParameter<T>(BcfTupleParameter<T> tupleParameter)
-    {
-    }
   }
 }

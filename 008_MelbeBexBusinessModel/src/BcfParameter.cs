@@ -1,6 +1,7 @@
 using MelbeBex.BusinessModel.Design;
 using JetBrains.Annotations;
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
 
@@ -98,5 +99,52 @@ namespace MelbeBex.BusinessModel
         /// </summary>
         [CanBeNull]
         public virtual BcfParameterAccessPath AccessPath => null;
+
+        /// <summary>
+        /// Gets how many source cells a calculating row has through this parameter.
+        /// </summary>
+        public abstract BcfParameterLinkKind ParameterLinkKind { get; }
+
+        /// <summary>
+        /// Gets how many source cells a tuple source row has through this parameter, when it is an
+        /// item of a tuple parameter.
+        /// </summary>
+        public abstract BcfParameterLinkKind ItemLinkKind { get; }
+
+        /// <summary>
+        /// Gets the access path from the calculating row to the source column, or null if the
+        /// parameter is not linked.
+        /// </summary>
+        [CanBeNull]
+        public abstract BcfParameterAccessPath ToAccessPath();
+
+        internal abstract object GetValueObject([NotNull] BcfRow calculatingRow);
+
+        internal abstract void Accept(BcfDataSetVisitorBase visitor);
+
+        internal abstract TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg);
+
+        // Source cells and rows of a calculating row (linked parameters only); the single forms throw
+        // if there is more than one. Unchecked forms skip the check of the calculating row.
+
+        [NotNull] public abstract IEnumerable<BcfCell> GetSourceCells([NotNull] BcfRow calculatingRow);
+        [CanBeNull] public abstract IEnumerable<BcfCell> GetSourceCellsUnchecked([NotNull] BcfRow calculatingRow);
+        [CanBeNull] public abstract BcfCell GetSourceCell([NotNull] BcfRow calculatingRow);
+        [CanBeNull] public abstract BcfCell GetSourceCellUnchecked([NotNull] BcfRow calculatingRow);
+        [NotNull] public abstract IEnumerable<BcfRow> GetSourceRows([NotNull] BcfRow calculatingRow);
+        [CanBeNull] public abstract BcfReadOnlyArrayList<BcfRow> GetSourceRowsUnchecked([NotNull] BcfRow calculatingRow);
+        [CanBeNull] public abstract BcfRow GetSourceRow([NotNull] BcfRow calculatingRow);
+        [CanBeNull] public abstract BcfRow GetSourceRowUnchecked([NotNull] BcfRow calculatingRow);
+
+        // The same for a row of the tuple source, for parameters that are items of a tuple parameter.
+
+        [NotNull] public abstract IEnumerable<BcfCell> GetItemSourceCells([NotNull] BcfRow tupleSourceRow);
+        [CanBeNull] public abstract IEnumerable<BcfCell> GetItemSourceCellsUnchecked([NotNull] BcfRow tupleSourceRow);
+        [CanBeNull] public abstract BcfCell GetItemSourceCell([NotNull] BcfRow tupleSourceRow);
+        [CanBeNull] public abstract BcfCell GetItemSourceCellUnchecked([NotNull] BcfRow tupleSourceRow);
+        [NotNull] public abstract IEnumerable<BcfRow> GetItemSourceRows([NotNull] BcfRow tupleSourceRow);
+        [CanBeNull] public abstract BcfReadOnlyArrayList<BcfRow> GetItemSourceRowsUnchecked([NotNull] BcfRow tupleSourceRow);
+        [CanBeNull] public abstract BcfRow GetItemSourceRow([NotNull] BcfRow tupleSourceRow);
+        [CanBeNull] public abstract BcfRow GetItemSourceRowUnchecked([NotNull] BcfRow tupleSourceRow);
     }
 }

@@ -19,5 +19,15 @@ namespace MelbeBex.BusinessModel {
         /// a value type.
         /// </summary>
         public override void SetOptions(object options) => Options = (TOptions)options;
+
+        internal override void Accept(BcfDataSetVisitorBase visitor)
+        {
+            visitor.VisitRelation(this);
+        }
+
+        internal override TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+        {
+            return visitor.VisitRelation(this, arg);
+        }
     }
 }

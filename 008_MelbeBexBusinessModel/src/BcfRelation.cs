@@ -317,5 +317,9 @@ namespace MelbeBex.BusinessModel
     }
 
     #endregion
+
+    internal abstract void Accept(BcfDataSetVisitorBase visitor);
+
+    internal abstract TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg);
   }
 }

@@ -634,7 +634,7 @@ namespace MelbeBex.BusinessModel
 			Table.ValidateColumnArgument(column);
 			// Goes through the transactional setter, which also checks the row state, rather than
 			// writing to the cell directly.
-			CellValueToken.FromRawValue(new CellToken<T>(column, this), value).SetValueTransactionalWithStateCheck();
+			CellValueToken.FromRawValue(new CellToken<T>(column, this), value, true, true).SetValueTransactionalWithStateCheck();
 			return this;
 		}
 
@@ -1100,7 +1100,7 @@ namespace MelbeBex.BusinessModel
 			var result = true;
 			foreach (var childCellGrp in unsetIndices)
 			{
-				var uniqueRows = childCellGrp.Select(c => c.DeletingRow).ToHashSet();
+				var uniqueRows = Util.ToHashSet(childCellGrp.Select(c => c.DeletingRow));
 				if (uniqueRows.Count == 1)
 				{
 					result &= childCellGrp.Key.RemoveChildRowUnchecked3(childCellGrp.First().DeletingRow, true, childCellGrp.Key.ChildRelation, transaction);
@@ -1214,8 +1214,8 @@ namespace MelbeBex.BusinessModel
 			// For set default, each key column takes its next sequence value or its default; for
 			// set null, each takes null.
 			return foreignKeyCells.SetDefault.SelectMany(childRowsCell =>
-				childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetDefault, col.GetNextFromSequenceOrDefaultValueObject())))
-					.Concat(foreignKeyCells.SetNull.SelectMany(childRowsCell => childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetNull, null)))).ToArray();
+				childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetDefault, col.GetNextFromSequenceOrDefaultValueObject(), false)))
+					.Concat(foreignKeyCells.SetNull.SelectMany(childRowsCell => childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetNull, null, false)))).ToArray();
 		}
 
 		private static IEnumerable<RowToken> OptimizeDeleteOrder(HashSet<BcfRow> rowsInDataSet)
@@ -1650,6 +1650,20 @@ namespace MelbeBex.BusinessModel
 				default:
 					throw new ArgumentOutOfRangeException(nameof(rowComparisonMode), rowComparisonMode, null);
 			}
+		}
+
+		#endregion
+
+		#region visitor
+
+		internal void Accept(BcfDataSetVisitorBase visitor)
+		{
+			visitor.VisitRow(this);
+		}
+
+		internal TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+		{
+			return visitor.VisitRow(this, arg);
 		}
 
 		#endregion

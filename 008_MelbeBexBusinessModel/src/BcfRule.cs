@@ -29,6 +29,16 @@ namespace MelbeBex.BusinessModel
         /// TOptions, null also throws.
         /// </summary>
         public override void SetOptions(object options) => Options = (TOptions) options;
+
+        internal override void Accept(BcfDataSetVisitorBase visitor)
+        {
+            visitor.VisitRule(this);
+        }
+
+        internal override TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+        {
+            return visitor.VisitRule(this, arg);
+        }
     }
 
     /// <summary>
@@ -168,5 +178,8 @@ namespace MelbeBex.BusinessModel
 
         public override bool IsRule => true;
 
+        internal abstract void Accept(BcfDataSetVisitorBase visitor);
+
+        internal abstract TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg);
     }
 }

@@ -35,6 +35,16 @@ namespace MelbeBex.BusinessModel
             // Throws InvalidCastException when the value is neither null nor a TOptions.
             Options = (TOptions)options;
         }
+
+        internal override void Accept(BcfDataSetVisitorBase visitor)
+        {
+            visitor.VisitTable(this);
+        }
+
+        internal override TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+        {
+            return visitor.VisitTable(this, arg);
+        }
     }
 
     /// <summary>

@@ -1207,8 +1207,8 @@ namespace MelbeBex.BusinessModel
     {
       // Rows start in these sets and are removed when paired. What remains is the rows found in
       // only one of the two tables.
-      HashSet<BcfRow> table1UniqueRows = otherTable.Rows.ToHashSet();
-      HashSet<BcfRow> table2UniqueRows = Rows.ToHashSet();
+      HashSet<BcfRow> table1UniqueRows = Util.ToHashSet(otherTable.Rows);
+      HashSet<BcfRow> table2UniqueRows = Util.ToHashSet(Rows);
       var diffCellPairs = new List<BcfCell>();
       var diffParentRelationPairs = new List<BcfParentRelationCell>();
       var diffChildRelationPairs = new List<BcfChildRelationCell>();
@@ -1355,5 +1355,21 @@ namespace MelbeBex.BusinessModel
         get { return HtmlTableRenderer.ToPage(_table.Rows, _table, String.Format("Table: {0}", _table.Name)); }
       }
     }
+
+    #region visitor
+
+    /// <summary>
+    /// Tables with options are visited by the visitor's VisitTable; others are not visited.
+    /// </summary>
+    internal virtual void Accept(BcfDataSetVisitorBase visitor)
+    {
+    }
+
+    internal virtual TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+    {
+      return default(TResult);
+    }
+
+    #endregion
   }
 }

@@ -34,7 +34,7 @@ namespace MelbeBex.BusinessModel
             }
         }
 
-        [ContractAnnotation("tableName:null => false,table:null;false <= table:null;true <= table:notnull", pure: true)]
+        [ContractAnnotation("tableName:null => false,table:null;false <= table:null;true <= table:notnull", forceFullStates: true)]
         public bool TryGetTable(string tableName, out BcfTable table)
         {
             // A null name is answered with false instead of letting the dictionary throw.

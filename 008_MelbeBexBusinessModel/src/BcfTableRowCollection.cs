@@ -40,7 +40,7 @@ namespace MelbeBex.BusinessModel
             // is dropped.
             foreach (var row in AsList())
             {
-                row.Discard(inTable: true);
+                row.Discard(clear: true);
                 row.ValidToDeleted();
             }
 
@@ -116,7 +116,7 @@ namespace MelbeBex.BusinessModel
         /// </summary>
         internal RowToken[] OrderedByIndexDesc(IEnumerable<BcfRow> distinctRowsOfThisTable)
         {
-            var distinctRowSet = distinctRowsOfThisTable.ToHashSet();
+            var distinctRowSet = Util.ToHashSet(distinctRowsOfThisTable);
 
             var rowList = AsList();
 
@@ -239,7 +239,7 @@ namespace MelbeBex.BusinessModel
         {
             if (rowsOrdered == null) throw new ArgumentNullException(nameof(rowsOrdered));
             // Requires the same count and the same rows, in any order.
-            if (rowsOrdered.Count != Count || !this.GetInnerList().ToHashSet().SetEquals(rowsOrdered))
+            if (rowsOrdered.Count != Count || !Util.ToHashSet(this.GetInnerList()).SetEquals(rowsOrdered))
             {
                 throw new ArgumentException("Specified rows is not a valid set", nameof(rowsOrdered));
             }

@@ -697,14 +697,15 @@ namespace MelbeBex.BusinessModel
                 // GetDiff returns the cells added in this transaction, whose dirty flag is reset,
                 // and in restoreDirtyFlag the cells whose flag must be set again because the
                 // parent still has them as dirty.
-                foreach (NotificationSink cell in this.DirtyValueCells.GetDiff(this.ParentTransaction.DirtyValueCells, out IEnumerable<NotificationSink> restoreDirtyFlag))
+                IEnumerable<NotificationSink> restoreDirtyFlag;
+                foreach (NotificationSink cell in this.DirtyValueCells.GetDiff(this.ParentTransaction.DirtyValueCells, out restoreDirtyFlag))
                 {
                     cell.ResetIsDirty();
                 }
                 if (restoreDirtyFlag != null)
                 {
                     foreach (NotificationSink cell in restoreDirtyFlag)
-                        cell.ResetIsDirty(restoreFlag: true);
+                        cell.ResetIsDirty(set: true);
                 }
             }
         }
@@ -899,7 +900,7 @@ namespace MelbeBex.BusinessModel
                 }
 
                 foreach (NotificationSink cell in columns)
-                    cell.ResetIsDirty(restoreFlag: true);
+                    cell.ResetIsDirty(set: true);
                 this.DirtyValueCells.AddRange(columns);
             }
             finally
@@ -1204,6 +1205,31 @@ namespace MelbeBex.BusinessModel
                 }
                 else
                     this.DirtyFaultIds.Add(address);
+            }
+        }
+
+        /// <summary>
+        /// Gets the dirty cells of optimizer columns.
+        /// </summary>
+        internal ImmutableList<NotificationSink> DirtyOptimizerCells =>
+            this.GetDirtyValueCells().Where(c => c.GetValueCell().Column.IsOptimizerColumn).ToImmutableList();
+
+        /// <summary>
+        /// Brings the given cells up to date: if any of them is outdated, the dirty functions are
+        /// computed, and the dirty rules as well when rules are given.
+        /// </summary>
+        internal void ComputePartial([NotNull] IEnumerable<BcfCell> cells, [CanBeNull] IEnumerable<BcfRule> rules)
+        {
+            if (cells.AnyOutdated(false) == false && rules == null)
+                return;
+            this.DataSet.Lock();
+            try
+            {
+                this.DataSet.ComputeInternal(rules != null, this);
+            }
+            finally
+            {
+                this.DataSet.Unlock();
             }
         }
 

@@ -48,5 +48,37 @@ namespace MelbeBex.BusinessModel
 
         [CanBeNull]
         BcfParameterAccessPath AccessPath { get; }
+
+        // Values of given source rows.
+
+        [NotNull]
+        T[] GetValueArray([NotNull] IEnumerable<BcfRow> sourceRows);
+
+        [NotNull]
+        IEnumerable<T> GetValueEnumerable([NotNull] IEnumerable<BcfRow> sourceRows);
+
+        [NotNull]
+        T[] GetValueArrayUnchecked([NotNull] BcfReadOnlyArrayList<BcfRow> sourceRows);
+
+        [NotNull]
+        IEnumerable<T> GetValueEnumerableUnchecked([NotNull] BcfReadOnlyArrayList<BcfRow> sourceRows);
+
+        // Values for a row of the tuple source, for parameters that are items of a tuple parameter.
+
+        T GetItemValue([NotNull] BcfRow tupleSourceRow);
+
+        T GetItemValueUnchecked([NotNull] BcfRow tupleSourceRow);
+
+        [NotNull]
+        T[] GetItemValueArray([NotNull] BcfRow tupleSourceRow);
+
+        [NotNull]
+        T[] GetItemValueArrayUnchecked([NotNull] BcfRow tupleSourceRow);
+
+        [NotNull]
+        IEnumerable<T> GetItemValueEnumerable([NotNull] BcfRow tupleSourceRow);
+
+        [NotNull]
+        IEnumerable<T> GetItemValueEnumerableUnchecked([NotNull] BcfRow tupleSourceRow);
     }
 }

@@ -1,6 +1,5 @@
 namespace MelbeBex.BusinessModel
 {
-    using MelbeBex.Utilities;
     using JetBrains.Annotations;
 
     /// <summary>Represents a column that produces a value for each <see cref="BcfRow"/></summary>

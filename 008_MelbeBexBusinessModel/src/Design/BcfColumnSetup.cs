@@ -149,6 +149,8 @@ namespace MelbeBex.BusinessModel.Design {
         }
 
         private bool GetFlag(int mask) => (_flags & mask) != 0;
+
+        internal abstract void Accept1(BcfDataSetSetupVisitorBase visitor);
     }
 
     /// <summary>
@@ -175,6 +177,13 @@ namespace MelbeBex.BusinessModel.Design {
             // TOptions, null also throws.
             Options = (TOptions)options;
         }
+
+        internal sealed override void Accept1(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitColumnSetup(this);
+        }
+
+        internal abstract void Accept2(BcfDataSetSetupVisitorBase visitor);
     }
 
     /// <summary>

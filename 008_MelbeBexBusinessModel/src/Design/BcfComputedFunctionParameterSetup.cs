@@ -23,5 +23,10 @@ namespace MelbeBex.BusinessModel.Design {
                 throw new InvalidOperationException(string.Format("Parameter: '{0}' - {1} with {2} = null", Name, nameof(BcfComputedFunctionParameterSetup<T>), nameof(GetValueFunc)));
             return new ComputedFunctionParameter<T>((BcfFunction)calculator, this);
         }
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitComputedFunctionParameterSetup(this);
+        }
     }
 }

@@ -23,5 +23,10 @@ namespace MelbeBex.BusinessModel.Design {
                 throw new InvalidOperationException(string.Format("Parameter: '{0}' - {1} with {2} = null", Name, nameof(BcfComputedRuleParameterSetup<T>), nameof(GetValueFunc)));
             return new ComputedRuleParameter<T>((BcfRule)calculator, this);
         }
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitComputedRuleParameterSetup(this);
+        }
     }
 }

@@ -44,16 +44,9 @@ namespace MelbeBex.BusinessModel.Design
       parameterSetup.Accept1(this);
     }
 
-    public void Visit([NotNull]BcfTupleParameterSetup tupleParameterSetup)
-    {
-      if (tupleParameterSetup == null)
-        throw new ArgumentNullException(nameof(tupleParameterSetup));
-      tupleParameterSetup.Accept(this);
-    }
-
     // Columns
 
-    protected internal virtual void VisitColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where TOptions : class
+    protected internal virtual void VisitColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup)
     {
       columnSetup.Accept2(this);
     }
@@ -61,29 +54,29 @@ namespace MelbeBex.BusinessModel.Design
     /// <summary>
     /// The hooks below do nothing by default; derived visitors override only the kinds they need.
     /// </summary>
-    protected internal virtual void VisitReferenceTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : class where TOptions : class
+    protected internal virtual void VisitReferenceTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : class
     {
     }
 
-    protected internal virtual void VisitNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T?, TOptions> columnSetup) where T : struct where TOptions : class
+    protected internal virtual void VisitNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T?, TOptions> columnSetup) where T : struct
     {
     }
 
-    protected internal virtual void VisitNotNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : struct where TOptions : class
+    protected internal virtual void VisitNotNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : struct
     {
     }
 
     // Table, Relation and Rule:
 
-    protected internal virtual void VisitTableSetup<TOptions>(BcfTableSetup<TOptions> tableSetup) where TOptions : class
+    protected internal virtual void VisitTableSetup<TOptions>(BcfTableSetup<TOptions> tableSetup)
     {
     }
 
-    protected internal virtual void VisitRelationSetup<TOptions>(BcfRelationSetup<TOptions> relationSetup) where TOptions : class
+    protected internal virtual void VisitRelationSetup<TOptions>(BcfRelationSetup<TOptions> relationSetup)
     {
     }
 
-    protected internal virtual void VisitRuleSetup<TOptions>(BcfRuleSetup<TOptions> ruleSetup) where TOptions : class
+    protected internal virtual void VisitRuleSetup<TOptions>(BcfRuleSetup<TOptions> ruleSetup)
     {
     }
 
@@ -111,10 +104,6 @@ namespace MelbeBex.BusinessModel.Design
     }
 
     protected internal virtual void VisitValueParameterSetup<T>(BcfValueParameterSetup<T> parameterSetup)
-    {
-    }
-
-    protected internal virtual void VisitTupleParameterSetup<T>(BcfTupleParameterSetup<T> tupleParameterSetup)
     {
     }
   }

@@ -44,5 +44,10 @@ namespace MelbeBex.BusinessModel.Design {
             }
             return new RelationalLinkedParameter<T>(calculator, this);
         }
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitLinkedParameterSetup(this);
+        }
     }
 }

@@ -43,5 +43,10 @@ namespace MelbeBex.BusinessModel.Design
         /// <summary>Specifies whether a default value is specified.
         /// </summary>
         public override bool HasDefaultValue => true;
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitNotNullableTypeColumnSetup(this);
+        }
     }
 }

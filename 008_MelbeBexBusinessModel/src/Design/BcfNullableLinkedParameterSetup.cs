@@ -39,5 +39,10 @@ namespace MelbeBex.BusinessModel.Design {
             }
             return new NullableLinkedParameter<T>(calculator, this);
         }
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitNullableLinkedParameterSetup(this);
+        }
     }
 }

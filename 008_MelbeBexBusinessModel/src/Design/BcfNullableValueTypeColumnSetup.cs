@@ -37,5 +37,10 @@ namespace MelbeBex.BusinessModel.Design {
         /// <summary>Specifies whether a default value is specified.
         /// </summary>
         public override bool HasDefaultValue => DefaultValue.HasValue;
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitNullableTypeColumnSetup(this);
+        }
     }
 }

@@ -13,9 +13,17 @@ namespace MelbeBex.BusinessModel.Design
         internal abstract BcfParameter CreateParameter([NotNull] BcfCalculator calculator);
 
         public string Name { get; set; }
+
+        internal abstract void Accept1(BcfDataSetSetupVisitorBase visitor);
     }
 
     public abstract class BcfParameterSetup<T> : BcfParameterSetup
 	{
+	    internal sealed override void Accept1(BcfDataSetSetupVisitorBase visitor)
+	    {
+	        visitor.VisitParameterSetup(this);
+	    }
+
+	    internal abstract void Accept2(BcfDataSetSetupVisitorBase visitor);
 	}
 }

@@ -38,5 +38,10 @@ namespace MelbeBex.BusinessModel.Design {
         /// <summary>Returns <c>true</c> if the type of <see cref="BcfColumn" /> is a not nullable struct.
         /// </summary>
         public override bool ValueTypeIsNotNullableStruct => false;
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitReferenceTypeColumnSetup(this);
+        }
     }
 }

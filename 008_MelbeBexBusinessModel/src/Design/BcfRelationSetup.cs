@@ -27,6 +27,11 @@ namespace MelbeBex.BusinessModel.Design
         /// default(TOptions) only if TOptions is a reference or nullable type.
         /// </summary>
         public override void SetOptions(object options) => Options = (TOptions)options;
+
+        internal override void Accept(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitRelationSetup(this);
+        }
     }
 
     /// <summary>
@@ -84,5 +89,7 @@ namespace MelbeBex.BusinessModel.Design
         public int ChildEndMaxConstraint { get; set; } = int.MaxValue;
 
         public bool HasParentEndNotNullConstraint { get; set; }
+
+        internal abstract void Accept(BcfDataSetSetupVisitorBase visitor);
     }
 }

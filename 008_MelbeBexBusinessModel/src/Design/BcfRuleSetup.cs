@@ -19,6 +19,11 @@ namespace MelbeBex.BusinessModel.Design
         public override object GetOptions() => Options;
 
         public override void SetOptions(object options) => Options = (TOptions)options;
+
+        internal override void Accept(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitRuleSetup(this);
+        }
     }
 
     /// <summary>
@@ -42,5 +47,7 @@ namespace MelbeBex.BusinessModel.Design
 
         [CanBeNull]
         public string Key { get; set; }
+
+        internal abstract void Accept(BcfDataSetSetupVisitorBase visitor);
     }
 }

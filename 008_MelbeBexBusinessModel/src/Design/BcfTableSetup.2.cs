@@ -10,5 +10,10 @@ namespace MelbeBex.BusinessModel.Design
         internal override object GetOptions() => Options;
 
         internal override void SetOptions(object options) => Options = (TOptions)options;
+
+        internal override void Accept(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitTableSetup(this);
+        }
     }
 }

@@ -49,5 +49,7 @@ namespace MelbeBex.BusinessModel.Design
 
         [CanBeNull]
         public string[] PrimaryKeyColumns { get; set; }
+
+        internal abstract void Accept(BcfDataSetSetupVisitorBase visitor);
     }
 }

@@ -19,5 +19,10 @@ namespace MelbeBex.BusinessModel.Design {
         {
             return new ValueParameter<T>(calculator, this);
         }
+
+        internal override void Accept2(BcfDataSetSetupVisitorBase visitor)
+        {
+            visitor.VisitValueParameterSetup(this);
+        }
     }
 }

@@ -16,7 +16,7 @@ namespace MelbeBex.BusinessModel.Internals
    /// <remarks>
    /// Introduced with BCF 1.5.
    /// </remarks>
-   internal abstract class ComputedParameter<TValue> : BcfParameter, IBcfParameter<TValue>
+   internal abstract class ComputedParameter<TValue> : NonLinkedParameter<TValue>, IBcfParameter<TValue>
    {
       #region Constructor
 
@@ -41,7 +41,7 @@ namespace MelbeBex.BusinessModel.Internals
       /// Accessing it on parameters having <see cref="BcfParameter.CanSetValue"/> = <strong>false</strong> will throw an <see cref="InvalidOperationException"/>.
       /// </summary>
       [ExcludeFromCodeCoverage]
-      public TValue Value
+      public override TValue Value
       {
          get
          {
@@ -73,7 +73,7 @@ namespace MelbeBex.BusinessModel.Internals
       /// <exception cref="InvalidOperationException">The parameter has <see cref="BcfParameter.IsUnavailable"/> = <strong>true</strong>.</exception>
       /// <exception cref="BcfCycleInCalculationException">A cycle was encountered in the values calculated for the source rows addressed by this parameter.</exception>
       [CanBeNull]
-      public TValue GetValue(BcfRow calculatingRow)
+      public override TValue GetValue(BcfRow calculatingRow)
       {
          // Validation runs first so a null or foreign row fails with the documented exceptions
          // before any derived class computes a value; GetValueUnchecked skips this step.
@@ -89,7 +89,7 @@ namespace MelbeBex.BusinessModel.Internals
       /// </summary>
       /// <param name="calculatingRow">The row of the calculation requesting a source value.</param>
       /// <returns>The value computed with the parameter access path from <strong>calculatingRow</strong>.</returns>
-      public abstract TValue GetValueUnchecked(BcfRow calculatingRow);
+      public abstract override TValue GetValueUnchecked(BcfRow calculatingRow);
 
       /// <summary>
       /// This method throws an <see cref="InvalidOperationException"/> because the parameter is not a linked one.

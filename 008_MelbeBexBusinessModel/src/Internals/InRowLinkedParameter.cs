@@ -2,6 +2,7 @@ namespace MelbeBex.BusinessModel.Internals
 {
    using System;
    using System.Collections.Generic;
+   using System.Linq;
    using System.Diagnostics.CodeAnalysis;
 
    using MelbeBex.BusinessModel.Design;
@@ -196,5 +197,41 @@ namespace MelbeBex.BusinessModel.Internals
             return this._column.Name;
          }
       }
+
+      #region values of source rows and tuple items
+
+      public TValue[] GetValueArray(IEnumerable<BcfRow> sourceRows) => this.GetSourceValues<TValue>(sourceRows).ToArray();
+
+      public IEnumerable<TValue> GetValueEnumerable(IEnumerable<BcfRow> sourceRows) => this.GetSourceValues<TValue>(sourceRows);
+
+      public TValue[] GetValueArrayUnchecked(BcfReadOnlyArrayList<BcfRow> sourceRows) => this.GetSourceValues<TValue>(sourceRows).ToArray();
+
+      public IEnumerable<TValue> GetValueEnumerableUnchecked(BcfReadOnlyArrayList<BcfRow> sourceRows) => this.GetSourceValues<TValue>(sourceRows);
+
+      public TValue GetItemValue(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public TValue GetItemValueUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public TValue[] GetItemValueArray(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public TValue[] GetItemValueArrayUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public IEnumerable<TValue> GetItemValueEnumerable(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public IEnumerable<TValue> GetItemValueEnumerableUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      internal override object GetValueObject(BcfRow calculatingRow) => this.ReturnsArray ? (object)this.GetValueArray(calculatingRow) : this.GetValue(calculatingRow);
+
+      internal override void Accept(BcfDataSetVisitorBase visitor)
+      {
+         visitor.VisitParameter(this);
+      }
+
+      internal override TResult Accept<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+      {
+         return visitor.VisitParameter(this, arg);
+      }
+
+      #endregion
    }
 }

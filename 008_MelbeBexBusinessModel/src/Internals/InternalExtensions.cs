@@ -81,7 +81,7 @@ namespace MelbeBex.BusinessModel.Internals
             if (!mayFail)
             {
                 helper = null;
-                return currenTransaction.MicroTransactionMode != BcfMicroTransactionMode.Create;
+                return currenTransaction.MicroTransactionMode != BcfMicroTransactionMode.Subtransaction;
             }
 
             switch (currenTransaction.MicroTransactionMode)
@@ -93,7 +93,7 @@ namespace MelbeBex.BusinessModel.Internals
                     // In Disabled mode a helper is only needed to enforce constraints.
                     helper = currenTransaction.EnforceConstraints ? CreateEnforceConstraintsTransactionHelper(currenTransaction) : null;
                     return true;
-                case BcfMicroTransactionMode.Create:
+                case BcfMicroTransactionMode.Subtransaction:
                     helper = null;
                     return false;
             }
@@ -297,6 +297,11 @@ namespace MelbeBex.BusinessModel.Internals
         /// Each of these helpers does nothing when the helper is null, so callers can use the null
         /// returned when no transaction is needed.
         /// </summary>
+        internal static void Execute(this ITransactionHelper helper, Action action)
+        {
+            Util.Execute(helper, action);
+        }
+
         internal static void Commit(this ITransactionHelper helper)
         {
             helper?.CommitImp();

@@ -98,7 +98,7 @@ namespace MelbeBex.BusinessModel.Internals
         public static string RestoreUndoItemTypeNotRegistered(string fullName)
         {
             // nameof keeps the hint in step with the member names if they are renamed.
-            return String.Format("UndoItem constructor of state-item '{0}' not registered. Add the reconstruction function using dataset.{1}.{2}(...).", fullName, nameof(BcfDataSet.UndoSerializationService), nameof(BcfSerializationService.RegisterStateMapper));
+            return String.Format("UndoItem constructor of state-item '{0}' not registered. Add the reconstruction function using dataset.{1}.{2}(...).", fullName, nameof(BcfDataSet.UndoSerializationService), nameof(UndoRedo.BcfUndoSerializationService.RegisterStateMapper));
         }
         public static string InvalidStateObject(string expectedTypeName, string argumentName)
         {

@@ -1,6 +1,8 @@
 namespace MelbeBex.BusinessModel.Internals
 {
+   using System;
    using System.Collections.Generic;
+   using System.Linq;
 
    using MelbeBex.BusinessModel.Design;
 
@@ -219,6 +221,92 @@ namespace MelbeBex.BusinessModel.Internals
             // Always true for every linked parameter, in-table or relational.
             return true;
          }
+      }
+
+      /// <summary>
+      /// A parameter through relations to children links many cells, one through parent relations
+      /// none or one, one in the calculating row exactly one.
+      /// </summary>
+      public override BcfParameterLinkKind ParameterLinkKind =>
+         this.ReturnsArray ? BcfParameterLinkKind.ManyCells
+         : (this.AccessPath?.RelationStepCount ?? 0) > 0 ? BcfParameterLinkKind.NoOrSingleCell : BcfParameterLinkKind.SingleCell;
+
+      public override BcfParameterLinkKind ItemLinkKind => BcfParameterLinkKind.None;
+
+      public override BcfParameterAccessPath ToAccessPath() => this.AccessPath;
+
+      public override IEnumerable<BcfCell> GetSourceCells(BcfRow calculatingRow)
+      {
+         this.EnforceValidCalculatingRow(calculatingRow);
+         return this.GetCells(calculatingRow);
+      }
+
+      public override IEnumerable<BcfCell> GetSourceCellsUnchecked(BcfRow calculatingRow) => this.GetCells(calculatingRow);
+
+      public override BcfCell GetSourceCell(BcfRow calculatingRow) => this.GetSourceCells(calculatingRow).SingleOrDefault();
+
+      public override BcfCell GetSourceCellUnchecked(BcfRow calculatingRow) => this.GetCells(calculatingRow).SingleOrDefault();
+
+      public override IEnumerable<BcfRow> GetSourceRows(BcfRow calculatingRow) => this.GetSourceCells(calculatingRow).Select(c => c.OwningRow);
+
+      public override BcfReadOnlyArrayList<BcfRow> GetSourceRowsUnchecked(BcfRow calculatingRow) =>
+         BcfReadOnlyArrayList<BcfRow>.Wrap(this.GetCells(calculatingRow).Select(c => c.OwningRow).ToArray());
+
+      public override BcfRow GetSourceRow(BcfRow calculatingRow) => this.GetSourceCell(calculatingRow)?.OwningRow;
+
+      public override BcfRow GetSourceRowUnchecked(BcfRow calculatingRow) => this.GetSourceCellUnchecked(calculatingRow)?.OwningRow;
+
+      public override IEnumerable<BcfCell> GetItemSourceCells(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override IEnumerable<BcfCell> GetItemSourceCellsUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override BcfCell GetItemSourceCell(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override BcfCell GetItemSourceCellUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override IEnumerable<BcfRow> GetItemSourceRows(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override BcfReadOnlyArrayList<BcfRow> GetItemSourceRowsUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override BcfRow GetItemSourceRow(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      public override BcfRow GetItemSourceRowUnchecked(BcfRow tupleSourceRow) => throw NotATupleItem();
+
+      /// <summary>
+      /// Gets whether the source column is calculated, so that its cells must be up to date first.
+      /// </summary>
+      internal bool SourceColumnIsComputed => this.ColumnInternal?.HasFunction ?? false;
+
+      /// <summary>
+      /// Gets whether the dependency visitor has to follow this parameter when it also collects
+      /// optimizer cells.
+      /// </summary>
+      internal bool ShouldHarvest => this.SourceColumnIsComputed || this.HasOptimizerColumn;
+
+      /// <summary>
+      /// Adds the calculated source cells of the calculating row to the dependency visitor.
+      /// </summary>
+      internal void Accept(ParameterDependencyVisitor visitor, BcfRow calculatingRow)
+      {
+         foreach (var cell in this.GetCells(calculatingRow))
+         {
+            if (cell.Column.HasFunction)
+               visitor.AddValueCell(cell);
+         }
+      }
+
+      internal static InvalidOperationException NotATupleItem()
+      {
+         return new InvalidOperationException("This parameter is not an item of a tuple parameter.");
+      }
+
+      /// <summary>
+      /// Reads the values of the source column in the given source rows.
+      /// </summary>
+      internal IEnumerable<TValue> GetSourceValues<TValue>(IEnumerable<BcfRow> sourceRows)
+      {
+         var column = this.ColumnInternal;
+         return sourceRows.Select(r => r.Cells.GetUnchecked(column).GetValue<TValue>());
       }
 
       #endregion

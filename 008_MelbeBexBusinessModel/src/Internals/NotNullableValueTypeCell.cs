@@ -123,5 +123,16 @@ namespace MelbeBex.BusinessModel.Internals
 
          return this.ValueEquals(sourceValue.Value, comparisonMode, format);
       }
+   
+
+      internal override void Accept2(BcfDataSetVisitorBase visitor)
+      {
+         visitor.VisitNotNullableTypeCell(this);
+      }
+
+      internal override TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+      {
+         return visitor.VisitNotNullableTypeCell(this, arg);
+      }
    }
 }

@@ -125,5 +125,16 @@ namespace MelbeBex.BusinessModel.Internals
          T sourceValue = ((NotNullableValueTypeCell<T>)sourceCell).Value;
          return this.ValueEquals(sourceValue, comparisonMode, format);
       }
+   
+
+      internal override void Accept2(BcfDataSetVisitorBase visitor)
+      {
+         visitor.VisitNullableTypeCell(this);
+      }
+
+      internal override TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+      {
+         return visitor.VisitNullableTypeCell(this, arg);
+      }
    }
 }

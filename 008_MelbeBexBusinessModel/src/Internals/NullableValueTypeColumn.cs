@@ -161,6 +161,28 @@ namespace MelbeBex.BusinessModel.Internals
       }
 
       /// <summary>
+      /// Tries to convert the specified <strong>object</strong> to type that can be held by a cell in this column.
+      /// </summary>
+      /// <param name="value">A value to convert.</param>
+      /// <param name="convertedValue">The value holder that may have been converted.</param>
+      /// <returns><strong>true</strong> if <strong>value</strong> was converted to the type held by a cell in this column; otherwise, <strong>false</strong>.</returns>
+      internal override bool ConvertValue(object value, out T? convertedValue)
+      {
+         if (this.HasConverter)
+         {
+            return this.Converter(this, value, out convertedValue);
+         }
+         // Unlike the non-nullable column, null is a valid value here.
+         if (value == null || value is T)
+         {
+            convertedValue = (T?)value;
+            return true;
+         }
+         convertedValue = null;
+         return false;
+      }
+
+      /// <summary>
       /// Concrete constructor for type specific NullableValueTypeColumn.
       /// </summary>
       /// <param name="table">A table instance that will own this column.</param>
@@ -188,6 +210,16 @@ namespace MelbeBex.BusinessModel.Internals
          // The temporary column reuses this column's setup but uses object options, so it never
          // depends on TOptions.
          return new NullableValueTypeColumn<T, object>(table, this, index);
+      }
+
+      internal override void Accept2(BcfDataSetVisitorBase visitor)
+      {
+         visitor.VisitNullableTypeColumn(this);
+      }
+
+      internal override TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+      {
+         return visitor.VisitNullableTypeColumn(this, arg);
       }
    }
 }

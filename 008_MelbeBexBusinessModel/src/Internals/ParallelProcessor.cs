@@ -110,7 +110,7 @@ namespace MelbeBex.BusinessModel.Internals {
                 // work.
                 var asyncOption = sink.Calculator.AsyncOption;
                 switch (asyncOption) {
-                    case BcfAsyncOption.Sync:
+                    case BcfAsyncOption.Synchron:
                         synList.AddLast(sink);
                         break;
                     case BcfAsyncOption.AsyncCpuBound:

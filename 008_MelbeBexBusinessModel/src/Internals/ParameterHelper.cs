@@ -283,8 +283,8 @@ namespace MelbeBex.BusinessModel.Internals {
 						  .Select( r => ( (BcfCell<BcfRow>)r.Cells.GetUnchecked( optimizerColumn ) ).Value )
 						  .Where( r => r != null )
 						  .ToArray(),
-						  ensureDistinct: false,
-						  equalityComparer: ReferenceComparer<BcfRow>.Default
+						  ensuresDistinct: false,
+						  comparer: ReferenceComparer<BcfRow>.Default
 					   );
 			}
 			var list = new LinkedList<ArrayBox<BcfRow>>();

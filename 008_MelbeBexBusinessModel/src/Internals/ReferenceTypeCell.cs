@@ -91,5 +91,16 @@ namespace MelbeBex.BusinessModel.Internals
          // A helper handles the hash here because the field may be null.
          return Util.GetValueHashCode(this._innerValue);
       }
+   
+
+      internal override void Accept2(BcfDataSetVisitorBase visitor)
+      {
+         visitor.VisitReferenceTypeCell(this);
+      }
+
+      internal override TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+      {
+         return visitor.VisitReferenceTypeCell(this, arg);
+      }
    }
 }

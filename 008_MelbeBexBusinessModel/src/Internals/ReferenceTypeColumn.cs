@@ -207,5 +207,15 @@ namespace MelbeBex.BusinessModel.Internals
          // depends on TOptions.
          return new ReferenceTypeColumn<T, object>(table, this, index);
       }
+
+      internal override void Accept2(BcfDataSetVisitorBase visitor)
+      {
+         visitor.VisitReferenceTypeColumn(this);
+      }
+
+      internal override TResult Accept2<TResult, TArg>(BcfDataSetVisitorBase<TResult, TArg> visitor, TArg arg)
+      {
+         return visitor.VisitReferenceTypeColumn(this, arg);
+      }
    }
 }

@@ -18,9 +18,9 @@ namespace MelbeBex.BusinessModel.Internals
 
 	    public bool IsRule => Calculator.IsRule;
 
-		public void ObservedChanged( BcfRow row )
+		public void ObservedChanged( BcfRow row, BcfTransaction transaction )
 	    {
-			Calculator.ObservedChanged( row );
+			Calculator.ObservedChanged( row, transaction );
 	    }
 
 		public NotificationSink ToObserving( BcfRow row )

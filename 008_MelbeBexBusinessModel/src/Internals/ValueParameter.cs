@@ -15,7 +15,7 @@ namespace MelbeBex.BusinessModel.Internals
    /// <para>This class is Transaction-functional.</para>
    /// <para>Introduced with BCF 1.9.</para>
    /// </remarks>
-   internal sealed class ValueParameter<TValue> : BcfParameter, IBcfParameter<TValue>
+   internal sealed class ValueParameter<TValue> : NonLinkedParameter<TValue>, IBcfParameter<TValue>
    {
       #region Constructor
 
@@ -44,7 +44,7 @@ namespace MelbeBex.BusinessModel.Internals
       /// <para/>Gets or sets a value that is assigned to the parameter to be consumed in later calls
       /// to <see cref="GetValue"/>.
       /// </summary>
-      public TValue Value
+      public override TValue Value
       {
          get;
          set;
@@ -67,7 +67,7 @@ namespace MelbeBex.BusinessModel.Internals
       /// </exception>
       /// <exception cref="InvalidOperationException">The parameter has <see cref="BcfParameter.IsUnavailable"/> = <strong>true</strong>.</exception>
       /// <exception cref="BcfCycleInCalculationException">A cycle was encountered in the values calculated for the source rows addressed by this parameter.</exception>
-      public TValue GetValue(BcfRow calculatingRow)
+      public override TValue GetValue(BcfRow calculatingRow)
       {
          // The row is validated even though it is not used to compute the result, so callers get
          // the same preconditions as other parameter kinds.
@@ -82,7 +82,7 @@ namespace MelbeBex.BusinessModel.Internals
       /// </summary>
       /// <param name="calculatingRow">The row of the calculation requesting a source value.</param>
       /// <returns>The value computed with the parameter access path from <strong>calculatingRow</strong>.</returns>
-      public TValue GetValueUnchecked(BcfRow calculatingRow)
+      public override TValue GetValueUnchecked(BcfRow calculatingRow)
       {
          // Identical to GetValue minus validation, since the row plays no part in the result.
          return this.Value;

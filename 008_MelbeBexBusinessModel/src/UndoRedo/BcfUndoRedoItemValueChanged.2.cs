@@ -68,26 +68,28 @@ namespace MelbeBex.BusinessModel.UndoRedo
 		/// Undo caches the value it replaces as the new value, so a later Redo needs no surrogate
 		/// conversion.
 		/// </summary>
-		void IBcfUndoRedoItem.Undo( [ NotNull ] BcfDataSet dataSet )
+		void IBcfUndoRedoItem.Undo( [ NotNull ] BcfTransaction transaction )
 		{
+			var dataSet = transaction?.DataSet;
 			var oldValue = _oldValueInitialized
 					               ? _oldValue
 					               : RecreateOldValueFromState( dataSet );
 
-			_newValue = BcfUndoRedoItemValueChanged.Replace( dataSet, _state.CellId, oldValue );
+			_newValue = BcfUndoRedoItemValueChanged.Replace( _state.CellId, oldValue, transaction );
 			_newValueInitialized = true;
 		}
 
 		/// <summary>
 		/// Redo caches the value it replaces as the old value, which is the mirror of Undo.
 		/// </summary>
-		void IBcfUndoRedoItem.Redo( [ NotNull ] BcfDataSet dataSet )
+		void IBcfUndoRedoItem.Redo( [ NotNull ] BcfTransaction transaction )
 		{
+			var dataSet = transaction?.DataSet;
 			var newValue = _newValueInitialized
 					               ? _newValue
 					               : RecreateNewValueFromState( dataSet );
 
-			_oldValue = BcfUndoRedoItemValueChanged.Replace( dataSet, _state.CellId, newValue );
+			_oldValue = BcfUndoRedoItemValueChanged.Replace( _state.CellId, newValue, transaction );
 			_oldValueInitialized = true;
 		}
 

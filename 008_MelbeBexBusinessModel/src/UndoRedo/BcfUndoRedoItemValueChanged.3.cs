@@ -41,14 +41,14 @@ namespace MelbeBex.BusinessModel.UndoRedo
 		/// The old and new values live in the state itself, so undo and redo need no cached row and
 		/// can run straight after deserialization.
 		/// </summary>
-		void IBcfUndoRedoItem.Undo( [ NotNull ] BcfDataSet dataSet )
+		void IBcfUndoRedoItem.Undo( [ NotNull ] BcfTransaction transaction )
 		{
-			BcfUndoRedoItemValueChanged.Replace( dataSet, _state.CellId, _state.OldValue );
+			BcfUndoRedoItemValueChanged.Replace( _state.CellId, _state.OldValue, transaction );
 		}
 
-		void IBcfUndoRedoItem.Redo( [ NotNull ] BcfDataSet dataSet )
+		void IBcfUndoRedoItem.Redo( [ NotNull ] BcfTransaction transaction )
 		{
-			BcfUndoRedoItemValueChanged.Replace( dataSet, _state.CellId, _state.NewValue );
+			BcfUndoRedoItemValueChanged.Replace( _state.CellId, _state.NewValue, transaction );
 		}
 
 		void IBcfUndoRedoItem.OnDiscard( [ NotNull ] BcfDataSet dataSet, bool undone )

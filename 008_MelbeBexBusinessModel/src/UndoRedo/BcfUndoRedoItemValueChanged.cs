@@ -33,6 +33,18 @@ namespace MelbeBex.BusinessModel.UndoRedo
         }
 
         /// <summary>
+        /// Serialized properties of a value change with a typed (or surrogate) value.
+        /// </summary>
+        public interface IState<out T>
+        {
+            long CellId { get; }
+
+            T OldValue { get; }
+
+            T NewValue { get; }
+        }
+
+        /// <summary>
         /// Columns with a surrogate converter get a BcfUndoRedoItemValueChanged2 instead, which
         /// turns the stored surrogate values back into values when first applied.
         /// </summary>
@@ -81,7 +93,12 @@ namespace MelbeBex.BusinessModel.UndoRedo
         /// <summary>
         /// The result of the set call is returned but is not used by Undo or Redo.
         /// </summary>
-        private static object Replace(long cellId, object value, BcfTransaction transaction)
+        internal static T Replace<T>(long cellId, T value, BcfTransaction transaction)
+        {
+            return (T)Replace(cellId, (object)value, transaction);
+        }
+
+        internal static object Replace(long cellId, object value, BcfTransaction transaction)
         {
             if (transaction == null)
                 throw new ArgumentNullException(nameof(transaction));
@@ -91,6 +108,19 @@ namespace MelbeBex.BusinessModel.UndoRedo
 
         void IBcfUndoRedoItem.OnDiscard(BcfDataSet dataSet, bool undone)
         {
+        }
+
+        /// <summary>
+        /// Releases the value that is no longer in use: the new value when the change was undone,
+        /// otherwise the old value.
+        /// </summary>
+        internal static void Discard<T>([NotNull] BcfDataSet dataSet, long cellId, bool undone, bool newValueInitialized, bool oldValueInitialized, T newValue, T oldValue)
+        {
+            if (dataSet == null)
+                throw new ArgumentNullException(nameof(dataSet));
+            var column = new BcfCellId(cellId).ColumnId.GetColumn(dataSet);
+            if (undone ? newValueInitialized : oldValueInitialized)
+                BcfUndoRedoItemValueChanged2.Discard(undone, true, newValue, oldValue, column);
         }
 
         public bool ShouldSerialize => true;
