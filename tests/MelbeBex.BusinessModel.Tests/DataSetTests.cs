@@ -1,0 +1,163 @@
+using System.Linq;
+using Xunit;
+
+namespace MelbeBex.BusinessModel.Tests
+{
+    public class DataSetTests
+    {
+        private static (OrderDataSet ds, BcfRow order, BcfRow line1, BcfRow line2) CreateOrder()
+        {
+            var ds = new OrderDataSet();
+            var tx = ds.BeginTransaction("Add order", null);
+            var order = ds.AddOrder("A");
+            var line1 = ds.AddLine(order, 30);
+            var line2 = ds.AddLine(order, 40);
+            tx.Commit();
+            return (ds, order, line1, line2);
+        }
+
+        private static void Change(BcfRow row, string column, object value)
+        {
+            var tx = row.Table.DataSet.BeginTransaction("Change " + column, null);
+            row.SetValueObject(column, value);
+            tx.Commit();
+        }
+
+        // B1
+        [Fact]
+        public void SetupDefinesTablesColumnsKeysAndRelations()
+        {
+            var ds = new OrderDataSet();
+
+            Assert.Equal(new[] { "Order", "Line" }, ds.Tables.Select(t => t.Name));
+            Assert.Equal(new[] { "OrderId", "Customer", "Total" }, ds.Order.Columns.Select(c => c.Name));
+            Assert.Equal(new[] { "OrderId" }, ds.Order.PrimaryKey.Columns.Select(c => c.Name));
+            Assert.True(ds.Order.Columns["Total"].HasFunction);
+            Assert.Single(ds.Order.Rules);
+            Assert.Same(ds.Order, ds.OrderLines.ParentTable);
+            Assert.Same(ds.Line, ds.OrderLines.ChildTable);
+            Assert.Equal("OrderId", ds.OrderLines.ChildKeyColumns.Single().Name);
+        }
+
+        // B2
+        [Fact]
+        public void RowsAreAddedChangedAndDeletedThroughRelations()
+        {
+            var (ds, order, line1, line2) = CreateOrder();
+
+            Assert.Equal(new[] { line1, line2 }, order.GetChildRows(ds.OrderLines).Immutable);
+            Assert.Same(order, line1.GetParentRow(ds.OrderLines));
+            Assert.Equal(order.GetValueObject("OrderId"), line1.GetValueObject("OrderId"));
+
+            Change(order, "OrderId", 50);
+            Assert.Equal(50, line2.GetValueObject("OrderId"));
+
+            var tx = ds.BeginTransaction("Delete order", null);
+            order.Delete();
+            tx.Commit();
+            Assert.Empty(ds.Order.Rows);
+            Assert.Empty(ds.Line.Rows);
+            Assert.Equal(BcfRowState.Deleted, line1.RowState);
+        }
+
+        // B3
+        [Fact]
+        public void CalculatedColumnAndRuleFollowTheirInputs()
+        {
+            var (ds, order, line1, _) = CreateOrder();
+            Assert.Equal(70, order.GetValueObject("Total"));
+            Assert.Empty(ds.Faults);
+
+            Change(line1, "Amount", 80);
+            Assert.Equal(120, order.GetValueObject("Total"));
+            var fault = Assert.Single(ds.Faults);
+            Assert.Equal("Total exceeds 100", fault.ToString());
+            Assert.Same(fault, order.GetFaults("Total").Single());
+
+            Change(line1, "Amount", 10);
+            Assert.Equal(50, order.GetValueObject("Total"));
+            Assert.Empty(ds.Faults);
+            Assert.Empty(order.GetFaults("Total"));
+        }
+
+        // B4, memory part
+        [Fact]
+        public void UndoAndRedoRestoreValuesRowsAndFaults()
+        {
+            var (ds, order, line1, line2) = CreateOrder();
+            ds.AcceptChanges();
+            Change(line1, "Amount", 80);
+            var tx = ds.BeginTransaction("Delete line", null);
+            line2.Delete();
+            tx.Commit();
+            Assert.Equal(new[] { "Delete line", "Change Amount" }, ds.UndoRepository.UndoItems.Select(i => i.Name));
+            Assert.True(ds.HasChanges);
+
+            Assert.Equal(1, ds.Undo());
+            Assert.Equal(2, ds.Line.Rows.Count);
+            Assert.Equal(120, order.GetValueObject("Total"));
+            Assert.Single(ds.Faults);
+
+            Assert.Equal(1, ds.Undo());
+            Assert.Equal(30, line1.GetValueObject("Amount"));
+            Assert.Equal(70, order.GetValueObject("Total"));
+            Assert.Empty(ds.Faults);
+            Assert.False(ds.HasChanges);
+            Assert.False(ds.CanUndo());
+
+            Assert.Equal(2, ds.Redo(2));
+            Assert.Equal(80, order.GetValueObject("Total"));
+            Assert.Equal(new[] { line1 }, ds.Line.Rows.ToArray());
+            Assert.True(ds.HasChanges);
+        }
+
+        [Fact]
+        public void KeyViolationIsRefusedAndTheChangeRewound()
+        {
+            var (ds, order, _, _) = CreateOrder();
+
+            var tx = ds.BeginTransaction("Duplicate", null);
+            var copy = ds.AddOrder("B");
+            var copyId = copy.GetValueObject("OrderId");
+            Assert.Throws<BcfUniqueKeyConstraintException>(() => copy.SetValueObject("OrderId", order.GetValueObject("OrderId")));
+            Assert.Equal(copyId, copy.GetValueObject("OrderId"));
+            tx.Commit();
+
+            Assert.Equal(new[] { order, copy }, ds.Order.Rows.ToArray());
+        }
+
+        [Fact]
+        public void RollbackRestoresValuesRowsAndFaults()
+        {
+            var (ds, order, line1, _) = CreateOrder();
+
+            var tx = ds.BeginTransaction("Rolled back", null);
+            line1.SetValueObject("Amount", 500);
+            var other = ds.AddOrder("C");
+            tx.Compute();
+            Assert.Equal(540, order.GetValueObject("Total"));
+            Assert.Single(ds.Faults);
+            tx.Rollback();
+
+            Assert.Equal(30, line1.GetValueObject("Amount"));
+            Assert.Equal(70, order.GetValueObject("Total"));
+            Assert.Empty(ds.Faults);
+            Assert.Equal(BcfRowState.UndoneAdded, other.RowState);
+            Assert.Equal(new[] { order }, ds.Order.Rows.ToArray());
+        }
+
+        [Fact]
+        public void ForeignKeyWithoutParentRowIsRefused()
+        {
+            var (ds, order, line1, _) = CreateOrder();
+
+            var tx = ds.BeginTransaction("Orphan", null);
+            Assert.Throws<BcfForeignKeyConstraintException>(() => line1.SetValueObject("OrderId", 999));
+            tx.Commit();
+
+            Assert.Equal(order.GetValueObject("OrderId"), line1.GetValueObject("OrderId"));
+            Assert.Same(order, line1.GetParentRow(ds.OrderLines));
+            Assert.Equal(2, order.GetChildRows(ds.OrderLines).Count);
+        }
+    }
+}
