@@ -225,7 +225,7 @@ namespace MelbeBex.BusinessModel
 		/// </summary>
 		/// <param name="builder">The builder; null takes the factory's default builder.</param>
 		[NotNull]
-		public virtual BcfTransaction BeginTransaction([CanBeNull] BcfTransactionBuilder builder)
+		public BcfTransaction BeginTransaction([CanBeNull] BcfTransactionBuilder builder)
 		{
 			EnforceNotDisposed();
 			builder = builder ?? TransactionFactory.CreateTransactionBuilder();
