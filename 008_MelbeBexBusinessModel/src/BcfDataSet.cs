@@ -37,7 +37,7 @@ namespace MelbeBex.BusinessModel
 		/// </summary>
 		/// <param name="setup">The description of the tables, relations, functions and rules.</param>
 		/// <param name="tableFactory">The factory of the typed tables, or null for untyped tables only.</param>
-		protected BcfDataSet([NotNull] BcfDataSetSetup setup, [CanBeNull] BcfTableFactory tableFactory)
+		public BcfDataSet([NotNull] BcfDataSetSetup setup, [CanBeNull] BcfTableFactory tableFactory)
 		{
 			if (setup == null)
 				throw new ArgumentNullException(nameof(setup));
