@@ -181,7 +181,7 @@ namespace MelbeBex.ViewModel.Forms
 		/// </summary>
 		public void ApplyFilter()
 		{
-			var results = GetFaultsFiltered().ToHashSet();
+			var results = MelbeBex.BusinessModel.Internals.Util.ToHashSet(GetFaultsFiltered());
 			foreach (TFaultView fv in InnerItems.ToArray())
 			{
 				BcfFault fault = fv.Fault;

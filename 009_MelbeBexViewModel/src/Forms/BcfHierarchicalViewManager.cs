@@ -165,7 +165,7 @@ namespace MelbeBex.ViewModel.Forms
         {
             base.OnUpdateProgressChanged(e);
 
-            if (UpdateProgress == BcfUpdateProgress.None && _endNavigateOnChangesReleased)
+            if (UpdateProgress == BcfViewManagerUpdateProgress.None && _endNavigateOnChangesReleased)
             {
                 _endNavigateOnChangesReleased = false;
 

@@ -105,8 +105,8 @@ namespace MelbeBex.ViewModel.Forms
                 // A virtual row view is keyed by its own hash; any other row view is keyed by the
                 // hash of its underlying row, so two views of the same row compare as equal.
                 return WithSortDirection( StringComparer.CurrentCulture.Compare(
-                    aRowView.IsVirtual() ? aRowView.GetHashCode() : aRowView.GetRow().GetHashCode(),
-                    bRowView.IsVirtual() ? bRowView.GetHashCode() : bRowView.GetRow().GetHashCode() ),
+                    aRowView.IsVirtual() ? aRowView.GetHashCode() : aRowView.Row.GetHashCode(),
+                    bRowView.IsVirtual() ? bRowView.GetHashCode() : bRowView.Row.GetHashCode() ),
                                           sortDirection );
             }
 

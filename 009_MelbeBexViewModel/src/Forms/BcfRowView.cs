@@ -8,7 +8,6 @@ using System.Linq;
 using System.Runtime.CompilerServices;
 using MelbeBex.BusinessModel;
 using MelbeBex.ViewModel.Internals;
-using MelbeBex.ViewModel.Internals.WindowsFormsExtensions;
 using JetBrains.Annotations;
 
 namespace MelbeBex.ViewModel.Forms {

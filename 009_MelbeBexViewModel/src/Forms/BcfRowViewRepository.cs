@@ -449,7 +449,7 @@ namespace MelbeBex.ViewModel.Forms
         internal HashSet<int> GetColumnFilterIndexes()
         {
             // Returns null, not an empty set, when there is no filter.
-            return Filter.IsDefaultOrEmpty ? null : new HashSet<int>(Filter.Select(f => f.Column.Index));
+            return Filter.IsDefaultOrEmpty ? null : new HashSet<int>(Filter.Select(f => (int)f.Column.Index));
 
         }
 

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using MelbeBex.BusinessModel;
-using MelbeBex.ViewModel.Internals.WindowsFormsExtensions;
 using JetBrains.Annotations;
 
 namespace MelbeBex.ViewModel.Forms {

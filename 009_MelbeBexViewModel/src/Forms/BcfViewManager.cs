@@ -868,7 +868,7 @@ namespace MelbeBex.ViewModel.Forms
         internal BcfTableViewBase CreateViewInternal([NotNull] BcfTable table, [CanBeNull] Predicate<BcfRowView> filter, [CanBeNull] ImmutableHashSet<BcfTableViewBase> rowViewSources)
         {
             return TableViewFactory.CreateView(table.Name,
-                new BcfTableViewBuilder(this, table, BcfTableViewType.CustomView, filter, rowViewSources == null ? null : rowViewSources.Select(t => t.Imp).ToImmutableHashSet()));
+                new BcfTableViewBuilder(this, table, BcfTableViewType.CustomView, filter, rowViewSources == null ? null : rowViewSources.Select(t => (IRowViewSource)t.Imp).ToImmutableHashSet()));
         }
 
         /// <summary>

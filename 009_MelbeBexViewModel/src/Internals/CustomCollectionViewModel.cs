@@ -348,7 +348,7 @@ namespace MelbeBex.ViewModel.Internals
             // events.
             PreferReset = true;
             EnsureUpdateTaskAdded();
-            if (ViewManager.UpdateProgress == ViewUpdateProgress.None)
+            if (ViewManager.UpdateProgress == BcfViewManagerUpdateProgress.None)
             {
                 ViewManager.SyncJobs.ExecutePendingTasks();
             }
@@ -400,7 +400,7 @@ namespace MelbeBex.ViewModel.Internals
         {
             EnsureUpdateTaskAdded();
             LinkCollectionChangeArgs(e);
-            if (ViewManager.UpdateProgress == ViewUpdateProgress.None)
+            if (ViewManager.UpdateProgress == BcfViewManagerUpdateProgress.None)
                 ViewManager.SyncJobs.ExecutePendingTasks();
         }
 
@@ -635,7 +635,7 @@ namespace MelbeBex.ViewModel.Internals
                 {
                     _added = toAdd;
                     _removed = toRemove;
-                    if (ViewManager.UpdateProgress == ViewUpdateProgress.None)
+                    if (ViewManager.UpdateProgress == BcfViewManagerUpdateProgress.None)
                     {
                         // With no update in progress, the notification runs through the sync jobs
                         // after pending tasks.

@@ -80,6 +80,7 @@ namespace MelbeBex.ViewModel.Internals {
 				_list = null;
 				++_version;
 				_current = BcfReadOnlyArrayList<int>.Wrap(items);
+				UnorderedAppended = false;
 			}
 		}
 
@@ -87,6 +88,7 @@ namespace MelbeBex.ViewModel.Internals {
 			lock (this) {
 				GetInnerList().Add(id);
 				++_version;
+				UnorderedAppended = true;
 				// Drops the snapshot so the next read of Immutable rebuilds it from the builder.
 				_current = null;
 				return _list.Count - 1;
@@ -130,5 +132,11 @@ namespace MelbeBex.ViewModel.Internals {
 		private IEnumerator<int> GetEnumeratorObject() => Immutable.GetEnumeratorObject(this);
 
 		int IBcfMutableEnumerable.Version => _version;
+
+		/// <summary>
+		/// True once Add has appended an id without regard to any sort order; Accept (and so Clear)
+		/// resets it.
+		/// </summary>
+		public bool UnorderedAppended { get; private set; }
 	}
 }

@@ -68,7 +68,7 @@ namespace MelbeBex.ViewModel.Internals
 			#region check
 
 			Debug.Assert(cell != null);
-			Debug.Assert(cell.Row == _row);
+			Debug.Assert(cell.OwningRow == _row);
 
 			#endregion
 
@@ -145,7 +145,7 @@ namespace MelbeBex.ViewModel.Internals
 			#region check
 
 			Debug.Assert(cell != null);
-			Debug.Assert(cell.Row.Table == Repository.Table);
+			Debug.Assert(cell.OwningRow.Table == Repository.Table);
 
 			#endregion
 			var columnName = cell.Column.Name;
@@ -167,7 +167,7 @@ namespace MelbeBex.ViewModel.Internals
 			#region check
 
 			Debug.Assert(cell != null);
-			Debug.Assert(cell.Row.Table == Repository.Table);
+			Debug.Assert(cell.OwningRow.Table == Repository.Table);
 
 			#endregion
 			var columnName = cell.Column.Name;

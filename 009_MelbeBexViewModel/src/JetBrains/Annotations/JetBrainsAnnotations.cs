@@ -43,6 +43,27 @@ namespace JetBrains.Annotations
     [AttributeUsage(AttributeTargets.Method)]
     sealed class AssertionMethodAttribute : Attribute { }
 
+    [ExcludeFromCodeCoverage]
+    [AttributeUsage(AttributeTargets.All)]
+    sealed class UsedImplicitlyAttribute : Attribute
+    {
+        public UsedImplicitlyAttribute()
+            : this(ImplicitUseKindFlags.Default, ImplicitUseTargetFlags.Default) { }
+
+        public UsedImplicitlyAttribute(ImplicitUseTargetFlags targetFlags)
+            : this(ImplicitUseKindFlags.Default, targetFlags) { }
+
+        public UsedImplicitlyAttribute(ImplicitUseKindFlags useKindFlags, ImplicitUseTargetFlags targetFlags)
+        {
+            UseKindFlags = useKindFlags;
+            TargetFlags = targetFlags;
+        }
+
+        public ImplicitUseKindFlags UseKindFlags { get; private set; }
+
+        public ImplicitUseTargetFlags TargetFlags { get; private set; }
+    }
+
     [AttributeUsage(AttributeTargets.Parameter)]
     [ExcludeFromCodeCoverage]
     sealed class AssertionConditionAttribute : Attribute
