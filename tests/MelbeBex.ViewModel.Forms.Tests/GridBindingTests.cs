@@ -1,0 +1,179 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using MelbeBex.BusinessModel;
+using MelbeBex.BusinessModel.Design;
+using MelbeBex.ViewModel.Forms;
+using Xunit;
+
+namespace MelbeBex.ViewModel.Forms.Tests
+{
+    /// <summary>
+    /// A small data set: Parent rows own Child rows through "Children"; a rule faults an empty
+    /// parent name.
+    /// </summary>
+    public sealed class SmallDataSet : BcfDataSet
+    {
+        public SmallDataSet() : base(CreateSetup(), new BcfTableFactory()) { }
+
+        private static BcfDataSetSetup CreateSetup() => new BcfDataSetSetup
+        {
+            Name = "Small",
+            Tables = new List<BcfTableSetup>
+            {
+                new BcfTableSetup<object>
+                {
+                    Name = "Parent",
+                    Columns = new List<BcfColumnSetup> { new BcfReferenceTypeColumnSetup<string, object> { Name = "Name", DefaultValue = "" } },
+                    Rules = new List<BcfRuleSetup>
+                    {
+                        new BcfRuleSetup<object>
+                        {
+                            Func = (p, row) => string.IsNullOrEmpty(((IBcfParameter<string>)p[0]).GetValueUnchecked(row)) ? new BcfFaultMessage("Name is missing") : null,
+                            Parameters = new List<BcfParameterSetup>
+                            {
+                                new BcfLinkedParameterSetup<string> { Name = "name", ParameterAccessPath = new BcfParameterAccessPath("Name"), TagCells = true }
+                            }
+                        }
+                    }
+                },
+                new BcfTableSetup<object>
+                {
+                    Name = "Child",
+                    Columns = new List<BcfColumnSetup> { new BcfReferenceTypeColumnSetup<string, object> { Name = "Name", DefaultValue = "" } }
+                }
+            },
+            Relations = new List<BcfRelationSetup>
+            {
+                new BcfRelationSetup<object> { Name = "Children", ParentTable = "Parent", ChildTable = "Child" }
+            }
+        };
+    }
+
+    /// <summary>
+    /// Binds "Parents" to the Parent table and "Children" to the current parent's children.
+    /// </summary>
+    public sealed class SmallViewManager : BcfHierarchicalViewManager
+    {
+        public SmallViewManager(BcfDataSet dataSet) : base(dataSet, CreateViewFactory(dataSet)) { }
+
+        public BcfBindingSource Parents { get; private set; }
+
+        public BcfBindingSource Children { get; private set; }
+
+        public override void InitializeBindingSources()
+        {
+            Parents = AddRootBindingSource("Parents", DataSet.Tables["Parent"], b => new BcfBindingSource(b));
+            Children = AddBranchBindingSource("Children", Parents, DataSet.Relations["Children"], b => new BcfBindingSource(b));
+        }
+
+        private static BcfTableViewFactory CreateViewFactory(BcfDataSet dataSet)
+        {
+            var factory = new BcfTableViewFactory();
+            foreach (var table in dataSet.Tables)
+                factory.RegisterViewType(table.Name, b => new BcfCommonTableView(b), b => new BcfCommonRowView(b),
+                    table.Columns.Defined.Select(c => c.Name),
+                    table.ToChildRelations.ToDictionary(r => r.Name, r => r.Name),
+                    table.ToParentRelations.ToDictionary(r => r.Name, r => r.Name));
+            return factory;
+        }
+    }
+
+    public class GridBindingTests
+    {
+        private readonly SmallDataSet _dataSet = new SmallDataSet();
+        private BcfRow _anna, _bert;
+
+        public GridBindingTests()
+        {
+            var tx = _dataSet.BeginTransaction();
+            _anna = AddRow("Parent", "Anna");
+            _bert = AddRow("Parent", "Bert");
+            AddRow("Child", "Anna 1").SetParentRow("Children", _anna);
+            AddRow("Child", "Bert 1").SetParentRow("Children", _bert);
+            AddRow("Child", "Bert 2").SetParentRow("Children", _bert);
+            tx.Commit();
+        }
+
+        private BcfRow AddRow(string table, string name) => _dataSet.Tables[table].AddNewRow().SetValueObject("Name", name);
+
+        /// <summary>
+        /// A grid bound the way the editor binds it: the view manager as data source and a
+        /// binding source name as data member.
+        /// </summary>
+        private static DataGridView Bind(Form form, SmallViewManager viewManager, string dataMember)
+        {
+            var grid = new DataGridView { AllowUserToAddRows = false, DataSource = viewManager, DataMember = dataMember };
+            form.Controls.Add(grid);
+            form.Show();
+            return grid;
+        }
+
+        private static string[] Names(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray();
+
+        [Fact]
+        public void GridShowsRowsAndEditReachesRow()
+        {
+            using (var form = new Form())
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                var grid = Bind(form, viewManager, "Parents");
+                Assert.Equal(new[] { "Anna", "Bert" }, Names(grid));
+
+                grid.Rows[1].Cells["Name"].Value = "Berta";
+
+                Assert.Equal("Berta", _bert["Name"]);
+            }
+        }
+
+        [Fact]
+        public void RowAddedInDataSetAppearsInGrid()
+        {
+            using (var form = new Form())
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                var grid = Bind(form, viewManager, "Parents");
+                var tx = _dataSet.BeginTransaction();
+                AddRow("Parent", "Carl");
+                tx.Commit();
+
+                Assert.Equal(new[] { "Anna", "Bert", "Carl" }, Names(grid));
+            }
+        }
+
+        [Fact]
+        public void ChildViewFollowsCurrentParent()
+        {
+            using (var form = new Form())
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                var children = Bind(form, viewManager, "Children");
+                Assert.Equal(new[] { "Anna 1" }, Names(children));
+
+                viewManager.Parents.CurrentRow = _bert;
+
+                Assert.Equal(new[] { "Bert 1", "Bert 2" }, Names(children));
+                Assert.Equal(new[] { "Bert 1", "Bert 2" }, viewManager.Parents.CurrentRowView.GetChildView("Children").RowViews.Select(v => (string)v.GetValue("Name")));
+            }
+        }
+
+        [Fact]
+        public void FaultShowsInFaultViewAndOnRowView()
+        {
+            using (var viewManager = new SmallViewManager(_dataSet))
+            using (var faults = new BcfFaultViewCollection(viewManager))
+            {
+                var bert = viewManager.Parents.List.GetRowView(_bert);
+                bert.SetValue("Name", "");
+
+                Assert.Equal("Name is missing", Assert.Single(faults).MessageText);
+                Assert.True(bert.HasErrors);
+
+                bert.SetValue("Name", "Bert");
+
+                Assert.Empty(faults);
+                Assert.False(bert.HasErrors);
+            }
+        }
+    }
+}
