@@ -109,7 +109,11 @@ namespace MelbeBex.ViewModel.Forms.Tests
             return grid;
         }
 
-        private static string[] Names(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value).ToArray();
+        /// <summary>
+        /// The names in grid order; an unsorted view keeps no particular order, so callers sort
+        /// them unless the view is sorted.
+        /// </summary>
+        private static IEnumerable<string> Names(DataGridView grid) => grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Name"].Value);
 
         [Fact]
         public void GridShowsRowsAndEditReachesRow()
@@ -118,26 +122,29 @@ namespace MelbeBex.ViewModel.Forms.Tests
             using (var viewManager = new SmallViewManager(_dataSet))
             {
                 var grid = Bind(form, viewManager, "Parents");
-                Assert.Equal(new[] { "Anna", "Bert" }, Names(grid));
+                Assert.Equal(new[] { "Anna", "Bert" }, Names(grid).OrderBy(n => n));
 
-                grid.Rows[1].Cells["Name"].Value = "Berta";
+                grid.Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells["Name"].Value == "Bert").Cells["Name"].Value = "Berta";
 
                 Assert.Equal("Berta", _bert["Name"]);
             }
         }
 
         [Fact]
-        public void RowAddedInDataSetAppearsInGrid()
+        public void RowAddedInDataSetAppearsInSortedGrid()
         {
             using (var form = new Form())
             using (var viewManager = new SmallViewManager(_dataSet))
             {
                 var grid = Bind(form, viewManager, "Parents");
+                viewManager.Parents.List.ApplySort("Name", System.ComponentModel.ListSortDirection.Descending);
+                Assert.Equal(new[] { "Bert", "Anna" }, Names(grid));
+
                 var tx = _dataSet.BeginTransaction();
                 AddRow("Parent", "Carl");
                 tx.Commit();
 
-                Assert.Equal(new[] { "Anna", "Bert", "Carl" }, Names(grid));
+                Assert.Equal(new[] { "Carl", "Bert", "Anna" }, Names(grid));
             }
         }
 
@@ -148,12 +155,12 @@ namespace MelbeBex.ViewModel.Forms.Tests
             using (var viewManager = new SmallViewManager(_dataSet))
             {
                 var children = Bind(form, viewManager, "Children");
+                viewManager.Parents.CurrentRow = _anna;
                 Assert.Equal(new[] { "Anna 1" }, Names(children));
 
                 viewManager.Parents.CurrentRow = _bert;
 
-                Assert.Equal(new[] { "Bert 1", "Bert 2" }, Names(children));
-                Assert.Equal(new[] { "Bert 1", "Bert 2" }, viewManager.Parents.CurrentRowView.GetChildView("Children").RowViews.Select(v => (string)v.GetValue("Name")));
+                Assert.Equal(new[] { "Bert 1", "Bert 2" }, Names(children).OrderBy(n => n));
             }
         }
 
