@@ -131,7 +131,21 @@ namespace MelbeBex.ViewModel.Forms.Tests
         }
 
         [Fact]
-        public void RowAddedInDataSetAppearsInSortedGrid()
+        public void UntypedViewManagerBindsTableByName()
+        {
+            using (var form = new Form())
+            using (var viewManager = new BcfViewManager(_dataSet))
+            {
+                var grid = new DataGridView { AllowUserToAddRows = false, DataSource = viewManager, DataMember = "Child" };
+                form.Controls.Add(grid);
+                form.Show();
+
+                Assert.Equal(new[] { "Anna 1", "Bert 1", "Bert 2" }, Names(grid).OrderBy(n => n));
+            }
+        }
+
+        [Fact]
+        public void RowAddedOrDeletedInDataSetShowsInSortedGrid()
         {
             using (var form = new Form())
             using (var viewManager = new SmallViewManager(_dataSet))
@@ -141,10 +155,16 @@ namespace MelbeBex.ViewModel.Forms.Tests
                 Assert.Equal(new[] { "Bert", "Anna" }, Names(grid));
 
                 var tx = _dataSet.BeginTransaction();
-                AddRow("Parent", "Carl");
+                var carl = AddRow("Parent", "Carl");
                 tx.Commit();
 
                 Assert.Equal(new[] { "Carl", "Bert", "Anna" }, Names(grid));
+
+                tx = _dataSet.BeginTransaction();
+                carl.Delete();
+                tx.Commit();
+
+                Assert.Equal(new[] { "Bert", "Anna" }, Names(grid));
             }
         }
 
