@@ -324,7 +324,7 @@ namespace MelbeBex.ViewModel.Internals
                 EnsureUpdateTaskAdded();
                 // Pending tasks run at once only when no update is in progress; otherwise the
                 // running update picks them up.
-                if (ViewManager.UpdateProgress == BcfViewManager.UpdateKind.None)
+                if (ViewManager.UpdateProgress == BcfViewManagerUpdateProgress.None)
                 {
                     ViewManager.SyncJobs.ExecutePendingTasks();
                 }
@@ -396,7 +396,7 @@ namespace MelbeBex.ViewModel.Internals
 
             LinkCollectionChangeArgs(e);
 
-            if (ViewManager.UpdateProgress == BcfViewManager.UpdateKind.None)
+            if (ViewManager.UpdateProgress == BcfViewManagerUpdateProgress.None)
             {
                 ViewManager.SyncJobs.ExecutePendingTasks();
             }
@@ -709,7 +709,7 @@ namespace MelbeBex.ViewModel.Internals
                     _added   = tmpReAdd;
                     _removed = tmpRemove;
 
-                    if (ViewManager.UpdateProgress == BcfViewManager.UpdateKind.None)
+                    if (ViewManager.UpdateProgress == BcfViewManagerUpdateProgress.None)
                     {
                         ViewManager.SyncJobs.ExecutePendingTasks(
                                 () => OnRowViewCollectionChanged(isRowViewSource : true));

@@ -144,7 +144,7 @@ namespace MelbeBex.ViewModel.Internals
             if (index == -1)
                 return;
 
-            if (!cell.ValueObjectEquals(this.CellValues[index], BcfValueComparisonMode.Loose, true))
+            if (!cell.ValueObjectEquals(this.CellValues[index], BcfValueComparisonMode.Value, true))
             {
                 this.CellValues[index] = cell.GetValueObject();
                 this.Host.NotifyPropertyChanged(cell.Column.Name);
@@ -192,9 +192,9 @@ namespace MelbeBex.ViewModel.Internals
             var vm = this.Repository.ViewManager;
             value = value.ToNull();
             var cell = Row.GetCell(column);
-            // A value equal under loose comparison is skipped, so the model sees no redundant
+            // A value equal under value comparison is skipped, so the model sees no redundant
             // update.
-            if (cell.ValueObjectEquals(value, BcfValueComparisonMode.Loose, true))
+            if (cell.ValueObjectEquals(value, BcfValueComparisonMode.Value, true))
                 return;
 
             // The row view's cache is not written here. It is refreshed through UpdateCellValue

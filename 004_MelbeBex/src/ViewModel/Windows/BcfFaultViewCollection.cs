@@ -430,10 +430,10 @@ namespace MelbeBex.ViewModel.Windows
         /// </summary>
         public void ApplyFilter()
         {
-            // This set uses BcfFault equality, while IndexOfFault matches on FaultId. Existing
+            // This set compares faults by reference, while IndexOfFault matches on FaultId. Existing
             // views whose fault is still present are kept and struck from the set, which leaves
             // only the faults that still need views.
-            var faults = GetFaultsFiltered().ToHashSet();
+            var faults = MelbeBex.BusinessModel.Internals.Util.ToHashSet(GetFaultsFiltered());
             // The loop walks a snapshot, because removing from InnerItems while enumerating it
             // would throw.
             foreach (var fault in InnerItems.ToArray()) {

@@ -6,6 +6,16 @@ using JetBrains.Annotations;
 
 namespace MelbeBex.ViewModel.Windows
 {
+    /// <summary>
+    /// ChildView comes from a parent row and relation; CustomView comes from a table with an
+    /// optional filter and base views.
+    /// </summary>
+    public enum BcfTableViewType
+    {
+        ChildView,
+        CustomView
+    }
+
     /// <summary>表ビュー生成用のインスタンス生成をつかさどるクラス。</summary>
     public sealed class BcfTableViewBuilder
     {
