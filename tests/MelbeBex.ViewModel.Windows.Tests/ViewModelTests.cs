@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using MelbeBex.BusinessModel;
+using Xunit;
+
+namespace MelbeBex.ViewModel.Windows.Tests
+{
+    public class ViewModelTests
+    {
+        [Fact]
+        public void TableViewRaisesCollectionChangedWhenRowsAreAddedAndRemoved()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new BcfViewManager(dataSet);
+            var view = viewManager.DefaultViews[dataSet.Customers];
+            var events = new List<NotifyCollectionChangedEventArgs>();
+            view.CollectionChanged += (sender, e) => events.Add(e);
+
+            dataSet.AddCustomer(1, "Ann");
+            var bob = dataSet.AddCustomer(2, "Bob");
+
+            Assert.Equal(new[] { NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Add }, events.Select(e => e.Action));
+            Assert.Equal(1, events[1].NewStartingIndex);
+            Assert.Same(bob, ((BcfRowView)events[1].NewItems[0]).Row);
+            Assert.Equal(new object[] { "Ann", "Bob" }, view.RowViews.Select(r => r.GetValue("Name")));
+
+            events.Clear();
+            var transaction = dataSet.BeginTransaction();
+            bob.Delete();
+            transaction.Commit();
+
+            var removed = Assert.Single(events);
+            Assert.Equal(NotifyCollectionChangedAction.Remove, removed.Action);
+            Assert.Equal(1, removed.OldStartingIndex);
+            Assert.Equal(1, view.Count);
+        }
+
+        [Fact]
+        public void ChildViewFollowsItsParentRow()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new ShopViewManager(dataSet);
+            dataSet.AddCustomer(1, "Ann");
+            dataSet.AddCustomer(2, "Bob");
+            var ann = viewManager.Customers[0];
+            var bob = viewManager.Customers[1];
+            var annOrderEvents = new List<NotifyCollectionChangedEventArgs>();
+            ann.Orders.CollectionChanged += (sender, e) => annOrderEvents.Add(e);
+
+            dataSet.AddOrder(10, 1);
+
+            var order = Assert.Single(ann.Orders);
+            Assert.Same(ann, order.Customer);
+            Assert.Empty(bob.Orders);
+            Assert.Equal(NotifyCollectionChangedAction.Add, Assert.Single(annOrderEvents).Action);
+
+            // Moving the order through its row view changes the data, and both child views follow.
+            order.Customer = bob;
+
+            Assert.Empty(ann.Orders);
+            Assert.Same(order, Assert.Single(bob.Orders));
+            Assert.Equal(2, order.Row.GetValueObject("CustomerId"));
+        }
+
+        [Fact]
+        public void HtmlRendererWritesTheRowValues()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new BcfViewManager(dataSet);
+            dataSet.AddCustomer(1, "Ann");
+            dataSet.AddCustomer(2, "<Bob>");
+            var view = viewManager.DefaultViews[dataSet.Customers];
+
+            // The page is what the debugger shows for a table view (its DebuggerTypeProxy).
+            var proxyTypeName = typeof(BcfTableViewBase).GetCustomAttribute<DebuggerTypeProxyAttribute>().ProxyTypeName;
+            var proxy = Activator.CreateInstance(Type.GetType(proxyTypeName, true), BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, new object[] { view }, null);
+            var html = (string)proxy.GetType().GetProperty("AsHtmlTable").GetValue(proxy);
+
+            Assert.Contains("2 Rows</caption>", html);
+            Assert.Contains("<th>Id</th><th>Name</th>", html);
+            Assert.Contains("<td class=\"num\">1</td><td class=\"txt\">Ann</td>", html);
+            Assert.Contains("<td class=\"txt\">&lt;Bob&gt;</td>", html);
+        }
+    }
+}
