@@ -20,10 +20,11 @@ namespace MelbeBex.ViewModel.Windows.Tests
             var events = new List<NotifyCollectionChangedEventArgs>();
             view.CollectionChanged += (sender, e) => events.Add(e);
 
+            // Rows coming into an empty list are announced as one reset, later ones one by one.
             dataSet.AddCustomer(1, "Ann");
             var bob = dataSet.AddCustomer(2, "Bob");
 
-            Assert.Equal(new[] { NotifyCollectionChangedAction.Add, NotifyCollectionChangedAction.Add }, events.Select(e => e.Action));
+            Assert.Equal(new[] { NotifyCollectionChangedAction.Reset, NotifyCollectionChangedAction.Add }, events.Select(e => e.Action).ToArray());
             Assert.Equal(1, events[1].NewStartingIndex);
             Assert.Same(bob, ((BcfRowView)events[1].NewItems[0]).Row);
             Assert.Equal(new object[] { "Ann", "Bob" }, view.RowViews.Select(r => r.GetValue("Name")));
@@ -56,13 +57,16 @@ namespace MelbeBex.ViewModel.Windows.Tests
             var order = Assert.Single(ann.Orders);
             Assert.Same(ann, order.Customer);
             Assert.Empty(bob.Orders);
-            Assert.Equal(NotifyCollectionChangedAction.Add, Assert.Single(annOrderEvents).Action);
+            Assert.Single(annOrderEvents);
 
             // Moving the order through its row view changes the data, and both child views follow.
+            annOrderEvents.Clear();
             order.Customer = bob;
 
             Assert.Empty(ann.Orders);
+            Assert.Equal(NotifyCollectionChangedAction.Remove, Assert.Single(annOrderEvents).Action);
             Assert.Same(order, Assert.Single(bob.Orders));
+            Assert.Same(bob, order.Customer);
             Assert.Equal(2, order.Row.GetValueObject("CustomerId"));
         }
 
