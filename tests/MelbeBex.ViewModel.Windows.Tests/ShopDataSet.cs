@@ -5,7 +5,7 @@ using MelbeBex.ViewModel.Windows;
 
 namespace MelbeBex.ViewModel.Windows.Tests
 {
-    /// <summary>Customers with orders, linked by CustomerOrders (Order.CustomerId → Customer.Id).</summary>
+    /// <summary>Customers with orders, linked by CustomerOrders (Order.CustomerId → Customer.Id); a customer needs a name.</summary>
     public class ShopDataSet : BcfDataSet
     {
         public ShopDataSet() : base(CreateSetup(), new BcfTableFactory()) { }
@@ -27,6 +27,18 @@ namespace MelbeBex.ViewModel.Windows.Tests
                     {
                         new BcfNotNullableValueTypeColumnSetup<int, object> { Name = "Id" },
                         new BcfReferenceTypeColumnSetup<string, object> { Name = "Name", AllowNull = true },
+                    },
+                    Rules = new BcfRuleSetup[]
+                    {
+                        new BcfRuleSetup<object>
+                        {
+                            Key = "NameRequired",
+                            Func = (parameters, row) => string.IsNullOrEmpty(((IBcfParameter<string>)parameters[0]).GetValueUnchecked(row)) ? new BcfFaultMessage("Name required") : null,
+                            Parameters = new BcfParameterSetup[]
+                            {
+                                new BcfLinkedParameterSetup<string> { Name = "name", ParameterAccessPath = new BcfParameterAccessPath("Name"), TagCells = true }
+                            }
+                        }
                     },
                 },
                 new BcfTableSetup<object>

@@ -71,6 +71,35 @@ namespace MelbeBex.ViewModel.Windows.Tests
         }
 
         [Fact]
+        public void RowViewsAndFaultViewsFollowValueChanges()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new BcfViewManager(dataSet);
+            var faults = new BcfFaultViewCollection(viewManager);
+            dataSet.AddCustomer(1, null);
+            var customer = viewManager.DefaultViews[dataSet.Customers].RowViews.Single();
+            Assert.Same(customer.Row, Assert.Single(faults).Fault.OwningRow);
+            Assert.True(customer.HasErrors);
+            Assert.Equal("Name required", customer.GetColumnError("Name"));
+            var changes = new List<string>();
+            customer.PropertyChanged += (sender, e) => changes.Add("value " + e.PropertyName);
+            customer.ErrorsChanged += (sender, e) => changes.Add("errors " + e.PropertyName);
+            var faultEvents = new List<NotifyCollectionChangedEventArgs>();
+            faults.CollectionChanged += (sender, e) => faultEvents.Add(e);
+
+            // A value set through the row view goes into the row; the row view and the fault views
+            // hear back from the data set.
+            customer.SetValue("Name", "Ann");
+
+            Assert.Equal("Ann", customer.Row.GetValueObject("Name"));
+            Assert.Contains("value Name", changes);
+            Assert.Contains("errors Name", changes);
+            Assert.False(customer.HasErrors);
+            Assert.Empty(faults);
+            Assert.Equal(NotifyCollectionChangedAction.Remove, Assert.Single(faultEvents).Action);
+        }
+
+        [Fact]
         public void HtmlRendererWritesTheRowValues()
         {
             var dataSet = new ShopDataSet();
