@@ -30,6 +30,12 @@ namespace MelbeBex.BusinessModel
         public BcfReadOnlyArrayList<BcfParameter> Parameters { get; internal set; } = BcfReadOnlyArrayList<BcfParameter>.Empty;
 
         /// <summary>
+        /// Gets the tuple parameters of the calculator.
+        /// </summary>
+        [NotNull]
+        public BcfReadOnlyArrayList<BcfTupleParameter> TupleParameters { get; internal set; } = BcfReadOnlyArrayList<BcfTupleParameter>.Empty;
+
+        /// <summary>
         /// Gets whether the calculator is computed synchronously or asynchronously.
         /// </summary>
         public BcfAsyncOption AsyncOption { get; internal set; }

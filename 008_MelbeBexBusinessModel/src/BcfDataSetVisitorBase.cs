@@ -53,6 +53,12 @@ namespace MelbeBex.BusinessModel
       return parameter.Accept(this, arg);
     }
 
+    public TResult Visit([NotNull] BcfTupleParameter tupleParameter, TArg arg)
+    {
+      if (tupleParameter == null) throw new ArgumentNullException(nameof(tupleParameter));
+      return tupleParameter.Accept(this, arg);
+    }
+
     /// <summary>
     /// The column's second Accept sends the call on to the reference, nullable or not-nullable
     /// overload that fits T. Overriding this method without calling base stops that split.
@@ -135,6 +141,11 @@ namespace MelbeBex.BusinessModel
       return default(TResult);
     }
 
+
+    protected internal virtual TResult VisitTupleParameter<T>(BcfTupleParameter<T> tupleParameter, TArg arg)
+    {
+      return default(TResult);
+    }
   }
 
 
@@ -185,6 +196,12 @@ namespace MelbeBex.BusinessModel
     {
       if (parameter == null) throw new ArgumentNullException(nameof(parameter));
       parameter.Accept(this);
+    }
+
+    public void Visit([NotNull] BcfTupleParameter tupleParameter)
+    {
+      if (tupleParameter == null) throw new ArgumentNullException(nameof(tupleParameter));
+      tupleParameter.Accept(this);
     }
 
     /// <summary>
@@ -253,5 +270,9 @@ namespace MelbeBex.BusinessModel
     {
     }
 
+
+    protected internal virtual void VisitTupleParameter<T>(BcfTupleParameter<T> tupleParameter)
+    {
+    }
   }
 }

@@ -43,6 +43,12 @@ namespace MelbeBex.BusinessModel
         [NotNull]
         public BcfCalculator Calculator { get; }
 
+        /// <summary>
+        /// Gets the tuple parameter this parameter is an item of, or null.
+        /// </summary>
+        [CanBeNull]
+        public BcfTupleParameter OwningTupleParameter { get; internal set; }
+
         /// <inheritdoc />
         public override string ToString() => Name;
 

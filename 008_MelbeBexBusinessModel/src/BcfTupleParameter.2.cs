@@ -144,7 +144,7 @@ namespace MelbeBex.BusinessModel
 						BcfTable table = step.ToMany ? step.Relation.ParentTable : step.Relation.ChildTable;
 						if (table.Columns.TryGetColumn(access.OptimizerColumnName, out optimizerColumn))
 						{
-							linkRegister.AddColumnStep(optimizerColumn, Calculator, step.ParentRelationStep);
+							linkRegister.AddColumnStep(optimizerColumn, FirstLinkedItem, step.ParentRelationStep);
 							_optimizerColumn = optimizerColumn;
 							HasOptimizerColumn = true;
 							// i is the number of steps walked before the optimizer column; for
@@ -162,6 +162,12 @@ namespace MelbeBex.BusinessModel
 		}
 
 		internal BcfColumn OptimizerColumn => _optimizerColumn;
+
+		/// <summary>
+		/// The register and the relation steps lead to a calculator through a linked parameter; the
+		/// tuple's steps go through its first linked item, which belongs to the same calculator.
+		/// </summary>
+		private LinkedParameter FirstLinkedItem => ItemParameters.OfType<LinkedParameter>().First();
 
 		/// <summary>
 		/// Uses the optimizer column when one was linked, otherwise follows the full relation path.
@@ -201,7 +207,7 @@ namespace MelbeBex.BusinessModel
 			BcfRelationStep stepInfo = tupleParameterSetup.RelationSteps[0];
 			string relationName = stepInfo.RelationName;
 			bool toMultiple = !stepInfo.ToParent;
-			return new RootRelationStep(dataSet.Relations[relationName], toMultiple, Calculator, linkRegister);
+			return new RootRelationStep(dataSet.Relations[relationName], toMultiple, FirstLinkedItem, linkRegister);
 		}
 
 		internal static RelationStepBase CreateRelationStep([NotNull] BcfDataSet dataSet, int stepIndex, [NotNull] RelationStepBase parentStep, LinkRegister linkRegister, BcfTupleParameterSetup tupleParameterSetup)

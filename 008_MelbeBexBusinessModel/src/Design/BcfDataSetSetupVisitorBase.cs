@@ -44,6 +44,13 @@ namespace MelbeBex.BusinessModel.Design
       parameterSetup.Accept1(this);
     }
 
+    public void Visit([NotNull]BcfTupleParameterSetup tupleParameterSetup)
+    {
+      if (tupleParameterSetup == null)
+        throw new ArgumentNullException(nameof(tupleParameterSetup));
+      tupleParameterSetup.Accept(this);
+    }
+
     // Columns
 
     protected internal virtual void VisitColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup)
@@ -104,6 +111,10 @@ namespace MelbeBex.BusinessModel.Design
     }
 
     protected internal virtual void VisitValueParameterSetup<T>(BcfValueParameterSetup<T> parameterSetup)
+    {
+    }
+
+    protected internal virtual void VisitTupleParameterSetup<T>(BcfTupleParameterSetup<T> tupleParameterSetup)
     {
     }
   }

@@ -239,6 +239,24 @@ namespace MelbeBex.BusinessModel.Internals
 			get { return _optimizerColumn; }
 		}
 
+		// For an item of a tuple parameter: the access path begins with the tuple's relation steps,
+		// and the item's own steps follow them.
+
+		internal int ItemStepCount
+		{
+			get { return AccessPath.RelationStepCount - OwningTupleParameter.RelationStepCount; }
+		}
+
+		[CanBeNull]
+		internal BcfColumn ItemOptimizerColumn { get; set; }
+
+		internal int ItemOptimizerStepCount { get; set; }
+
+		internal bool HasItemOptimizerColumn
+		{
+			get { return ItemOptimizerColumn != null; }
+		}
+
 		internal RelationStepBase CreateRootStep([NotNull] BcfDataSet dataSet, LinkRegister linkRegister)
 		{
 			Design.BcfRelationStep relationStep = AccessPath.RelationSteps[0];

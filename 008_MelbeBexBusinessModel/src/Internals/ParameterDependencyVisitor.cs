@@ -129,6 +129,8 @@ namespace MelbeBex.BusinessModel.Internals
 			foreach (LinkedParameter parameter in sink.Calculator.Parameters.OfType<LinkedParameter>())
 				if (CollectOptimizerCells ? parameter.ShouldHarvest : parameter.SourceColumnIsComputed)
 					parameter.Accept(this, sink.Row);
+			foreach (BcfTupleParameter tupleParameter in sink.Calculator.TupleParameters)
+				tupleParameter.Accept(this, sink.Row);
 		}
 
 		#endregion

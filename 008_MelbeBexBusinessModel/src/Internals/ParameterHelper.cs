@@ -241,6 +241,27 @@ namespace MelbeBex.BusinessModel.Internals {
 			return new ArrayBox<BcfRow>( new[] { row }, true, null );
 		}
 
+		/// <summary>
+		/// The rows reached from <paramref name="row"/> after <paramref name="stepCount"/> steps of the
+		/// chain that starts with <paramref name="rootStep"/>; null when there are none.
+		/// </summary>
+		[CanBeNull]
+		internal static ArrayBox<BcfRow> GetRowsRelated( [NotNull] RelationStepBase rootStep, int stepCount, [NotNull] BcfRow row ) {
+			var rows = new List<BcfRow>();
+			rootStep.Visit( row, stepCount, ( r, s ) => rows.Add( r ) );
+			return rows.Count == 0 ? null : new ArrayBox<BcfRow>( rows.ToArray(), false, ReferenceComparer<BcfRow>.Default );
+		}
+
+		/// <summary>
+		/// Like <see cref="GetRowsRelated"/>, but reads the rest of the path from the optimizer column of
+		/// the rows reached after <paramref name="optimizerStepCount"/> steps.
+		/// </summary>
+		[CanBeNull]
+		internal static ArrayBox<BcfRow> GetRowsRelatedOptimized( [NotNull] RelationStepBase rootStep, int optimizerStepCount, [NotNull] BcfRow row, [NotNull] BcfColumn optimizerColumn ) {
+			var rows = GetRowsRelated( rootStep, optimizerStepCount, row );
+			return rows == null ? null : rows.ConcatOptimizedCellValues( optimizerColumn );
+		}
+
 		[CanBeNull]
 		private static BcfRow GetRowOptimized( [NotNull] RelationalLinkedParameter parameter, [NotNull] BcfRow row ) {
 			BcfRow targetRow;

@@ -1,5 +1,9 @@
+using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.Diagnostics.CodeAnalysis;
+using System.Linq;
+using MelbeBex.BusinessModel.Design;
 using JetBrains.Annotations;
 
 namespace MelbeBex.BusinessModel.Internals {
@@ -43,6 +47,67 @@ namespace MelbeBex.BusinessModel.Internals {
 		public bool DistinctRow {
 			get { return ( _flags & DistinctRowMask ) != 0; }
 		} 
+
+		/// <summary>
+		/// The table this step leads to: the child table for a to-many step, otherwise the parent table.
+		/// </summary>
+		public BcfTable RightTable {
+			get { return ToMany ? Relation.ChildTable : Relation.ParentTable; }
+		}
+
+		/// <summary>
+		/// The last step of the chain that starts with this step.
+		/// </summary>
+		public RelationStepBase Last() {
+			var step = this;
+			while ( step.NextRelationStep != null ) {
+				step = step.NextRelationStep;
+			}
+			return step;
+		}
+
+		/// <summary>
+		/// The step that lies <paramref name="index"/> steps after this one; 0 gives this step.
+		/// </summary>
+		public RelationStepBase SubStep( int index ) {
+			var step = this;
+			for ( var i = 0; i < index; i++ ) {
+				step = step.NextRelationStep;
+			}
+			return step;
+		}
+
+		/// <summary>
+		/// Follows <paramref name="stepCount"/> steps from <paramref name="row"/>, starting with this
+		/// step, and calls <paramref name="action"/> for each row reached with the step that goes on
+		/// from there (null at the end of the chain).
+		/// </summary>
+		public void Visit( [NotNull] BcfRow row, int stepCount, [NotNull] Action<BcfRow, RelationStepBase> action ) {
+			IEnumerable<BcfRow> rows = new[] { row };
+			var step = this;
+			for ( var i = 0; i < stepCount; i++ ) {
+				var current = step;
+				rows = current.ToMany
+					? rows.SelectMany( r => r.ChildRowsCells.GetUnchecked( current.Relation ).Materialized )
+					: rows.Select( r => r.ParentRowCells.GetUnchecked( current.Relation ).ParentRow ).Where( r => r != null );
+				if ( current.DistinctRow ) {
+					rows = rows.Distinct( ReferenceComparer<BcfRow>.Default );
+				}
+				step = current.NextRelationStep;
+			}
+			foreach ( var reachedRow in rows.ToArray() ) {
+				action( reachedRow, step );
+			}
+		}
+
+		/// <summary>
+		/// Adds the setup form of this step and of the steps after it to <paramref name="steps"/>.
+		/// </summary>
+		public void CollectRelationSteps( [NotNull] List<BcfRelationStep> steps ) {
+			for ( var step = this; step != null; step = step.NextRelationStep ) {
+				steps.Add( new BcfRelationStep( !step.ToMany, step.Relation.Name, step.DistinctRow ) );
+			}
+		}
 
 		[ExcludeFromCodeCoverage]
 		protected string ToNormalizedPath() {

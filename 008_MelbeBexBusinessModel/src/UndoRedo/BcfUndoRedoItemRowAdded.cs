@@ -91,30 +91,30 @@ namespace MelbeBex.BusinessModel.UndoRedo
             return serializer.RestoreRow(table, RowId.FromInt32(State.RowId), State.RowData);
         }
 
-        void IBcfUndoRedoItem.Undo( [ NotNull ] BcfDataSet dataSet )
+        void IBcfUndoRedoItem.Undo( [ NotNull ] BcfTransaction transaction )
         {
-            if ( dataSet == null )
-                throw new ArgumentNullException( nameof( dataSet ) );
+            if ( transaction == null )
+                throw new ArgumentNullException( nameof( transaction ) );
 
             // A deserialized item has no row reference yet, so the row that was added is looked up
             // by its id.
             if ( _row == null )
-                _row = GetRowReference( dataSet );
+                _row = GetRowReference( transaction.DataSet );
 
-            _row.UndoAdd();
+            _row.UndoAdd( transaction );
         }
 
-        void IBcfUndoRedoItem.Redo( [ NotNull ] BcfDataSet dataSet )
+        void IBcfUndoRedoItem.Redo( [ NotNull ] BcfTransaction transaction )
         {
-            if ( dataSet == null )
-                throw new ArgumentNullException( nameof( dataSet ) );
+            if ( transaction == null )
+                throw new ArgumentNullException( nameof( transaction ) );
 
             // After a deserialized undo the added row no longer exists, so it is rebuilt from the
             // saved snapshot.
             if ( _row == null )
-                _row = RestoreRow( dataSet );
+                _row = RestoreRow( transaction.DataSet );
 
-            _row.RedoAdd();
+            _row.RedoAdd( transaction, true );
         }
 
         void IBcfUndoRedoItem.OnDiscard( BcfDataSet dataSet, bool undone )

@@ -82,23 +82,23 @@ namespace MelbeBex.BusinessModel.UndoRedo
 	    /// Undo is the reverse of the add case: the deleted row may exist only in the snapshot, so
 	    /// it is rebuilt and put back at State.RowIndex.
 	    /// </summary>
-	    void IBcfUndoRedoItem.Undo(BcfDataSet dataSet)
+	    void IBcfUndoRedoItem.Undo(BcfTransaction transaction)
         {
             if ( _row == null )
-                _row = RestoreRow( dataSet );
+                _row = RestoreRow( transaction.DataSet );
 
-            _row.UndoDelete( State.RowIndex );
+            _row.UndoDelete( State.RowIndex, transaction, true );
         }
 
         /// <summary>
         /// After a deserialized undo, the row is live again and is found by its id.
         /// </summary>
-        void IBcfUndoRedoItem.Redo(BcfDataSet dataSet)
+        void IBcfUndoRedoItem.Redo(BcfTransaction transaction)
         {
             if ( _row == null )
-                _row = GetRowReference( dataSet );
+                _row = GetRowReference( transaction.DataSet );
 
-            _row.RedoDelete( State.RowIndex );
+            _row.RedoDelete( State.RowIndex, transaction );
         }
 
         void IBcfUndoRedoItem.OnDiscard(BcfDataSet dataSet, bool undone)
