@@ -63,13 +63,13 @@ namespace MelbeBex.BusinessModel
     /// The column's second Accept sends the call on to the reference, nullable or not-nullable
     /// overload that fits T. Overriding this method without calling base stops that split.
     /// </summary>
-    protected internal virtual TResult VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where TOptions : class
+    protected internal virtual TResult VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg)
     {
       return column.Accept2(this, arg);
     }
 
 
-    protected internal virtual TResult VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where TOptions : class where T : class
+    protected internal virtual TResult VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where T : class
     {
       return default(TResult);
     }
@@ -77,12 +77,12 @@ namespace MelbeBex.BusinessModel
     /// <summary>
     /// BcfColumn&lt;T?&gt; lets T be bound to the underlying struct of a nullable value type.
     /// </summary>
-    protected internal virtual TResult VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column, TArg arg) where TOptions : class where T : struct
+    protected internal virtual TResult VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column, TArg arg) where T : struct
     {
       return default(TResult);
     }
 
-    protected internal virtual TResult VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where TOptions : class where T : struct
+    protected internal virtual TResult VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column, TArg arg) where T : struct
     {
       return default(TResult);
     }
@@ -113,7 +113,7 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual TResult VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table, TArg arg) where TOptions : class where TRow : BcfRow
+    protected internal virtual TResult VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table, TArg arg) where TRow : BcfRow
     {
       return default(TResult);
     }
@@ -124,13 +124,13 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual TResult VisitRelation<TOptions>(BcfRelation<TOptions> relation, TArg arg) where TOptions : class
+    protected internal virtual TResult VisitRelation<TOptions>(BcfRelation<TOptions> relation, TArg arg)
     {
       return default(TResult);
     }
 
 
-    protected internal virtual TResult VisitRule<TOptions>(BcfRule<TOptions> rule, TArg arg) where TOptions : class
+    protected internal virtual TResult VisitRule<TOptions>(BcfRule<TOptions> rule, TArg arg)
     {
       return default(TResult);
     }
@@ -207,21 +207,21 @@ namespace MelbeBex.BusinessModel
     /// <summary>
     /// Keep the call to the second Accept in overrides that still need the typed column overloads.
     /// </summary>
-    protected internal virtual void VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column) where TOptions : class
+    protected internal virtual void VisitColumn<T, TOptions>(BcfColumn<T, TOptions> column)
     {
       column.Accept2(this);
     }
 
 
-    protected internal virtual void VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where TOptions : class where T : class
+    protected internal virtual void VisitReferenceTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where T : class
     {
     }
 
-    protected internal virtual void VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column) where TOptions : class where T : struct
+    protected internal virtual void VisitNullableTypeColumn<T, TOptions>(BcfColumn<T?, TOptions> column) where T : struct
     {
     }
 
-    protected internal virtual void VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where TOptions : class where T : struct
+    protected internal virtual void VisitNotNullableTypeColumn<T, TOptions>(BcfColumn<T, TOptions> column) where T : struct
     {
     }
 
@@ -247,7 +247,7 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual void VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table) where TOptions : class where TRow : BcfRow
+    protected internal virtual void VisitTable<TRow, TOptions>(BcfTable<TRow, TOptions> table) where TRow : BcfRow
     {
     }
 
@@ -256,12 +256,12 @@ namespace MelbeBex.BusinessModel
     }
 
 
-    protected internal virtual void VisitRelation<TOptions>(BcfRelation<TOptions> relation) where TOptions : class
+    protected internal virtual void VisitRelation<TOptions>(BcfRelation<TOptions> relation)
     {
     }
 
 
-    protected internal virtual void VisitRule<TOptions>(BcfRule<TOptions> rule) where TOptions : class
+    protected internal virtual void VisitRule<TOptions>(BcfRule<TOptions> rule)
     {
     }
 

@@ -53,7 +53,7 @@ namespace MelbeBex.BusinessModel.Design
 
     // Columns
 
-    protected internal virtual void VisitColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where TOptions : class
+    protected internal virtual void VisitColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup)
     {
       columnSetup.Accept2(this);
     }
@@ -61,29 +61,29 @@ namespace MelbeBex.BusinessModel.Design
     /// <summary>
     /// The hooks below do nothing by default; derived visitors override only the kinds they need.
     /// </summary>
-    protected internal virtual void VisitReferenceTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : class where TOptions : class
+    protected internal virtual void VisitReferenceTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : class
     {
     }
 
-    protected internal virtual void VisitNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T?, TOptions> columnSetup) where T : struct where TOptions : class
+    protected internal virtual void VisitNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T?, TOptions> columnSetup) where T : struct
     {
     }
 
-    protected internal virtual void VisitNotNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : struct where TOptions : class
+    protected internal virtual void VisitNotNullableTypeColumnSetup<T, TOptions>(BcfColumnSetup<T, TOptions> columnSetup) where T : struct
     {
     }
 
     // Table, Relation and Rule:
 
-    protected internal virtual void VisitTableSetup<TOptions>(BcfTableSetup<TOptions> tableSetup) where TOptions : class
+    protected internal virtual void VisitTableSetup<TOptions>(BcfTableSetup<TOptions> tableSetup)
     {
     }
 
-    protected internal virtual void VisitRelationSetup<TOptions>(BcfRelationSetup<TOptions> relationSetup) where TOptions : class
+    protected internal virtual void VisitRelationSetup<TOptions>(BcfRelationSetup<TOptions> relationSetup)
     {
     }
 
-    protected internal virtual void VisitRuleSetup<TOptions>(BcfRuleSetup<TOptions> ruleSetup) where TOptions : class
+    protected internal virtual void VisitRuleSetup<TOptions>(BcfRuleSetup<TOptions> ruleSetup)
     {
     }
 
