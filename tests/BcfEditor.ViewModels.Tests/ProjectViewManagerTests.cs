@@ -106,8 +106,9 @@ namespace BcfEditor.ViewModels.Tests
 
             Run(ProjectCommands.CloneColumns);
             Assert.Equal(4, DataSet.ColumnTable.Count);
-            Assert.Equal(2, DataSet.ColumnTable.Count(c => c.Name == "Price"));
-            Assert.NotEmpty(grid.Selected);
+            // The copy gets a new name of its own and is selected in the grid.
+            var copy = DataSet.ColumnTable.Single(c => c.Name != "Price" && c.Name.StartsWith("Price"));
+            Assert.Equal(new[] { copy.RowId }, grid.Selected);
 
             Project.ColumnBindingSource.CurrentRow = column;
             Run(ProjectCommands.DeleteColumn);
@@ -117,17 +118,21 @@ namespace BcfEditor.ViewModels.Tests
         [Fact]
         public void Relation_WithColumn_AndRule()
         {
+            Project.RelationBindingSource.Grid = new SelectionGrid(Project.RelationBindingSource);
             Run(ProjectCommands.AddRelation);
             Assert.Single(DataSet.RelationTable);
             Run(ProjectCommands.AddRelationColumns);
             Assert.Single(DataSet.RelationColumnTable);
+            Run(ProjectCommands.CloneRelations);
+            Assert.Equal(2, DataSet.RelationTable.Count);
+            Assert.Equal(2, DataSet.RelationColumnTable.Count);
             Run(ProjectCommands.DeleteRelationColumns);
-            Assert.Empty(DataSet.RelationColumnTable);
+            Assert.Single(DataSet.RelationColumnTable);
 
             Run(ProjectCommands.AddRule);
             Assert.Single(DataSet.RuleTable);
-            Run(ProjectCommands.CloneRules);
-            Assert.Equal(2, DataSet.RuleTable.Count);
+            Run(ProjectCommands.DeleteRule);
+            Assert.Empty(DataSet.RuleTable);
         }
 
         [Fact]
@@ -163,6 +168,9 @@ namespace BcfEditor.ViewModels.Tests
         {
             Run(ProjectCommands.AddTable);
             var table = Project.TableBindingSource.CurrentRow;
+            Assert.Equal("Table1", table.Name);
+            // An emptied name cell is stored as null and faulted as mandatory.
+            Project.TableBindingSource.CurrentRowView.Name = " ";
             var faults = Project.FaultHelper.FaultViewCollection;
             Assert.Contains(faults, f => f.Fault.OwningRow == table);
 
@@ -175,7 +183,7 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.ShowCodeGenerationIssues);
             Assert.Contains(faults, f => f.Fault.OwningRow == table);
 
-            table.Name = "Order";
+            Project.TableBindingSource.CurrentRowView.Name = "Order";
             Assert.DoesNotContain(faults, f => f.Fault.OwningRow == table);
         }
 
@@ -210,8 +218,8 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         /// <summary>
-        /// The part of the grid the binding sources talk to: the current row view is the
-        /// selection, and the rows a command selects afterwards are recorded.
+        /// The part of the grid the binding sources talk to: nothing is selected beside the current
+        /// row view, and the rows a command selects afterwards are recorded.
         /// </summary>
         private sealed class SelectionGrid : IBcfGridView
         {
@@ -219,7 +227,7 @@ namespace BcfEditor.ViewModels.Tests
             public SelectionGrid(BcfBindingSource source) { _source = source; }
             public int[] Selected = new int[0];
             public void DeleteSelectedRowViews() { _source.CurrentRowView?.Delete(); }
-            public BcfRowView[] GetRowViewsFromSelection() => _source.CurrentRowView == null ? new BcfRowView[0] : new[] { _source.CurrentRowView };
+            public BcfRowView[] GetRowViewsFromSelection() => new BcfRowView[0];
             public bool SelectCellAndScrollInto(BcfCell cell, System.Windows.Forms.Form projectForm) => false;
             public void GetSelected(out int[] rowViewIds, out GridCellId[] cellIds, out GridCellId currentCellId)
             {
