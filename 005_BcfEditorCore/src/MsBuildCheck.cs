@@ -7,7 +7,7 @@ namespace BcfEditor.Core {
         public static string Check() {
             // Setup is created outside the try, so failures there propagate instead of being
             // returned as text.
-            var setup = Util.WorkspaceSetup(null, false, true);
+            var setup = Util.WorkspaceSetup(null, false, true, null, false, true, null, false, true, null);
             try {
                 var ws = new BcfWorkspace(setup);
                 var diagnostics = ws.Diagnostics;

@@ -1,5 +1,4 @@
 using MelbeBex.BusinessModel;
-using BcfEditor.Core.Interfaces;
 using BcfEditor.Core.Pocos;
 
 namespace BcfEditor.Core.Models {

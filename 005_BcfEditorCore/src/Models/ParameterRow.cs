@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using BcfEditor.Core.Pocos;
-using BcfEditor.Core.Ut;
 using BcfEditor.Core.Types;
 using MelbeBex.BusinessModel;
-using MelbeBex.BusinessModel.Collections;
 using MelbeBex.BusinessModel.Design;
 using JetBrains.Annotations;
 using Microsoft.CodeAnalysis;
-using MelbeBex.DataEditor.Ut.Ex;
 
 namespace BcfEditor.Core.Models
 {

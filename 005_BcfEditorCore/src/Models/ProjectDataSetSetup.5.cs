@@ -7,11 +7,6 @@ using Types = BcfEditor.Core.Types;
 
 namespace BcfEditor.Core.Models
 {
-    using Column = BcfEditor.Core.Types.BcfColumn;
-    using Parameter = BcfEditor.Core.Types.BcfParameter;
-    using Structure = BcfEditor.Core.Types.BcfStructure;
-    using Table = BcfEditor.Core.Types.BcfTable;
-    using Validator = BcfEditor.Core.Types.BcfValidator;
     public partial class ProjectDataSetSetup : BcfDataSetSetup
     {
         #region Schema Rule Functions

@@ -4,7 +4,7 @@ using MelbeBex.BusinessModel.Design;
 
 namespace BcfEditor.Core.Models
 {
-    public class ProjectDataSetSetup : BcfDataSetSetup
+    public partial class ProjectDataSetSetup : BcfDataSetSetup
     {
         public static ProjectDataSetSetup Create()
         {

@@ -1,11 +1,8 @@
 using System;
 using System.Linq;
 using BcfEditor.Core.Pocos;
-using BcfEditor.Core.Schema;
-using BcfEditor.Core.Stores;
 using BcfEditor.Core.Types;
 using MelbeBex.BusinessModel;
-using MelbeBex.BusinessModel.Model.ViewSource;
 using Microsoft.CodeAnalysis.Host;
 using Microsoft.CodeAnalysis.Text;
 

@@ -8,7 +8,6 @@ namespace BcfEditor.Core.Pocos
 	using System.Runtime.Serialization;
 	using System.Xml.Linq;
 	using System.Runtime.CompilerServices;
-	using cc = MelbeBex.BusinessModel.Extensions;
 	#pragma warning disable 1591
 	
 	[DataContract(Namespace = "BcfEditor.Models.Pocos")]

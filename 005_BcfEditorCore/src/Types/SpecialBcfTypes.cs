@@ -1,4 +1,3 @@
-using MelbeBex.Utilities;
 using System;
 using System.Runtime.CompilerServices;
 

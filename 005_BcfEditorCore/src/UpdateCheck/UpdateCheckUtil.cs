@@ -19,7 +19,7 @@ public static class UpdateCheckUtil {
         // Loading fails with an exception when the file cannot be fetched or parsed; nothing here
         // catches it.
         var xdoc = XDocument.Load("http://downloads.example/fileadmin/BcfFiles/BcfEditorVersions/EditorVersions.xml");
-        var licenseVersion = Core.License.Current.Version;
+        var licenseVersion = Core.License.EffectiveLicense.Version;
         // The last VersionInfo element is taken as the newest editor version, so the file must
         // list versions in ascending order.
         MaxVersion = xdoc.Descendants(VersionInfo).LastOrDefault()?.Attribute(Editor)?.Value;
