@@ -120,6 +120,22 @@ namespace BcfEditor.Core.Models
                        };
         }
 
+        /// <summary>
+        /// A throw-away data set of the same tables and relations, holding only the columns
+        /// keepColumn keeps and no rules, to copy rows into before they are loaded back.
+        /// </summary>
+        public BcfDataSet CreateTempDataSet(Func<MelbeBex.BusinessModel.Design.BcfColumnSetup, bool> keepColumn)
+        {
+            var setup = ProjectDataSetSetup.Create();
+            foreach (var table in setup.Tables)
+            {
+                table.Columns = table.Columns?.Where(keepColumn).ToList();
+                table.Rules = null;
+            }
+
+            return new ProjectDataSetBase(setup, GetTableFactory());
+        }
+
         private void FlushIntSequence()
         {
             foreach (var table in Tables)
