@@ -184,13 +184,14 @@ namespace BcfEditor.Core.Models
         {
             _fileName = value;
             // Only cells whose function has a settable parameter named "projectFileFullName" are
-            // invalidated. This assumes the data set table has at least one row.
+            // given the name and invalidated. This assumes the data set table has at least one row.
             if (invalidate)
             {
                 // invalidate cell with these functions
                 foreach (var p in DataSetTable.Columns.Where(c => c.HasFunction).SelectMany(c => c.Function.Parameters)
                             .Where(p => p.CanSetValue && p.Name == "projectFileFullName"))
                 {
+                    ((IBcfParameter<string>)p).Value = value;
                     DataSetTable[0].Cells[p.Function.Column].Invalidate();
                 }
             }
