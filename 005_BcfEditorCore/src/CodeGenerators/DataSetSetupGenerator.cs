@@ -115,7 +115,7 @@ ClearIndent();
             Write(">() { \r\n                                Func = ");
             Write(ToStringHelper.ToStringWithCulture(bcfGenerator.GetStaticFunction1Name(column)));
             Write(", \r\n");
-                                            if(column.AsyncOption != MelbeBex.BusinessModel.BcfAsyncOption.NoAsync) {
+                                            if(column.AsyncOption != MelbeBex.BusinessModel.BcfAsyncOption.Synchron) {
             Write("                                AsyncOption = BcfAsyncOption.");
             Write(ToStringHelper.ToStringWithCulture(column.AsyncOption.ToString()));
             Write(",\r\n");
@@ -156,7 +156,7 @@ ClearIndent();
                                         if(rule.RuleOptionRows.Where(o => !string.IsNullOrWhiteSpace(o.ValueCode)).Any()) {
             WriteLine(OptionsGenerator.CreateCtorCall(bcfGenerator.GetRuleOptionClassNameWithNamespace(), rule, 7));
                                         }
-                                        if(rule.AsyncOption != MelbeBex.BusinessModel.BcfAsyncOption.NoAsync) {
+                                        if(rule.AsyncOption != MelbeBex.BusinessModel.BcfAsyncOption.Synchron) {
             Write("                            AsyncOption = BcfAsyncOption.");
             Write(ToStringHelper.ToStringWithCulture(rule.AsyncOption.ToString()));
             Write(",\r\n");

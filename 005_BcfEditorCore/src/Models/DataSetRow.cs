@@ -1448,7 +1448,7 @@ namespace BcfEditor.Core.Models
             // The rows come from the TablesInDataSetRelation of the owning data set, matched on
             // this row's DataSetId. If this row's DataSetId changes, the set of child rows
             // returned changes with it.
-            return  GetChildRows((Table.DataSet.TablesInDataSetRelation));
+            return (BcfChildRelationCell<TableRow>)GetChildRows((Table.DataSet.TablesInDataSetRelation));
          }
       }
 
@@ -1467,7 +1467,7 @@ namespace BcfEditor.Core.Models
          {
             // The rows are matched on DataSetId through RelationsInDataSetRelation of the owning
             // data set.
-            return  GetChildRows((Table.DataSet.RelationsInDataSetRelation));
+            return (BcfChildRelationCell<RelationRow>)GetChildRows((Table.DataSet.RelationsInDataSetRelation));
          }
       }
 
@@ -1485,7 +1485,7 @@ namespace BcfEditor.Core.Models
          get
          {
             // The rows are matched on DataSetId through ColumnOptionsPropertyInDataSetRelation.
-            return  GetChildRows((Table.DataSet.ColumnOptionsPropertyInDataSetRelation));
+            return (BcfChildRelationCell<ColumnOptionsPropertyRow>)GetChildRows((Table.DataSet.ColumnOptionsPropertyInDataSetRelation));
          }
       }
 
@@ -1503,7 +1503,7 @@ namespace BcfEditor.Core.Models
          get
          {
             // The rows are matched on DataSetId through TypeInfoInDataSetRelation.
-            return  GetChildRows((Table.DataSet.TypeInfoInDataSetRelation));
+            return (BcfChildRelationCell<TypeInfoRow>)GetChildRows((Table.DataSet.TypeInfoInDataSetRelation));
          }
       }
 
@@ -1521,7 +1521,7 @@ namespace BcfEditor.Core.Models
          get
          {
             // The rows are matched on DataSetId through TableOptionsPropertyInDataSetRelation.
-            return  GetChildRows((Table.DataSet.TableOptionsPropertyInDataSetRelation));
+            return (BcfChildRelationCell<TableOptionsPropertyRow>)GetChildRows((Table.DataSet.TableOptionsPropertyInDataSetRelation));
          }
       }
 
@@ -1539,7 +1539,7 @@ namespace BcfEditor.Core.Models
          get
          {
             // The rows are matched on DataSetId through RuleOptionsPropertyInDataSetRelation.
-            return  GetChildRows((Table.DataSet.RuleOptionsPropertyInDataSetRelation));
+            return (BcfChildRelationCell<RuleOptionsPropertyRow>)GetChildRows((Table.DataSet.RuleOptionsPropertyInDataSetRelation));
          }
       }
 
@@ -1557,7 +1557,7 @@ namespace BcfEditor.Core.Models
          get
          {
             // The rows are matched on DataSetId through RelationOptionsPropertyInDataSetRelation.
-            return  GetChildRows((Table.DataSet.RelationOptionsPropertyInDataSetRelation));
+            return (BcfChildRelationCell<RelationOptionsPropertyRow>)GetChildRows((Table.DataSet.RelationOptionsPropertyInDataSetRelation));
          }
       }
 

@@ -8,7 +8,7 @@ namespace BcfEditor.Core.Models
     /// Typed table for the entities found in the schema, keyed by EntityId and linked to a root
     /// through RootId.
     /// </summary>
-    public class EntityTable : BcfTable<EntityRow>
+    public class EntityTable : BcfTable<EntityRow, object>
     {
         public new SchemaImportDataSet DataSet
         {

@@ -163,7 +163,7 @@ namespace BcfEditor.Core.Models
         {
             if (source == null) { throw new ArgumentNullException("source"); }
 
-            var newRow = this.CreateNewRow(intoNewRowGroup: false);
+            var newRow = this.CreateNewRow(false);
 
             // Each cell the poco does not set gets its next sequence value or its column default.
             // IntSequence and Position come first so that those values are in place before the

@@ -36,7 +36,7 @@ namespace BcfEditor.Core.Models
             InitializeSchemaProperties();
             // Micro transactions default to immediate mode for every transaction this data set
             // creates.
-            TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.Immediate;
+            TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.Disabled;
         }
 
         public void Load(ProjectPoco projectPoco, string bcfFileFullname)
@@ -47,7 +47,7 @@ namespace BcfEditor.Core.Models
                           new EditorTransactionBuilder
                               {
                                   EnforceConstraints = false,
-                                  MicroTransactionMode = BcfMicroTransactionMode.Immediate,
+                                  MicroTransactionMode = BcfMicroTransactionMode.Disabled,
                                   Name = "Load"
                               });
             mp.EnterDumbMode();
@@ -118,22 +118,6 @@ namespace BcfEditor.Core.Models
                                relationOptionsPropertyPoco.Cast<RelationOptionsPropertyPoco>().ToArray(),
                            RelationOption = relationOptionPoco.Cast<RelationOptionPoco>().ToArray(),
                        };
-        }
-
-        /// <summary>
-        /// A throw-away data set of the same tables and relations, holding only the columns
-        /// keepColumn keeps and no rules, to copy rows into before they are loaded back.
-        /// </summary>
-        public BcfDataSet CreateTempDataSet(Func<MelbeBex.BusinessModel.Design.BcfColumnSetup, bool> keepColumn)
-        {
-            var setup = ProjectDataSetSetup.Create();
-            foreach (var table in setup.Tables)
-            {
-                table.Columns = table.Columns?.Where(keepColumn).ToList();
-                table.Rules = null;
-            }
-
-            return new ProjectDataSetBase(setup, GetTableFactory());
         }
 
         private void FlushIntSequence()

@@ -8,7 +8,7 @@ namespace BcfEditor.Core.Models
     /// Typed table for the properties of each entity, keyed by PropId and joined to an entity
     /// through EntityId.
     /// </summary>
-    public class PropTable : BcfTable<PropRow>
+    public class PropTable : BcfTable<PropRow, object>
     {
         public new SchemaImportDataSet DataSet
         {

@@ -294,7 +294,7 @@ namespace BcfEditor.Core.Models
         {
             if (source == null) { throw new ArgumentNullException("source"); }
 
-            var newRow = this.CreateNewRow(intoNewRowGroup: false);
+            var newRow = this.CreateNewRow(false);
 
             // These cells are not set by UpdateRow. Sequences or column defaults give them their
             // starting values, and the poco then fills in the ids.

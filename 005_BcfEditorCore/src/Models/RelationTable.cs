@@ -42,7 +42,7 @@ namespace BcfEditor.Core.Models
             // as shown.
             tempDs.BeginTransaction(null, false);
 #pragma warning disable CS0618 // Type or member is obsolete
-            var rowMap = tempDs.Load(rowsToClone, null);
+            var rowMap = tempDs.Load(rowsToClone);
 #pragma warning restore CS0618
             // Set all new guids and replace fks
             foreach (var row in rowMap.Values)

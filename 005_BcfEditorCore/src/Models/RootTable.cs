@@ -7,7 +7,7 @@ namespace BcfEditor.Core.Models
     /// <summary>
     /// Typed table for the single-level root records, keyed by RootId.
     /// </summary>
-    public class RootTable : BcfTable<RootRow>
+    public class RootTable : BcfTable<RootRow, object>
     {
         /// <summary>
         /// The cast holds only while this table belongs to a SchemaImportDataSet; row navigation

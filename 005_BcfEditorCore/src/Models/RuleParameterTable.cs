@@ -136,7 +136,7 @@ namespace BcfEditor.Core.Models
 			if (source == null) throw new ArgumentNullException("source");
 			// The row is created detached. Its defaults and the source values are all set before
 			// it joins the table, so the table never holds a half-filled row.
-			var row = this.CreateNewRow(addToTable: false);
+			var row = this.CreateNewRow(false);
 				
 			// Only these columns get sequence or default values. Columns such as the ids, Name and
 			// ValueString are left for UpdateRow to fill from the source.

@@ -149,12 +149,12 @@ namespace BcfEditor.Core.Models
 	    {
 	        // Parameters are reached through ValidatorParametersInValidatorRelation, which links
 	        // them to this rule. The relation name uses "Validator" where the class uses "Rule".
-	        get { return this.GetChildRows(this.Table.DataSet.ValidatorParametersInValidatorRelation); }
+	        get { return (BcfChildRelationCell<RuleParameterRow>)this.GetChildRows(this.Table.DataSet.ValidatorParametersInValidatorRelation); }
 	    }
 
 	    public BcfChildRelationCell<RuleOptionRow> RuleOptionRows
 	    {
-	        get { return this.GetChildRows(this.Table.DataSet.RuleOptionInRuleRelation); }
+	        get { return (BcfChildRelationCell<RuleOptionRow>)this.GetChildRows(this.Table.DataSet.RuleOptionInRuleRelation); }
 	    }
 
 	    public TableRow TableRow

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Immutable;
+using System.Linq;
 using MelbeBex.BusinessModel;
 using MelbeBex.BusinessModel.Design;
 using JetBrains.Annotations;
@@ -23,7 +24,7 @@ namespace BcfEditor.Core.Models {
             // therefore changes the schema name too.
             dss.Tables = new[] {
                 new BcfTableSetup<object> {
-                    Name = nameof ( SchemaImportDataSet.Root ),
+                    Name = "Root",
                     PrimaryKeyColumns = new[] { nameof ( RootRow.RootId ) },
                     Columns = new BcfColumnSetup[] {
                         new BcfNotNullableValueTypeColumnSetup<Guid, object> {
@@ -46,19 +47,15 @@ namespace BcfEditor.Core.Models {
                                         // The function reads its arguments by position, not by
                                         // this name. The name only labels the parameter.
                                         Name = "projectDataSet",
-                                        AccessPath = nameof ( RootRow.Project ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( RootRow.Project ) ),
                                     },
                                     new BcfLinkedParameterSetup<string> {
                                         Name = "entityNames",
-                                        AccessPath = "+" +
-                                                     nameof ( RootRow.EntitiesInRoot ) + "*." +
-                                                     nameof ( EntityRow.EntityName ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( EntityRow.EntityName ), new BcfRelationStep( false, "EntitiesInRoot", false ) ),
                                     },
                                     new BcfLinkedParameterSetup<bool> {
                                         Name = "entityImports",
-                                        AccessPath = "+" +
-                                                     nameof ( RootRow.EntitiesInRoot ) + "*." +
-                                                     nameof ( EntityRow.Load ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( EntityRow.Load ), new BcfRelationStep( false, "EntitiesInRoot", false ) ),
                                     },
                                 },
                             },
@@ -70,7 +67,7 @@ namespace BcfEditor.Core.Models {
                     },
                 },
                 new BcfTableSetup<object> {
-                    Name = nameof ( SchemaImportDataSet.Entity ),
+                    Name = "Entity",
                     PrimaryKeyColumns = new[] { nameof ( EntityRow.EntityId ) },
                     Columns = new BcfColumnSetup[] {
                         new BcfNotNullableValueTypeColumnSetup<Guid, object> {
@@ -100,18 +97,18 @@ namespace BcfEditor.Core.Models {
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string> {
                                 Func = EntityTableEntityNameAsFunction,
-                                AsyncOption = BcfAsyncOption.None,
+                                AsyncOption = BcfAsyncOption.Synchron,
                                 Parameters = new BcfParameterSetup[] {
                                     new BcfLinkedParameterSetup<string> {
                                         // The manual override comes first and the fallback name
                                         // second, matching the argument order of
                                         // EntityTableEntityNameAsFunctionBcf.
                                         Name = "Reference",
-                                        AccessPath = nameof ( EntityRow.EntityNameAsMan )
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( EntityRow.EntityNameAsMan ) )
                                     },
                                     new BcfLinkedParameterSetup<string> {
                                         Name = "DefaultValue",
-                                        AccessPath = nameof ( EntityRow.EntityName )
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( EntityRow.EntityName ) )
                                     },
                                 },
                             },
@@ -124,7 +121,7 @@ namespace BcfEditor.Core.Models {
                     },
                 },
                 new BcfTableSetup<object> {
-                    Name = nameof ( SchemaImportDataSet.Prop ),
+                    Name = "Prop",
                     PrimaryKeyColumns = new[] { nameof ( PropRow.PropId ) },
                     Columns = new BcfColumnSetup[] {
                         new BcfNotNullableValueTypeColumnSetup<Guid, object> {
@@ -145,20 +142,18 @@ namespace BcfEditor.Core.Models {
                             DefaultValue = false,
                             Function = new BcfFunctionSetup<bool> {
                                 Func = PropTableLoadFunction,
-                                AsyncOption = BcfAsyncOption.None,
+                                AsyncOption = BcfAsyncOption.Synchron,
                                 Parameters = new BcfParameterSetup[] {
                                     new BcfNullableLinkedParameterSetup<bool> {
                                         // Nullable because a prop row need not have a parent
                                         // entity row. In that case the function receives null
                                         // instead of a bool.
                                         Name = "EntityLoad",
-                                        AccessPath = "-" +
-                                                     nameof ( EntityRow.PropsInEntity ) + "*." +
-                                                     nameof ( EntityRow.Load ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( EntityRow.Load ), new BcfRelationStep( true, "PropsInEntity", false ) ),
                                     },
                                     new BcfLinkedParameterSetup<bool> {
                                         Name = nameof ( PropRow.LoadMan ),
-                                        AccessPath = nameof ( PropRow.LoadMan )
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( PropRow.LoadMan ) )
                                     },
                                 },
                             },
@@ -180,16 +175,14 @@ namespace BcfEditor.Core.Models {
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string> {
                                 Func = PropTableEntityNameFunction,
-                                AsyncOption = BcfAsyncOption.None,
+                                AsyncOption = BcfAsyncOption.Synchron,
                                 Parameters = new BcfParameterSetup[] {
                                     new BcfLinkedParameterSetup<string> {
                                         // Copies the parent entity's name onto the prop. It is
                                         // null when the prop has no parent entity or the entity
                                         // name is null.
                                         Name = "Reference",
-                                        AccessPath = "-" +
-                                                     nameof ( EntityRow.PropsInEntity ) + "*." +
-                                                     nameof ( EntityRow.EntityName )
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( EntityRow.EntityName ), new BcfRelationStep( true, "PropsInEntity", false ) )
                                     },
                                 },
                             },
@@ -199,17 +192,17 @@ namespace BcfEditor.Core.Models {
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string> {
                                 Func = PropTablePropNameAsFunction,
-                                AsyncOption = BcfAsyncOption.None,
+                                AsyncOption = BcfAsyncOption.Synchron,
                                 Parameters = new BcfParameterSetup[] {
                                     new BcfLinkedParameterSetup<string> {
                                         // Same pattern as EntityNameAs: the trimmed manual name
                                         // wins, otherwise PropName is used.
                                         Name = "Reference",
-                                        AccessPath = nameof ( PropRow.PropNameAsMan )
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( PropRow.PropNameAsMan ) )
                                     },
                                     new BcfLinkedParameterSetup<string> {
                                         Name = "DefaultValue",
-                                        AccessPath = nameof ( PropRow.PropName )
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( PropRow.PropName ) )
                                     },
                                 },
                             },
@@ -231,18 +224,15 @@ namespace BcfEditor.Core.Models {
                                         // AllEntityNames. If either relation is renamed, this path
                                         // must change with it.
                                         Name = "allEntityNames",
-                                        AccessPath = "-" +
-                                                     nameof ( EntityRow.PropsInEntity ) + "*." +
-                                                     "-" + nameof ( RootRow.EntitiesInRoot ) + "*." +
-                                                     nameof ( RootRow.AllEntityNames ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( RootRow.AllEntityNames ), new BcfRelationStep( true, "PropsInEntity", false ), new BcfRelationStep( true, "EntitiesInRoot", false ) ),
                                     },
                                     new BcfLinkedParameterSetup<string> {
                                         Name = "enumerablePropType",
-                                        AccessPath = nameof ( PropRow.EnumerableOf ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( PropRow.EnumerableOf ) ),
                                     },
                                     new BcfLinkedParameterSetup<string> {
                                         Name = "propType",
-                                        AccessPath = nameof ( PropRow.TypeName ),
+                                        ParameterAccessPath = new BcfParameterAccessPath( nameof ( PropRow.TypeName ) ),
                                     },
                                 },
                             },
@@ -253,22 +243,22 @@ namespace BcfEditor.Core.Models {
             // The relation names are also the path segments used in the AccessPath strings above.
             // Renaming a relation requires updating those strings.
             dss.Relations = new[] {
-                new BcfRelationSetup {
+                new BcfRelationSetup<object> {
                     // Cascade rules mean that deleting a root removes its entities, and through
                     // PropsInEntity their props. Changing a RootId also moves the child rows with
                     // it.
-                    Name = nameof ( RootRow.EntitiesInRoot ),
-                    ParentTable = nameof ( SchemaImportDataSet.Root ),
-                    ChildTable = nameof ( SchemaImportDataSet.Entity ),
+                    Name = "EntitiesInRoot",
+                    ParentTable = "Root",
+                    ChildTable = "Entity",
                     UpdateRule = BcfRelationRule.Cascade,
                     DeleteRule = BcfRelationRule.Cascade,
                     ParentKeyColumns = new[] { nameof ( RootRow.RootId ) },
                     ChildKeyColumns = new[] { nameof ( EntityRow.RootId ) },
                 },
-                new BcfRelationSetup {
-                    Name = nameof ( EntityRow.PropsInEntity ),
-                    ParentTable = nameof ( SchemaImportDataSet.Entity ),
-                    ChildTable = nameof ( SchemaImportDataSet.Prop ),
+                new BcfRelationSetup<object> {
+                    Name = "PropsInEntity",
+                    ParentTable = "Entity",
+                    ChildTable = "Prop",
                     UpdateRule = BcfRelationRule.Cascade,
                     DeleteRule = BcfRelationRule.Cascade,
                     ParentKeyColumns = new[] { nameof ( EntityRow.EntityId ) },
@@ -278,38 +268,34 @@ namespace BcfEditor.Core.Models {
         }
 
         /// <summary>
-        /// Unpacks the linked parameters by position: parameters[i] pairs with rawArgs[i] and
+        /// Unpacks the linked parameters by position: parameters[i] is read for the row and
         /// follows the order of the Parameters array in the column setup. Reordering that array
         /// without changing these indexes and casts breaks the call.
         /// </summary>
-        private static string[] RootTableAllEntityNamesFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
-            params object[] rawArgs ) {
+        private static string[] RootTableAllEntityNamesFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
             // The two collection parameters arrive as BcfArrayBox<BcfRow>, one entry per child
             // entity row. entityNames and entityImports are read from the same rows, so they line
             // up index by index.
             return RootTableAllEntityNamesFunctionBcf(
-                ( ( BcfLinkedParameter<ProjectDataSet> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
-                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValueArray( ( BcfArrayBox<BcfRow> )
-                    rawArgs[ 1 ] ), ( ( BcfLinkedParameter<bool> )parameters[ 2 ] ).GetValueArray(
-                    ( BcfArrayBox<BcfRow> )rawArgs[ 2 ] ) );
+                ( ( IBcfParameter<ProjectDataSet> )parameters[ 0 ] ).GetValueUnchecked( row ),
+                ( ( IBcfParameter<string> )parameters[ 1 ] ).GetValueArrayUnchecked( row ), ( ( IBcfParameter<bool> )parameters[ 2 ] ).GetValueArrayUnchecked( row ) );
         }
 
         private static string[] RootTableAllEntityNamesFunctionBcf ( ProjectDataSet projectDataSet,
             string[] entityNames, bool[] entityImports ) {
             // Which names end up in the list depends on Util.EntityNames, using the project and
             // the per-entity Load flags.
-            return Util.EntityNames( projectDataSet, entityNames, entityImports );
+            return Util.EntityNames( projectDataSet, entityNames, entityImports ).ToArray();
         }
 
         /// <summary>
         /// Parameter 0 is the manual name and parameter 1 the default. Swapping them in the setup
         /// would silently swap the meaning.
         /// </summary>
-        private static string EntityTableEntityNameAsFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
-            params object[] rawArgs ) {
+        private static string EntityTableEntityNameAsFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
             return EntityTableEntityNameAsFunctionBcf(
-                ( ( BcfLinkedParameter<string> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
-                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ) );
+                ( ( IBcfParameter<string> )parameters[ 0 ] ).GetValueUnchecked( row ),
+                ( ( IBcfParameter<string> )parameters[ 1 ] ).GetValueUnchecked( row ) );
         }
 
         private static string EntityTableEntityNameAsFunctionBcf ( string Reference, string DefaultValue ) {
@@ -322,11 +308,10 @@ namespace BcfEditor.Core.Models {
         /// Parameter 0 must stay a BcfNullableLinkedParameter&lt;bool&gt; to match the setup. A
         /// non-nullable cast here would throw.
         /// </summary>
-        private static bool PropTableLoadFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
-            params object[] rawArgs ) {
+        private static bool PropTableLoadFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
             return PropTableLoadFunctionBcf(
-                ( ( BcfNullableLinkedParameter<bool> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
-                ( ( BcfLinkedParameter<bool> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ) );
+                ( ( IBcfParameter<bool?> )parameters[ 0 ] ).GetValueUnchecked( row ),
+                ( ( IBcfParameter<bool> )parameters[ 1 ] ).GetValueUnchecked( row ) );
         }
 
         /// <summary>
@@ -339,10 +324,9 @@ namespace BcfEditor.Core.Models {
             return EntityLoad == true && LoadMan;
         }
 
-        private static string PropTableEntityNameFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
-            params object[] rawArgs ) {
+        private static string PropTableEntityNameFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
             return PropTableEntityNameFunctionBcf(
-                ( ( BcfLinkedParameter<string> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ) );
+                ( ( IBcfParameter<string> )parameters[ 0 ] ).GetValueUnchecked( row ) );
         }
 
         /// <summary>
@@ -352,11 +336,10 @@ namespace BcfEditor.Core.Models {
             return Reference;
         }
 
-        private static string PropTablePropNameAsFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
-            params object[] rawArgs ) {
+        private static string PropTablePropNameAsFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
             return PropTablePropNameAsFunctionBcf(
-                ( ( BcfLinkedParameter<string> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
-                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ) );
+                ( ( IBcfParameter<string> )parameters[ 0 ] ).GetValueUnchecked( row ),
+                ( ( IBcfParameter<string> )parameters[ 1 ] ).GetValueUnchecked( row ) );
         }
 
         private static string PropTablePropNameAsFunctionBcf ( string Reference, string DefaultValue ) {
@@ -367,12 +350,11 @@ namespace BcfEditor.Core.Models {
         /// <summary>
         /// Indexes 0 to 2 follow the setup order: allEntityNames, then EnumerableOf, then TypeName.
         /// </summary>
-        private static bool PropTableLoadAsRelationFunction ( ImmutableArray<BcfParameter> parameters, BcfRow row,
-            params object[] rawArgs ) {
+        private static bool PropTableLoadAsRelationFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
             return PropTableLoadAsRelationFunctionBcf(
-                ( ( BcfLinkedParameter<string[]> )parameters[ 0 ] ).GetValue( ( BcfRow )rawArgs[ 0 ] ),
-                ( ( BcfLinkedParameter<string> )parameters[ 1 ] ).GetValue( ( BcfRow )rawArgs[ 1 ] ),
-                ( ( BcfLinkedParameter<string> )parameters[ 2 ] ).GetValue( ( BcfRow )rawArgs[ 2 ] ) );
+                ( ( IBcfParameter<string[]> )parameters[ 0 ] ).GetValueUnchecked( row ),
+                ( ( IBcfParameter<string> )parameters[ 1 ] ).GetValueUnchecked( row ),
+                ( ( IBcfParameter<string> )parameters[ 2 ] ).GetValueUnchecked( row ) );
         }
 
         private static bool PropTableLoadAsRelationFunctionBcf ( string[] allEntityNames, string enumerablePropType,
@@ -380,7 +362,7 @@ namespace BcfEditor.Core.Models {
                 propType ) {
             // Whether the prop becomes a relation is decided by Util.LoadAsRelation from the
             // root's entity names and the prop's element and plain types.
-            return Util.LoadAsRelation( allEntityNames, enumerablePropType, propType );
+            return Util.LoadAsRelation( allEntityNames?.ToImmutableHashSet(), enumerablePropType, propType );
         }
     }
 }

@@ -291,27 +291,27 @@ namespace BcfEditor.Core.Models
             public int PrimarKeyColumnCount => GetValue(Table.ColumnPrimarKeyColumnCount);
 
             /// <summary>子列を返す。</summary>
-            public BcfChildRelationCell<ColumnRow> ColumnRows => GetChildRows(Table.DataSet.ColumnsInTableRelation);
+            public BcfChildRelationCell<ColumnRow> ColumnRows => (BcfChildRelationCell<ColumnRow>)GetChildRows(Table.DataSet.ColumnsInTableRelation);
 
             /// <summary>親になっている(他のTableに対する親列を持っている)列を返す。</summary>
             public BcfChildRelationCell<RelationRow> ChildRelationRows =>
-                GetChildRows(Table.DataSet.ChildRelationsInTableRelation);
+                (BcfChildRelationCell<RelationRow>)GetChildRows(Table.DataSet.ChildRelationsInTableRelation);
 
             /// <summary>子になっている(他のTableへの子列を持っている)列を返す。</summary>
             public BcfChildRelationCell<RelationRow> ParentRelationRows =>
-                GetChildRows(Table.DataSet.ParentRelationsInTableRelation);
+                (BcfChildRelationCell<RelationRow>)GetChildRows(Table.DataSet.ParentRelationsInTableRelation);
 
-            public BcfChildRelationCell<RuleRow> RuleRows => GetChildRows(Table.DataSet.RulesInTableRelation);
+            public BcfChildRelationCell<RuleRow> RuleRows => (BcfChildRelationCell<RuleRow>)GetChildRows(Table.DataSet.RulesInTableRelation);
 
             public BcfChildRelationCell<TableOptionRow> TableOptionRows =>
-                GetChildRows(Table.DataSet.TableOptionInTableRelation);
+                (BcfChildRelationCell<TableOptionRow>)GetChildRows(Table.DataSet.TableOptionInTableRelation);
 
             /// <summary>親列を返す。</summary>
             public DataSetRow DataSetRow
             {
                 // Setting this moves the table under another data set through the relation,
                 // separately from the DataSetId value property.
-                get => GetParentRow(Table.DataSet.TablesInDataSetRelation);
+                get => (DataSetRow)GetParentRow(Table.DataSet.TablesInDataSetRelation);
                 set => SetParentRow(Table.DataSet.TablesInDataSetRelation, value);
             }
 

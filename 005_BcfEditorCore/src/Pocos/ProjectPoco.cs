@@ -120,7 +120,7 @@ namespace BcfEditor.Core.Pocos
 				// and never clears it.
 				var b = column.AllowComputeParallel == true;
 				if (b)
-					column.AsyncOption = BcfAsyncOption.AsyncLine;
+					column.AsyncOption = BcfAsyncOption.AsyncCpuBound;
 				// Both values are tested with IsNullOrEmpty, so an empty string counts as unset on
 				// both sides.
 				if (!string.IsNullOrEmpty(column.DefaultValueString) && string.IsNullOrEmpty(column.DefaultValueCodeMan))
@@ -141,7 +141,7 @@ namespace BcfEditor.Core.Pocos
 					validator.AltFunction = validator.ValidatorTypeName;
 				var b = validator.AllowComputeParallel == true;
 				if (b)
-					validator.AsyncOption = BcfAsyncOption.AsyncLine;
+					validator.AsyncOption = BcfAsyncOption.AsyncCpuBound;
 			}
 
 			foreach (var parameter in Parameter)
