@@ -11,7 +11,7 @@ namespace BcfEditor.Core.Models
     /// <summary>
     /// Table of column option property definitions, keyed by ColumnOptionsPropertyId.
     /// </summary>
-    public class ColumnOptionsPropertyTable : EditorTableBase<ColumnOptionsPropertyRow, ProjectColumnOptions>
+    public class ColumnOptionsPropertyTable : EditorTableBase<ColumnOptionsPropertyRow, ProjectTableOptions>
     {
         /// <summary>
         /// OrderBy is a stable sort: rows with equal Position keep the table's own enumeration

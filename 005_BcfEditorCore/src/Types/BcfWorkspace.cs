@@ -22,13 +22,13 @@ namespace BcfEditor.Core.Types {
         private readonly Dictionary<string, ProjectId> loadedProjects = new Dictionary<string, ProjectId>(StringComparer.OrdinalIgnoreCase);
 
         public BcfWorkspace(BcfWorkspaceSetup setup) {
-            Setup = setup ?? throw new ArgumentNullException(nameof(setup));
+            Setup = setup;
             Workspace = new AdhocWorkspace();
 
-            var coreId = LoadProject(setup.CoreProjectFileFullname);
-            var dataSetId = LoadProject(setup.DataSetProjectFileFullname);
-            var formsId = LoadProject(setup.FormsProjectFileFullname);
-            var wpfId = LoadProject(setup.WpfProjectFileFullname);
+            var coreId = LoadProject(setup?.CoreProjectFileFullname);
+            var dataSetId = LoadProject(setup?.DataSetProjectFileFullname);
+            var formsId = LoadProject(setup?.FormsProjectFileFullname);
+            var wpfId = LoadProject(setup?.WpfProjectFileFullname);
 
             var solution = Workspace.CurrentSolution;
             CoreProject = coreId == null ? null : solution.GetProject(coreId);
