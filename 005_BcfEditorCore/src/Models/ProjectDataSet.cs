@@ -36,7 +36,7 @@ namespace BcfEditor.Core.Models
             InitializeSchemaProperties();
             // Micro transactions default to immediate mode for every transaction this data set
             // creates.
-            TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.Immediate;
+            TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.Disabled;
         }
 
         public void Load(ProjectPoco projectPoco, string bcfFileFullname)
@@ -47,7 +47,7 @@ namespace BcfEditor.Core.Models
                           new EditorTransactionBuilder
                               {
                                   EnforceConstraints = false,
-                                  MicroTransactionMode = BcfMicroTransactionMode.Immediate,
+                                  MicroTransactionMode = BcfMicroTransactionMode.Disabled,
                                   Name = "Load"
                               });
             mp.EnterDumbMode();
@@ -168,13 +168,14 @@ namespace BcfEditor.Core.Models
         {
             _fileName = value;
             // Only cells whose function has a settable parameter named "projectFileFullName" are
-            // invalidated. This assumes the data set table has at least one row.
+            // given the name and invalidated. This assumes the data set table has at least one row.
             if (invalidate)
             {
                 // invalidate cell with these functions
                 foreach (var p in DataSetTable.Columns.Where(c => c.HasFunction).SelectMany(c => c.Function.Parameters)
                             .Where(p => p.CanSetValue && p.Name == "projectFileFullName"))
                 {
+                    ((IBcfParameter<string>)p).Value = value;
                     DataSetTable[0].Cells[p.Function.Column].Invalidate();
                 }
             }
