@@ -207,6 +207,22 @@ namespace BcfEditor.ViewModels.Tests
             Assert.False(IsEnabled(ProjectCommands.Undo));
         }
 
+        [Theory]
+        [InlineData("99.0", typeof(EditorVersionOutdatedException))]
+        [InlineData("3.0", typeof(FileUpgradeCanceledException))]
+        public void Open_RefusesNewerFiles_AndOlderOnesWithoutConsent(string minEditorVersion, Type refusal)
+        {
+            var file = DataSet.FileName;
+            Run(ProjectCommands.Close);
+            File.WriteAllText(file, System.Text.RegularExpressions.Regex.Replace(File.ReadAllText(file),
+                "<MinEditorVersion>[^<]*</MinEditorVersion>", "<MinEditorVersion>" + minEditorVersion + "</MinEditorVersion>"));
+
+            // No handler answers the upgrade question here, which counts as "No".
+            var main = new MainViewModel();
+            Assert.Throws(refusal, () => main.OpenCommandExecute(file));
+            Assert.Null(main.Project);
+        }
+
         [Fact]
         public void CanSave_KeepsTheFreeEditionsTableLimit()
         {
