@@ -147,6 +147,29 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void ColumnOption_IsAGridColumnOfTheColumns()
+        {
+            Run(ProjectCommands.AddColumnOptionsProperty);
+            var option = Project.ColumnOptionsPropertyBindingSource.CurrentRowView;
+            var properties = Project.ColumnBindingSource.List.Repository.GetRowViewProperties();
+            var optionColumn = properties["Option." + option.ColumnOptionsPropertyId];
+            Assert.NotNull(optionColumn);
+            // The grid's own columns stay beside it.
+            Assert.NotNull(properties["Name"]);
+
+            var column = Project.ColumnBindingSource.CurrentRowView;
+            optionColumn.SetValue(column, "42");
+            Assert.Equal("42", DataSet.ColumnOptionTable.Single().ValueCode);
+            Assert.Equal("42", optionColumn.GetValue(column));
+            optionColumn.SetValue(column, " ");
+            Assert.Empty(DataSet.ColumnOptionTable);
+
+            var name = optionColumn.Name;
+            Run(ProjectCommands.DeleteColumnOptionsProperty);
+            Assert.DoesNotContain(Project.ColumnBindingSource.List.Repository.GetRowViewProperties().Cast<System.ComponentModel.PropertyDescriptor>(), p => p.Name == name);
+        }
+
+        [Fact]
         public void NavigateBackwardAndForward_RestoresTheCurrentTable()
         {
             var first = DataSet.TableTable.Single();
