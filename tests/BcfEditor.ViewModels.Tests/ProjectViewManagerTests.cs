@@ -166,7 +166,10 @@ namespace BcfEditor.ViewModels.Tests
 
             var name = optionColumn.Name;
             Run(ProjectCommands.DeleteColumnOptionsProperty);
-            Assert.DoesNotContain(Project.ColumnBindingSource.List.Repository.GetRowViewProperties().Cast<System.ComponentModel.PropertyDescriptor>(), p => p.Name == name);
+            Func<bool> isGridColumn = () => Project.ColumnBindingSource.List.Repository.GetRowViewProperties().Cast<System.ComponentModel.PropertyDescriptor>().Any(p => p.Name == name);
+            Assert.False(isGridColumn());
+            Run(ProjectCommands.Undo);
+            Assert.True(isGridColumn());
         }
 
         [Fact]
