@@ -379,42 +379,49 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelCollectionClassNameFormat",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name Format", null, 44, null),
                             AllowNull = true,
+                            DefaultValue = "{0}Table",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ObjectModelItemClassNameFormat",
                             Options = new ProjectColumnOptions("Object Model Item Class Name Format", null, 45, null),
                             AllowNull = true,
+                            DefaultValue = "{0}Row",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ObjectModelCollectionPropertyNameFormat",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name Format", null, 46, null),
                             AllowNull = true,
+                            DefaultValue = "{0}Table",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ViewModelCollectionClassNameFormat",
                             Options = new ProjectColumnOptions("View Model Collection Class Name Format", null, 47, null),
                             AllowNull = true,
+                            DefaultValue = "{0}TableViewModel",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ColumnPropertyNameFormat",
                             Options = new ProjectColumnOptions("Column Property Name Format", null, 48, null),
                             AllowNull = true,
+                            DefaultValue = "{0}Column",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ViewModelItemClassNameFormat",
                             Options = new ProjectColumnOptions("View Model Item Class Name Format", null, 49, null),
                             AllowNull = true,
+                            DefaultValue = "{0}RowViewModel",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ViewModelCollectionPropertyNameFormat",
                             Options = new ProjectColumnOptions("View Model Collection Property Name Format", null, 50, null),
                             AllowNull = true,
+                            DefaultValue = "{0}TableView",
                         },
                         new BcfNotNullableValueTypeColumnSetup<bool, ProjectColumnOptions>()
                         {
@@ -435,18 +442,21 @@ namespace BcfEditor.Core.Models
                             Name = "GetChildRowsMethodNameFormat",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name Format", null, 52, null),
                             AllowNull = true,
+                            DefaultValue = "Get{2}Rows",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "AddChildRowsMethodNameFormat",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name Format", null, 53, null),
                             AllowNull = true,
+                            DefaultValue = "Add{2}Row",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ParentRowPropertyNameFormat",
                             Options = new ProjectColumnOptions("Parent Row Property Name Format", null, 54, null),
                             AllowNull = true,
+                            DefaultValue = "{1}Row",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
@@ -554,6 +564,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationPropertyNameFormat",
                             Options = new ProjectColumnOptions("Relation Property Name Format", null, 63, null),
                             AllowNull = true,
+                            DefaultValue = "{0}Relation",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
@@ -738,12 +749,14 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowViewPropertyNameFormat",
                             Options = new ProjectColumnOptions("Parent Row View Property Name Format", null, 81, null),
                             AllowNull = true,
+                            DefaultValue = "Parent{1}RowView",
                         },
                         new BcfReferenceTypeColumnSetup<string, ProjectColumnOptions>()
                         {
                             Name = "ChildViewPropertyNameFormat",
                             Options = new ProjectColumnOptions("Child View Property Name Format", null, 82, null),
                             AllowNull = true,
+                            DefaultValue = "{2}",
                         },
                         new BcfReferenceTypeColumnSetup<BcfType, ProjectColumnOptions>()
                         {
@@ -1291,6 +1304,7 @@ namespace BcfEditor.Core.Models
                             Name = "RulePropertyNameFormat",
                             Options = new ProjectColumnOptions("Rule Property Name Format", null, 121, null),
                             AllowNull = true,
+                            DefaultValue = "{0}Column",
                         },
                     },
                     Rules = new List<BcfRuleSetup>()
