@@ -43,7 +43,7 @@ namespace BcfEditor.Core.CodeGenerators {
             this.Write(this.ToStringHelper.ToStringWithCulture(ds.FormsViewManagerBaseClassName ?? "MelbeBex.ViewModel.Forms.BcfViewManager"));
             this.Write(" {\r\n        private static MelbeBex.ViewModel.Forms.BcfTableViewFacto" +
                     "ry CreateViewFactory() {\r\n            var viewFactory = new MelbeBex" +
-                    ".ViewModel.Windows.BcfTableViewFactory();\r\n");
+                    ".ViewModel.Forms.BcfTableViewFactory();\r\n");
              foreach (TableRow table in tables.Where(t => t.AddView)) { 
             this.Write("            viewFactory.RegisterViewType<");
             this.Write(this.ToStringHelper.ToStringWithCulture(g.GetViewClassName(table)));
