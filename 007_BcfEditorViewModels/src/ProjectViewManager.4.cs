@@ -16,10 +16,6 @@ namespace BcfEditor.ViewModels
 {
 	public sealed partial class ProjectViewManager : BcfHierarchicalViewManager, IViewManager
 	{
-		private NavigationStateRecord currentViewState;
-
-		private int ViewStateCollectSuppressor;
-
 		private void BrowseFunctionParameterAccessPath()
 		{
 			ParameterRow currentParameter = ParameterBindingSource.CurrentRow;
@@ -83,7 +79,7 @@ namespace BcfEditor.ViewModels
 						.Where(r => newRows.Contains(r.Row))
 						.Select(r => r.RowViewId)
 						.ToArray());
-				childBindingSource.Grid?.Focus();
+				(childBindingSource.Grid as Control)?.Focus();
 			});
 		}
 
@@ -128,7 +124,7 @@ namespace BcfEditor.ViewModels
 						.Where(r => newRows.Contains(r.Row))
 						.Select(r => r.RowViewId)
 						.ToArray());
-				childBindingSource.Grid?.Focus();
+				(childBindingSource.Grid as Control)?.Focus();
 				childBindingSource.Grid?.SetCurrentColumn(childTableTextItem.DefaultColumnName);
 			});
 		}
@@ -188,7 +184,7 @@ namespace BcfEditor.ViewModels
 						.Where(r => newRows.Contains(r.Row))
 						.Select(r => r.RowViewId)
 						.ToArray());
-				childBindingSource.Grid?.Focus();
+				(childBindingSource.Grid as Control)?.Focus();
 				childBindingSource.Grid?.SetCurrentColumn(childTableTextItem.DefaultColumnName);
 			});
 		}
@@ -531,7 +527,7 @@ namespace BcfEditor.ViewModels
 			// blocking code generation.
 			if (DataSet.Locked == true)
 				return false;
-			if (((BcfDataSet)Repository).Faults.Any(vr => ((ProjectFaultMessage)vr.Message).CodeGeneration))
+			if (DataSet.Faults.Any(vr => ((ProjectFaultMessage)vr.Message).CodeGeneration))
 				return false;
 			return true;
 		}
