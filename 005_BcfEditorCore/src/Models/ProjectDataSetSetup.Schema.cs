@@ -1587,8 +1587,8 @@ namespace BcfEditor.Core.Models
                             Func = DataSetTable31Rule,
                             Parameters = new List<BcfParameterSetup>()
                             {
-                                new BcfLinkedParameterSetup<string> { Name = "Value", ParameterAccessPath = new BcfParameterAccessPath("DataSetBaseClassName"), TagCells = true },
-                                new BcfLinkedParameterSetup<bool> { Name = "Enabled", ParameterAccessPath = new BcfParameterAccessPath("GenerateTypedDataSet") },
+                                new BcfLinkedParameterSetup<string> { Name = "Value", ParameterAccessPath = new BcfParameterAccessPath("DtoNameSuffix"), TagCells = true },
+                                new BcfLinkedParameterSetup<bool> { Name = "Enabled", ParameterAccessPath = new BcfParameterAccessPath("GeneratePoco") },
                             },
                         },
                         new BcfRuleSetup<ProjectRuleOptions>()
@@ -1596,8 +1596,8 @@ namespace BcfEditor.Core.Models
                             Func = DataSetTable32Rule,
                             Parameters = new List<BcfParameterSetup>()
                             {
-                                new BcfLinkedParameterSetup<string> { Name = "Value", ParameterAccessPath = new BcfParameterAccessPath("TableBaseClassName"), TagCells = true },
-                                new BcfLinkedParameterSetup<bool> { Name = "Enabled", ParameterAccessPath = new BcfParameterAccessPath("GenerateTypedDataSet") },
+                                new BcfLinkedParameterSetup<string> { Name = "Value", ParameterAccessPath = new BcfParameterAccessPath("WpfTableViewBaseClassName"), TagCells = true },
+                                new BcfLinkedParameterSetup<bool> { Name = "Enabled", ParameterAccessPath = new BcfParameterAccessPath("GenerateWpfViewManager") },
                             },
                         },
                         new BcfRuleSetup<ProjectRuleOptions>()
@@ -1615,7 +1615,7 @@ namespace BcfEditor.Core.Models
                             Func = DataSetTable34Rule,
                             Parameters = new List<BcfParameterSetup>()
                             {
-                                new BcfLinkedParameterSetup<string> { Name = "Value", ParameterAccessPath = new BcfParameterAccessPath("RowBaseClassName"), TagCells = true },
+                                new BcfLinkedParameterSetup<string> { Name = "Value", ParameterAccessPath = new BcfParameterAccessPath("DataSetSetupNamespace"), TagCells = true },
                                 new BcfLinkedParameterSetup<bool> { Name = "Enabled", ParameterAccessPath = new BcfParameterAccessPath("GenerateTypedDataSet") },
                             },
                         },
