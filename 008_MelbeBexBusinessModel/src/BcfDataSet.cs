@@ -359,11 +359,12 @@ namespace MelbeBex.BusinessModel
 			CalculatingRules = rules;
 			try
 			{
-				// Cells made dirty while computing may go to any bucket not yet computed.
-				plan.CurrentIndex = plan.Buckets.Length;
+				// A cell's bucket lies above those of the cells computed from it, so the buckets are
+				// computed from the highest down; cells made dirty meanwhile go to a lower bucket.
 				var parallel = rules ? ParallelOptions.AsyncRuleCalculationEnabled : ParallelOptions.AsyncValueCalculationEnabled;
-				for (var i = 0; i < plan.Buckets.Length; i++)
+				for (var i = plan.Buckets.Length - 1; i >= 0; i--)
 				{
+					plan.CurrentIndex = i;
 					var bucket = plan.Buckets[i];
 					if (bucket == null)
 						continue;

@@ -16,7 +16,6 @@ namespace BcfEditor.Core.Tests
     /// </summary>
     public class GenerationTests
     {
-        private const string WaitsFor008 = "waits for 008: BcfDataSet.ComputePlan runs its buckets lowest first, so a cell is computed before the cells it reads";
 
         private static ProjectPoco Shop()
         {
@@ -47,7 +46,7 @@ namespace BcfEditor.Core.Tests
             };
         }
 
-        [Fact(Skip = WaitsFor008)]
+        [Fact]
         public void GeneratedCodeCompiles()
         {
             var dir = Path.Combine(Path.GetTempPath(), "BcfEditorCoreTests", Guid.NewGuid().ToString("N"));
@@ -91,7 +90,7 @@ namespace BcfEditor.Core.Tests
             Assert.Equal(5m, customer["Total"]);
         }
 
-        [Fact(Skip = WaitsFor008)]
+        [Fact]
         public void FreeEditionFaultsTheSixthTable()
         {
             var dataSetId = Guid.NewGuid();
