@@ -18,7 +18,8 @@ public static class UpdateCheckUtil {
         var currentVersion = Assembly.GetExecutingAssembly().GetName().Version;
         // Loading fails with an exception when the file cannot be fetched or parsed; nothing here
         // catches it.
-        var xdoc = XDocument.Load("http://downloads.example/fileadmin/BcfFiles/BcfEditorVersions/EditorVersions.xml");
+        // The exe's .config may point the check at another server; the address here is the default.
+        var xdoc = XDocument.Load(System.Configuration.ConfigurationManager.AppSettings["EditorVersionsUrl"] ?? "http://downloads.example/fileadmin/BcfFiles/BcfEditorVersions/EditorVersions.xml");
         var licenseVersion = Core.License.EffectiveLicense.Version;
         // The last VersionInfo element is taken as the newest editor version, so the file must
         // list versions in ascending order.
