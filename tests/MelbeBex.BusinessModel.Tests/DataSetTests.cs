@@ -30,7 +30,7 @@ namespace MelbeBex.BusinessModel.Tests
             var ds = new OrderDataSet();
 
             Assert.Equal(new[] { "Order", "Line" }, ds.Tables.Select(t => t.Name));
-            Assert.Equal(new[] { "OrderId", "Customer", "Total" }, ds.Order.Columns.Select(c => c.Name));
+            Assert.Equal(new[] { "OrderId", "Customer", "Total", "Due" }, ds.Order.Columns.Select(c => c.Name));
             Assert.Equal(new[] { "OrderId" }, ds.Order.PrimaryKey.Columns.Select(c => c.Name));
             Assert.True(ds.Order.Columns["Total"].HasFunction);
             Assert.Single(ds.Order.Rules);
@@ -70,6 +70,7 @@ namespace MelbeBex.BusinessModel.Tests
 
             Change(line1, "Amount", 80);
             Assert.Equal(120, order.GetValueObject("Total"));
+            Assert.Equal(125, order.GetValueObject("Due"));
             var fault = Assert.Single(ds.Faults);
             Assert.Equal("Total exceeds 100", fault.ToString());
             Assert.Same(fault, order.GetFaults("Total").Single());

@@ -7,11 +7,12 @@ namespace MelbeBex.BusinessModel.Tests
 {
     /// <summary>
     /// A small data set written as generated setups are: orders with lines, the order total
-    /// calculated from its lines, and a rule on the total.
+    /// calculated from its lines, the amount due calculated from the total, and a rule on the total.
     /// </summary>
     public class OrderDataSetSetup : BcfDataSetSetup
     {
         public const int MaxTotal = 100;
+        public const int Shipping = 5;
 
         public OrderDataSetSetup()
         {
@@ -39,6 +40,18 @@ namespace MelbeBex.BusinessModel.Tests
                                         Name = "amounts",
                                         ParameterAccessPath = new BcfParameterAccessPath("Amount", new BcfRelationStep(false, "OrderLines", false))
                                     }
+                                }
+                            }
+                        },
+                        new BcfNotNullableValueTypeColumnSetup<int, object>
+                        {
+                            Name = "Due",
+                            Function = new BcfFunctionSetup<int>
+                            {
+                                Func = (parameters, row) => ((IBcfParameter<int>)parameters[0]).GetValueUnchecked(row) + Shipping,
+                                Parameters = new List<BcfParameterSetup>
+                                {
+                                    new BcfLinkedParameterSetup<int> { Name = "total", ParameterAccessPath = new BcfParameterAccessPath("Total") }
                                 }
                             }
                         },
