@@ -32,7 +32,8 @@ namespace BcfEditor.Core.Models {
 			// The temp set holds only columns without a function, so computed values are rebuilt
 			// when the copies load into the real set.
 			var temp = DataSet.CreateTempDataSet(c => !c.HasFunction);
-			temp.BeginTransaction();
+			// Constraints stay off: the copies' parent rows (their tables) are not in the temp set.
+			temp.BeginTransaction(null, false);
 			var dict = temp.Load(rows2);
 
 			// Primary key columns that are not child key columns get fresh values so copies never

@@ -39,7 +39,9 @@ namespace BcfEditor.Core.Models
 
             // Remove the function columns and clone the rows into a new data set
             var dataSet = DataSet.CreateTempDataSet(c => c.HasFunction == false);
-            dataSet.BeginTransaction();
+            // Constraints stay off: the copies' parent rows (the data set row) are not in the temp
+            // data set.
+            dataSet.BeginTransaction(null, false);
             // Load returns a map from each source row (Key) to its copy (Value). All later steps
             // change only the Values, so the source rows stay as they were.
             var mergeResult = dataSet.Load(cloneRows);
