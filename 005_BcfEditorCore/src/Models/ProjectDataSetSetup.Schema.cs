@@ -3835,6 +3835,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessPathString",
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
+                            Trigger = Trigger2.CreateAccessPathStringTrigger(),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4335,6 +4336,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentTableName",
                             Options = new ProjectColumnOptions("Parent Table Name", null, 11, null),
+                            Trigger = Trigger2.CreateParentTableNameTrigger(),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4349,6 +4351,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildTableName",
                             Options = new ProjectColumnOptions("Child Table Name", null, 12, null),
+                            Trigger = Trigger2.CreateChildTableNameTrigger(),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -5098,6 +5101,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentColumnName",
                             Options = new ProjectColumnOptions("Parent Column Name", null, 6, null),
+                            Trigger = Trigger2.CreateParentColumnNameTrigger(),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -5112,6 +5116,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildColumnName",
                             Options = new ProjectColumnOptions("Child Column Name", null, 7, null),
+                            Trigger = Trigger2.CreateChildColumnNameTrigger(),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -5557,6 +5562,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessPathString",
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
+                            Trigger = Trigger2.CreateRuleAccessPathStringTrigger(),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
