@@ -1,3 +1,5 @@
+using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization;
@@ -5,16 +7,36 @@ using System.Text;
 using System.Xml;
 using BcfEditor.Core.Models;
 using BcfEditor.Core.Pocos;
+using MelbeBex.BusinessModel;
 using Xunit;
 
 namespace BcfEditor.Core.Tests
 {
     /// <summary>
-    /// The editor's own data set: a project saved as ProjectPoco opens again to the same content,
-    /// and its rules fault an empty or a repeated table name until it is mended.
+    /// The editor's own data set on Sample.bcf (three tables, two relations, two calculated columns
+    /// and a rule, written through the model and saved): new project, open, compute, validate,
+    /// clone and save.
     /// </summary>
     public class ModelTests
     {
+        internal static readonly string SamplePath = Path.Combine(Path.GetDirectoryName(typeof(ModelTests).Assembly.Location), "Sample.bcf");
+
+        /// <summary>Reads a .bcf file as the main view model does.</summary>
+        internal static ProjectPoco Read(string path)
+        {
+            using (var reader = XmlDictionaryReader.CreateDictionaryReader(XmlReader.Create(path)))
+            {
+                return (ProjectPoco)new DataContractSerializer(typeof(ProjectPoco)).ReadObject(reader);
+            }
+        }
+
+        internal static ProjectDataSet Open(ProjectPoco poco)
+        {
+            var dataSet = new ProjectDataSet(ProjectDataSetSetup.Create());
+            dataSet.Load(poco, SamplePath);
+            return dataSet;
+        }
+
         private static string Format(ProjectPoco poco)
         {
             var sb = new StringBuilder();
@@ -25,46 +47,161 @@ namespace BcfEditor.Core.Tests
             return sb.ToString();
         }
 
-        [Fact]
-        public void SavedProjectOpensToTheSameContent()
+        /// <summary>A transaction as the editor's own factory makes them: constraints checked on commit.</summary>
+        private static void Change(ProjectDataSet dataSet, Action change)
         {
-            var saved = Format(TypeSystemTests.LoadSample().Save());
+            var transaction = dataSet.BeginTransaction(null, false);
+            change();
+            transaction.Commit();
+        }
 
-            ProjectPoco read;
-            using (var xr = XmlReader.Create(new StringReader(saved)))
+        private static T AddChild<T>(BcfTable table, string key, object value) where T : BcfRow => (T)table.Load(new Dictionary<string, object> { { key, value } }, true);
+
+        private static string Faults(ProjectDataSet dataSet, BcfRow row) => string.Join("|", dataSet.Faults.Where(f => f.OwningRow == row).Select(f => f.Message.ToString()));
+
+        [Fact]
+        public void NewProjectGetsDefaultNamesAndACSharpContext()
+        {
+            // The steps of MainViewModel.NewCommandExecute: the data set row, then a table with two columns.
+            var dataSet = new ProjectDataSet(ProjectDataSetSetup.Create());
+            DataSetRow dataSetRow = null;
+            Change(dataSet, () =>
             {
-                read = (ProjectPoco)new DataContractSerializer(typeof(ProjectPoco)).ReadObject(xr);
-            }
-            var reopened = new ProjectDataSet();
-            reopened.Load(read, Path.Combine(Path.GetTempPath(), "Shop.bcf"));
+                dataSetRow = dataSet.DataSetTable.AddNewRow();
+                dataSet.FileName = SamplePath;
+                dataSetRow.Name = "Shop";
+                dataSetRow.Namespaces = new[] { "MelbeBex.BusinessModel", "System", "System.Collections.Generic", "System.Linq" };
+            });
+            TableRow table = null;
+            Change(dataSet, () => table = AddChild<TableRow>(dataSet.TableTable, "DataSetId", dataSetRow.DataSetId));
+            Change(dataSet, () => { AddChild<ColumnRow>(dataSet.ColumnTable, "TableId", table.TableId); AddChild<ColumnRow>(dataSet.ColumnTable, "TableId", table.TableId); });
 
-            Assert.Equal(2, reopened.TableTable.Count);
-            Assert.Equal(saved, Format(reopened.Save()));
+            Assert.Equal("Table1", table.Name);
+            Assert.Equal(new[] { "Column1", "Column2" }, dataSet.ColumnTable.Select(c => c.Name));
+            Assert.NotNull(dataSetRow.CoreContext);
+
+            // Function code compiles in that context; the names it lacks are reported.
+            var column = dataSet.ColumnTable.First();
+            Change(dataSet, () => { column.PropertyTypeName = "decimal"; column.AltFunction = "price * quantity"; });
+            Assert.Equal("decimal", column.PropertyType.ToCsCode());
+            Assert.Contains(column.AltFunctionCompiled.Diagnostics, d => d.Contains("'quantity'"));
         }
 
         [Fact]
-        public void TableNameFaultsWhileEmptyOrRepeated()
+        public void SampleComputesAndSavesToTheSameContent()
         {
-            var dataSet = TypeSystemTests.LoadSample();
+            var dataSet = Open(Read(SamplePath));
+            Assert.Empty(dataSet.Faults.Select(f => f.Message.ToString()));
+
+            var order = dataSet.TableTable.Single(t => t.Name == "Order");
+            Assert.Equal(new[] { "Customer", "Product", "Order" }, dataSet.TableTable.GetRowsOrdered().Select(t => t.Name));
+            Assert.Equal(2, order.Position);
+            Assert.Equal(new[] { "OrderId", "CustomerId", "ProductId", "Quantity", "Amount" }, order.GetValue(dataSet.TableTable.ColumnRowValueMemberNames));
+            var parameters = dataSet.ParameterTable.ToDictionary(p => p.Name);
+            Assert.Equal("+OrdersInCustomer*.Amount", parameters["amounts"].AccessPathString);
+            Assert.True(parameters["amounts"].AccessToMany);
+            Assert.Equal("IEnumerable<decimal>", parameters["amounts"].ParameterType.ToCsCode());
+            Assert.Equal("decimal?", parameters["price"].ParameterType.ToCsCode());
+            Assert.Equal("int", parameters["quantity"].ParameterType.ToCsCode());
+            var relation = dataSet.RelationTable.Single(r => r.Name == "OrdersInCustomer");
+            Assert.Equal("GetOrderRows", relation.GetChildRowsMethodName);
+            Assert.Equal("CustomerRow", relation.ParentRowPropertyName);
+
+            // A renamed source column renames the access paths that read it; the file keeps it.
+            var quantity = dataSet.ColumnTable.Single(c => c.Name == "Quantity");
+            Change(dataSet, () => quantity.Name = "Count");
+            Assert.Equal("Count", parameters["quantity"].AccessPathString);
+            var saved = Format(dataSet.Save());
+            ProjectDataSet reopened;
+            using (var xr = XmlReader.Create(new StringReader(saved)))
+            {
+                reopened = Open((ProjectPoco)new DataContractSerializer(typeof(ProjectPoco)).ReadObject(xr));
+            }
+            Assert.Equal(saved, Format(reopened.Save()));
+            Assert.Equal("Count", reopened.RuleParameterTable.Single().AccessPathString);
+        }
+
+        [Fact]
+        public void RulesFaultBadInputAndClearWhenMended()
+        {
+            var dataSet = Open(Read(SamplePath));
             var customer = dataSet.TableTable.Single(t => t.Name == "Customer");
-            string Faults() => string.Join("|", dataSet.Faults.Where(f => f.OwningRow == customer).Select(f => f.Message.ToString()));
-            Assert.DoesNotContain("mandatory", Faults());
+            var name = dataSet.ColumnTable.Single(c => c.TableRow == customer && c.Name == "Name");
+            var total = dataSet.ColumnTable.Single(c => c.Name == "Total");
 
-            var tx = dataSet.BeginTransaction(null);
-            customer.Name = "Order";
-            tx.Commit();
-            Assert.Contains("not unique", Faults());
+            Change(dataSet, () => customer.Name = " ");
+            Assert.Contains("mandatory", Faults(dataSet, customer));
+            Change(dataSet, () => customer.Name = "Product");
+            Assert.Contains("not unique", Faults(dataSet, customer));
+            Change(dataSet, () => customer.Name = "Client");
+            Assert.Equal("", Faults(dataSet, customer));
 
-            tx = dataSet.BeginTransaction(null);
-            customer.Name = " ";
-            tx.Commit();
-            Assert.Contains("mandatory", Faults());
-            Assert.DoesNotContain("not unique", Faults());
+            Change(dataSet, () => name.Name = "Total");
+            Assert.Contains("not unique", Faults(dataSet, name));
+            Change(dataSet, () => name.PropertyTypeName = "NoSuchType");
+            Assert.Contains("NoSuchType", Faults(dataSet, name));
+            Change(dataSet, () => { name.Name = "Name"; name.PropertyTypeName = "string"; });
+            Assert.Equal("", Faults(dataSet, name));
 
-            tx = dataSet.BeginTransaction(null);
-            customer.Name = "Client";
-            tx.Commit();
-            Assert.Equal("", Faults());
+            // Amount reads the customer's Total, which sums the amounts: a circular reference.
+            var amount = dataSet.ColumnTable.Single(c => c.Name == "Amount");
+            ParameterRow parameter = null;
+            Change(dataSet, () =>
+            {
+                parameter = AddChild<ParameterRow>(dataSet.ParameterTable, "ColumnId", amount.ColumnId);
+                parameter.Name = "total";
+                parameter.AccessPathString = "-OrdersInCustomer.Total";
+                amount.AltFunction = "(price ?? 0) * quantity + (total ?? 0)";
+            });
+            Assert.Contains("ircular", Faults(dataSet, parameter));
+            Change(dataSet, () => { parameter.Delete(); amount.AltFunction = "(price ?? 0) * quantity"; });
+            Assert.Empty(dataSet.Faults.Select(f => f.Message.ToString()));
+            Assert.Equal("amounts.Sum()", total.AltFunction);
+        }
+
+        [Fact]
+        public void CloneTableAndRuleCopyTheirRowsUnderNewNames()
+        {
+            var dataSet = Open(Read(SamplePath));
+            var order = dataSet.TableTable.Single(t => t.Name == "Order");
+
+            TableRow copy = null;
+            Change(dataSet, () => copy = dataSet.TableTable.CloneRows(new[] { order }).Single());
+            Assert.Equal("Order_Copy", copy.Name);
+            Assert.Equal(order.ColumnRows.Select(c => c.Name), copy.ColumnRows.Select(c => c.Name));
+            Assert.Single(copy.RuleRows);
+            Assert.Equal(4, dataSet.RelationTable.Count);
+
+            RuleRow rule = null;
+            Change(dataSet, () => rule = dataSet.RuleTable.CloneRows(order.RuleRows).Single());
+            Assert.Same(order, rule.TableRow);
+            Assert.Equal("PositiveQuantity_Copy", rule.Key);
+            Assert.Equal("Quantity", rule.RuleParameterRows.Single().AccessPathString);
+        }
+
+        [Fact]
+        public void OlderFileUpgradesToTheCurrentFields()
+        {
+            // A version 2 file: the function under its old name, the poco flag as an "omit" flag.
+            const string old = @"<ProjectPoco xmlns='BcfEditor.Models.Pocos'>
+  <Column><ColumnPoco><ColumnId>11111111-0000-0000-0000-000000000001</ColumnId><FunctionTypeName>1 + 1</FunctionTypeName><Name>Two</Name><PropertyTypeName>int</PropertyTypeName><TableId>22222222-0000-0000-0000-000000000001</TableId></ColumnPoco></Column>
+  <DataSet><DataSetPoco><DataSetId>33333333-0000-0000-0000-000000000001</DataSetId><Name>Old</Name></DataSetPoco></DataSet>
+  <Parameter /><Table><TablePoco><DataSetId>33333333-0000-0000-0000-000000000001</DataSetId><Name>Numbers</Name><TableId>22222222-0000-0000-0000-000000000001</TableId><OmitPoco>true</OmitPoco></TablePoco></Table>
+  <Validator /><MinEditorVersion>2.0</MinEditorVersion>
+</ProjectPoco>";
+            ProjectPoco poco;
+            using (var reader = XmlDictionaryReader.CreateDictionaryReader(XmlReader.Create(new StringReader(old))))
+            {
+                poco = (ProjectPoco)new DataContractSerializer(typeof(ProjectPoco)).ReadObject(reader);
+            }
+
+            poco.UpdateV4();
+            var dataSet = Open(poco);
+
+            var column = dataSet.ColumnTable.Single();
+            Assert.Equal("1 + 1", column.AltFunction);
+            Assert.Empty(column.AltFunctionCompiled.Diagnostics);
+            Assert.False(dataSet.TableTable.Single().AddPoco);
         }
     }
 }
