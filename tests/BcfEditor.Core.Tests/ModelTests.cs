@@ -168,7 +168,7 @@ namespace BcfEditor.Core.Tests
             TableRow copy = null;
             Change(dataSet, () => copy = dataSet.TableTable.CloneRows(new[] { order }).Single());
             Assert.Equal("Order_Copy", copy.Name);
-            Assert.Equal(order.ColumnRows.Select(c => c.Name), copy.ColumnRows.Select(c => c.Name));
+            Assert.Equal(order.ColumnRows.OrderBy(c => c.Position).Select(c => c.Name), copy.ColumnRows.OrderBy(c => c.Position).Select(c => c.Name));
             Assert.Single(copy.RuleRows);
             Assert.Equal(4, dataSet.RelationTable.Count);
 
