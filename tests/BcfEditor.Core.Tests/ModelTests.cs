@@ -160,6 +160,29 @@ namespace BcfEditor.Core.Tests
         }
 
         [Fact]
+        public void EditedComputedCellsGoToTheirSources()
+        {
+            var dataSet = Open(Read(SamplePath));
+            var customer = dataSet.TableTable.Single(t => t.Name == "Customer");
+            var order = dataSet.TableTable.Single(t => t.Name == "Order");
+
+            Change(dataSet, () => customer.ObjectModelCollectionClassName = "Customers");
+            Assert.Equal("Customers", customer.ObjectModelCollectionClassNameMan);
+            Assert.False(customer.ObjectModelCollectionClassNameIsDefault);
+            Change(dataSet, () => customer.ObjectModelCollectionClassNameIsDefault = true);
+            Assert.Equal("CustomerTable", customer.ObjectModelCollectionClassName);
+
+            Change(dataSet, () => order.Position = 0);
+            Assert.Equal(new[] { "Order", "Customer", "Product" }, dataSet.TableTable.GetRowsOrdered().Select(t => t.Name));
+
+            var relation = dataSet.RelationTable.Single(r => r.Name == "OrdersInProduct");
+            var relationColumn = dataSet.RelationColumnTable.Single(c => c.RelationId == relation.RelationId);
+            Change(dataSet, () => { relation.ParentTableName = "Customer"; relationColumn.ParentColumnName = "CustomerId"; });
+            Assert.Same(customer, relation.ParentTableRow);
+            Assert.Equal(dataSet.ColumnTable.Single(c => c.TableRow == customer && c.Name == "CustomerId").ColumnId, relationColumn.ParentColumnId);
+        }
+
+        [Fact]
         public void CloneTableAndRuleCopyTheirRowsUnderNewNames()
         {
             var dataSet = Open(Read(SamplePath));

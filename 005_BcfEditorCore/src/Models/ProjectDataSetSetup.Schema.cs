@@ -2044,6 +2044,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            Trigger = Trigger2.CreatePositionTrigger("TablesInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableTablePositionFunction,
@@ -2121,6 +2122,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddPoco",
                             Options = new ProjectColumnOptions("Add Poco", null, 11, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddPocoMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddPocoFunction,
@@ -2140,6 +2142,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionClassName",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name", null, 13, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelCollectionClassNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2162,6 +2165,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name Is Default", null, 15, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelCollectionClassName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelCollectionClassNameIsDefaultFunction,
@@ -2175,6 +2179,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelItemClassName",
                             Options = new ProjectColumnOptions("Object Model Item Class Name", null, 16, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelItemClassNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2197,6 +2202,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Item Class Name Is Default", null, 18, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelItemClassName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelItemClassNameIsDefaultFunction,
@@ -2210,6 +2216,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionClassName",
                             Options = new ProjectColumnOptions("View Model Collection Class Name", null, 19, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelCollectionClassNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2232,6 +2239,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Class Name Is Default", null, 21, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelCollectionClassName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelCollectionClassNameIsDefaultFunction,
@@ -2245,6 +2253,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelItemClassName",
                             Options = new ProjectColumnOptions("View Model Item Class Name", null, 22, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelItemClassNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2267,6 +2276,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Item Class Name Is Default", null, 24, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelItemClassName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelItemClassNameIsDefaultFunction,
@@ -2280,6 +2290,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionPropertyName",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name", null, 25, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelCollectionPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2302,6 +2313,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name Is Default", null, 27, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelCollectionPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelCollectionPropertyNameIsDefaultFunction,
@@ -2315,6 +2327,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionPropertyName",
                             Options = new ProjectColumnOptions("View Model Collection Property Name", null, 28, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelCollectionPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2337,6 +2350,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Property Name Is Default", null, 30, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelCollectionPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelCollectionPropertyNameIsDefaultFunction,
@@ -2350,6 +2364,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddTable",
                             Options = new ProjectColumnOptions("Add Table", null, 31, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddTableMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddTableFunction,
@@ -2364,6 +2379,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddView",
                             Options = new ProjectColumnOptions("Add View", null, 32, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddViewMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddViewFunction,
@@ -2753,6 +2769,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ColumnsInTable", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTablePositionFunction,
@@ -2791,6 +2808,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "DefaultValueCode",
                             Options = new ProjectColumnOptions("Default Value Code", null, 7, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("DefaultValueCodeMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -2855,6 +2873,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsReadOnly",
                             Options = new ProjectColumnOptions("Is Read Only", null, 12, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("IsReadOnlyMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsReadOnlyFunction,
@@ -2887,6 +2906,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageViewProperty",
                             Options = new ProjectColumnOptions("Manage View Property", null, 16, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageViewPropertyMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableManageViewPropertyFunction,
@@ -3058,6 +3078,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPropertyName",
                             Options = new ProjectColumnOptions("Column Property Name", null, 30, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ColumnPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -3080,6 +3101,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPropertyNameAuto",
                             Options = new ProjectColumnOptions("Column Property Name Auto", null, 32, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ColumnPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableColumnPropertyNameAutoFunction,
@@ -3133,6 +3155,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IncludeInUndo",
                             Options = new ProjectColumnOptions("Include In Undo", null, 36, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("IncludeInUndoMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIncludeInUndoFunction,
@@ -3422,6 +3445,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ContentComparerCsCode",
                             Options = new ProjectColumnOptions("Content Comparer Cs Code", null, 62, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ContentComparerCsCodeMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -3821,6 +3845,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ParametersInColumn", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTablePositionFunction,
@@ -4291,6 +4316,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 6, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RelationsInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationTablePositionFunction,
@@ -4366,6 +4392,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GetChildRowsMethodName",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name", null, 13, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("GetChildRowsMethodNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4390,6 +4417,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GetChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name Is Default", null, 15, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("GetChildRowsMethodName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableGetChildRowsMethodNameIsDefaultFunction,
@@ -4408,6 +4436,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildRowsMethodName",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name", null, 17, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("AddChildRowsMethodNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4432,6 +4461,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name Is Default", null, 19, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("AddChildRowsMethodName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddChildRowsMethodNameIsDefaultFunction,
@@ -4450,6 +4480,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowPropertyName",
                             Options = new ProjectColumnOptions("Parent Row Property Name", null, 21, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ParentRowPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4474,6 +4505,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row Property Name Is Default", null, 23, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ParentRowPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentRowPropertyNameIsDefaultFunction,
@@ -4522,6 +4554,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPropertyName",
                             Options = new ProjectColumnOptions("Relation Property Name", null, 27, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("RelationPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4544,6 +4577,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Relation Property Name Is Default", null, 29, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("RelationPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableRelationPropertyNameIsDefaultFunction,
@@ -4557,6 +4591,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowViewPropertyName",
                             Options = new ProjectColumnOptions("Parent Row View Property Name", null, 30, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ParentRowViewPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4581,6 +4616,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row View Property Name Is Default", null, 32, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ParentRowViewPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentRowViewPropertyNameIsDefaultFunction,
@@ -4594,6 +4630,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddParentRowViewProperty",
                             Options = new ProjectColumnOptions("Add Parent Row View Property", null, 33, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddParentRowViewPropertyMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddParentRowViewPropertyFunction,
@@ -4614,6 +4651,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageParentRowViewProperty",
                             Options = new ProjectColumnOptions("Manage Parent Row View Property", null, 35, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageParentRowViewPropertyMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageParentRowViewPropertyFunction,
@@ -4648,6 +4686,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewPropertyName",
                             Options = new ProjectColumnOptions("Child View Property Name", null, 38, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ChildViewPropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -4672,6 +4711,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Child View Property Name Is Default", null, 40, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ChildViewPropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildViewPropertyNameIsDefaultFunction,
@@ -4685,6 +4725,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildViewProperty",
                             Options = new ProjectColumnOptions("Add Child View Property", null, 41, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddChildViewPropertyMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddChildViewPropertyFunction,
@@ -4705,6 +4746,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageChildViewProperty",
                             Options = new ProjectColumnOptions("Manage Child View Property", null, 43, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageChildViewPropertyMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageChildViewPropertyFunction,
@@ -5087,6 +5129,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 5, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RelationColumnsInRelation", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationColumnTablePositionFunction,
@@ -5264,6 +5307,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 3, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RulesInTable", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorTablePositionFunction,
@@ -5411,6 +5455,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RulePropertyName",
                             Options = new ProjectColumnOptions("Rule Property Name", null, 15, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("RulePropertyNameMan"),
                             AllowNull = true,
                             Function = new BcfFunctionSetup<string>()
                             {
@@ -5433,6 +5478,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RulePropertyNameAuto",
                             Options = new ProjectColumnOptions("Rule Property Name Auto", null, 17, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("RulePropertyName"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorTableRulePropertyNameAutoFunction,
@@ -5548,6 +5594,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ValidatorParametersInValidator", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTablePositionFunction,
@@ -6056,6 +6103,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
+                            Trigger = Trigger2.CreatePositionTrigger("TypeInfoInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TypeInfoTablePositionFunction,
@@ -6112,6 +6160,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "CanSerialize",
                             Options = new ProjectColumnOptions("Can Serialize", null, 7, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("CanSerializeMan"),
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TypeInfoTableCanSerializeFunction,
@@ -6275,6 +6324,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ColumnOptionsPropertyInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnOptionsPropertyTablePositionFunction,
@@ -6520,6 +6570,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("TableOptionsPropertyInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableOptionsPropertyTablePositionFunction,
@@ -6765,6 +6816,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RuleOptionsPropertyInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RuleOptionsPropertyTablePositionFunction,
@@ -7010,6 +7062,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RelationOptionsPropertyInDataSet", "IntSequence"),
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationOptionsPropertyTablePositionFunction,
