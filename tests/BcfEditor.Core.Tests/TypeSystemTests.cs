@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using BcfEditor.Core;
 using BcfEditor.Core.Models;
-using BcfEditor.Core.Pocos;
 using BcfEditor.Core.Types;
 using Xunit;
 
@@ -15,38 +14,6 @@ namespace BcfEditor.Core.Tests
     /// </summary>
     public class TypeSystemTests
     {
-        private static readonly Guid DataSetId = Guid.NewGuid();
-        private static readonly Guid CustomerId = Guid.NewGuid();
-        private static readonly Guid OrderId = Guid.NewGuid();
-
-        internal static ProjectDataSet LoadSample()
-        {
-            var customerKey = Guid.NewGuid();
-            var orderCustomer = Guid.NewGuid();
-            var relationId = Guid.NewGuid();
-            var poco = new ProjectPoco
-            {
-                DataSet = new[] { new DataSetPoco { DataSetId = DataSetId, Name = "Shop", Namespaces = new[] { "MelbeBex.BusinessModel", "System", "System.Collections.Generic", "System.Linq" } } },
-                Table = new[]
-                {
-                    new TablePoco { TableId = CustomerId, DataSetId = DataSetId, Name = "Customer" },
-                    new TablePoco { TableId = OrderId, DataSetId = DataSetId, Name = "Order" },
-                },
-                Column = new[]
-                {
-                    new ColumnPoco { ColumnId = customerKey, TableId = CustomerId, Name = "CustomerId", PropertyTypeName = "Guid", IsPrimaryKey = true },
-                    new ColumnPoco { ColumnId = Guid.NewGuid(), TableId = CustomerId, Name = "Name", PropertyTypeName = "string" },
-                    new ColumnPoco { ColumnId = orderCustomer, TableId = OrderId, Name = "CustomerId", PropertyTypeName = "Guid" },
-                    new ColumnPoco { ColumnId = Guid.NewGuid(), TableId = OrderId, Name = "Amount", PropertyTypeName = "decimal" },
-                },
-                Relation = new[] { new RelationPoco { RelationId = relationId, DataSetId = DataSetId, Name = "OrdersInCustomer", ParentTableId = CustomerId, ChildTableId = OrderId } },
-                RelationColumn = new[] { new RelationColumnPoco { RelationColumnId = Guid.NewGuid(), RelationId = relationId, ParentColumnId = customerKey, ChildColumnId = orderCustomer } },
-            };
-            var dataSet = new ProjectDataSet();
-            dataSet.Load(poco, System.IO.Path.Combine(System.IO.Path.GetTempPath(), "Shop.bcf"));
-            return dataSet;
-        }
-
         private static BcfProject DefaultProject()
         {
             var defaultProject = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(BcfProject).Assembly.Location), "DefaultProject.csproj");
@@ -97,9 +64,9 @@ namespace BcfEditor.Core.Tests
         [Fact]
         public void AccessPathParsesToItsStepsAndABadOneErrs()
         {
-            var dataSet = LoadSample();
-            var order = dataSet.TableTable.FindByPrimaryKey(OrderId);
-            var customer = dataSet.TableTable.FindByPrimaryKey(CustomerId);
+            var dataSet = ModelTests.Open(ModelTests.Read(ModelTests.SamplePath));
+            var order = dataSet.TableTable.Single(t => t.Name == "Order");
+            var customer = dataSet.TableTable.Single(t => t.Name == "Customer");
 
             var toParent = AccessPathParser.Parse("-OrdersInCustomer.Name", order);
             Assert.Null(toParent.Error);
