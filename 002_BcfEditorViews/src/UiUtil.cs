@@ -87,5 +87,18 @@ namespace BcfEditor.Views
                 d.ForeColor = ContainerForeColor;
             }
         }
+
+        /// <summary>
+        /// Follows ActiveControl down through nested containers to the control that has the focus.
+        /// </summary>
+        public static Control FindActiveControl(this ContainerControl control)
+        {
+            var active = control.ActiveControl;
+            while (active is ContainerControl container && container.ActiveControl != null)
+            {
+                active = container.ActiveControl;
+            }
+            return active;
+        }
     }
 }

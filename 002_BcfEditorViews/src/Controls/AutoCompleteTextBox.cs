@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using BcfEditor.Core;
+using BcfEditor.Core.Types;
 
 namespace BcfEditor.Views.Controls
 {
@@ -28,9 +29,18 @@ namespace BcfEditor.Views.Controls
 			_adapter.GetItems = getItems;
 
 			if (selected == null)
-				_adapter.Selected = s => SetText(s.ToCodeString());
+				_adapter.Selected = s => SetText(s.ToCodeString(false));
 			else
 				_adapter.Selected = s => selected(this, s);
+		}
+
+		/// <summary>
+		/// Suggests the type names visible in the context returned by the function, read when the
+		/// list opens.
+		/// </summary>
+		public void EnableAutoCompleteTypeName(Func<BcfProject> context)
+		{
+			EnableAutoComplete(() => AutoCompleteSources.GetTypeNames(context()), AutoCompleteSources.InsertWord);
 		}
 
 		// 入力中に値をセットし直すと入力値が保存されない

@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using BcfEditor.Core;
+using BcfEditor.Core.Types;
 
 namespace BcfEditor.Views.Controls
 {
@@ -37,9 +39,32 @@ namespace BcfEditor.Views.Controls
 			_adapter.GetItems = getItems;
 
 			if (selected == null)
-				_adapter.Selected = s => { SetText(s.ToCodeString()); };
+				_adapter.Selected = s => { SetText(s.ToCodeString(false)); };
 			else
 				_adapter.Selected = s => selected(this, s);
+		}
+
+		/// <summary>
+		/// Suggests the items of the function; a pick replaces the whole cell text.
+		/// </summary>
+		public void EnableAutoComplete2(Func<IAutoCompleteListItem[]> getItems)
+		{
+			EnableAutoComplete(getItems);
+		}
+
+		public void EnableAutoCompleteTypeName(Func<BcfProject> context)
+		{
+			EnableAutoComplete(() => AutoCompleteSources.GetTypeNames(context()), AutoCompleteSources.InsertWord);
+		}
+
+		/// <summary>
+		/// Suggests the expression's parameters and the visible type names; a pick replaces the
+		/// word in front of the caret. The functions are read when the list opens; the parameter
+		/// function may return null.
+		/// </summary>
+		public void EnableAutoCompleteAltFunction(Func<BcfProject> context, Func<BcfType> returnType, Func<KeyValuePair<string, BcfType>[]> parameters)
+		{
+			EnableAutoComplete(() => AutoCompleteSources.GetExpressionItems(context(), parameters()), AutoCompleteSources.InsertWord);
 		}
 
 		public void DisableAutoComplete()
