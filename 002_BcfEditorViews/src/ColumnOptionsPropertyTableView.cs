@@ -23,8 +23,8 @@ namespace BcfEditor.Views {
             var commandManager = this.ViewManager.CommandManager;
             // One registration binds the command to both the toolbar button and the context item,
             // so they share one state.
-            commandManager.RegisterUiCommand(ProjectCommands.AddColumnOption, this.tsbNewBehavior, this.ctxAdd);
-            commandManager.RegisterUiCommand(ProjectCommands.DeleteColumnOption, this.tsbDeleteBehavior, this.ctxDelete);
+            commandManager.RegisterUiCommand(ProjectCommands.AddColumnOptionsProperty, this.tsbNewBehavior, this.ctxAdd);
+            commandManager.RegisterUiCommand(ProjectCommands.DeleteColumnOptionsProperty, this.tsbDeleteBehavior, this.ctxDelete);
         }
 
         /// <summary>

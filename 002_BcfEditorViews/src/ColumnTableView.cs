@@ -34,23 +34,23 @@ namespace BcfEditor.Views
             // Each command is bound to both a toolbar button and a menu item, so both share one
             // command's state.
             var cm = ViewManager.CommandManager;
-            cm.RegisterUiCommand(ProjectCommands.NewColumn, tsbNewBehavior);
+            cm.RegisterUiCommand(ProjectCommands.AddColumn, tsbNewBehavior);
             cm.RegisterUiCommand(ProjectCommands.DeleteColumn, tsbDeleteBehavior);
-            cm.RegisterUiCommand(ProjectCommands.EditDependancies, tsbBrowseDependencies);
-            cm.RegisterUiCommand(ProjectCommands.EditComment, tsbEditSummary);
+            cm.RegisterUiCommand(ProjectCommands.ShowColumnDependencyBrowser, tsbBrowseDependencies);
+            cm.RegisterUiCommand(ProjectCommands.EditColumnSummary, tsbEditSummary);
 
-            cm.RegisterUiCommand(ProjectCommands.NewColumn, ctxAdd);
+            cm.RegisterUiCommand(ProjectCommands.AddColumn, ctxAdd);
             cm.RegisterUiCommand(ProjectCommands.DeleteColumn, ctxDelete);
 
-            cm.RegisterUiCommand(ProjectCommands.EditDependancies, ctxBrowseDependencies);
-            cm.RegisterUiCommand(ProjectCommands.EditComment, ctxEditSummary);
+            cm.RegisterUiCommand(ProjectCommands.ShowColumnDependencyBrowser, ctxBrowseDependencies);
+            cm.RegisterUiCommand(ProjectCommands.EditColumnSummary, ctxEditSummary);
 
-            cm.RegisterUiCommand(ProjectCommands.ShowProperties, ctxProperties);
+            cm.RegisterUiCommand(ProjectCommands.ShowColumnForm, ctxProperties);
 
-            cm.RegisterUiCommand(ProjectCommands.ShowProperties, tsbProperties);
-            cm.RegisterUiCommand(ProjectCommands.ShowOptionProperties, tsbShowOptionProperties);
+            cm.RegisterUiCommand(ProjectCommands.ShowColumnForm, tsbProperties);
+            cm.RegisterUiCommand(ProjectCommands.ShowColumnOptionsProperty, tsbShowOptionProperties);
 
-            cm.RegisterUiCommand(ProjectCommands.CloneColumn, ctxClone);
+            cm.RegisterUiCommand(ProjectCommands.CloneColumns, ctxClone);
 
             // These buttons are hidden and have no command registered here.
             tsbAddVirtualColumnBs.Visible = false;

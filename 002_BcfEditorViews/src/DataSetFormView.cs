@@ -50,7 +50,7 @@ namespace BcfEditor.Views
 			// Edits the summary through the comment editor on the row's Summary cell.
 			AddButton(txtDsSummary, () => { ViewManager.OpenCommentEditor(DataSetRowView.Row.Cells[DataSetRowView.Table.ColumnSummary]); });
 
-			viewManager.CommandManager.RegisterUiCommand(ProjectCommands.NamespaceDialog, btnNamespaces);
+			viewManager.CommandManager.RegisterUiCommand(ProjectCommands.EditNamespaceImports, btnNamespaces);
 
 			// Applies the initial Advanced state. The toggles start unchecked, so these groups
 			// start collapsed. This must run after InitializeComponent.

@@ -30,10 +30,10 @@ namespace BcfEditor.Views {
             var cmdManager = ViewManager.CommandManager;
             // Each toolbar toggle is bound to its project command here, so the filter state is
             // driven by the command manager rather than by click handlers in this view.
-            cmdManager.RegisterUiCommand(ProjectCommands.toggleFatal, tsbFatal, null);
-            cmdManager.RegisterUiCommand(ProjectCommands.toggleCodeGeneration, tsbCodeGeneration, null);
-            cmdManager.RegisterUiCommand(ProjectCommands.toggleReliability, tsbReliablility, null);
-            cmdManager.RegisterUiCommand(ProjectCommands.togglePerformance, tsbPerformance, null);
+            cmdManager.RegisterUiCommand(ProjectCommands.ShowFatalIssues, tsbFatal, null);
+            cmdManager.RegisterUiCommand(ProjectCommands.ShowCodeGenerationIssues, tsbCodeGeneration, null);
+            cmdManager.RegisterUiCommand(ProjectCommands.ShowReliabilityIssues, tsbReliablility, null);
+            cmdManager.RegisterUiCommand(ProjectCommands.ShowPerformanceIssues, tsbPerformance, null);
             dataGridView1.SetFont(Font);
         }
 

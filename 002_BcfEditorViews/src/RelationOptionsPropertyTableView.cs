@@ -21,9 +21,9 @@ namespace BcfEditor.Views
             InitializeComponent();
 
             var cmd = ViewManager.CommandManager;
-            cmd.RegisterUiCommand(ProjectCommands.NewRelationOptions, tsbNewBehavior, ctxAdd);
+            cmd.RegisterUiCommand(ProjectCommands.AddRelationOptionsProperty, tsbNewBehavior, ctxAdd);
 
-            cmd.RegisterUiCommand(ProjectCommands.DeleteRelationOptions, tsbDeleteBehavior, ctxDelete);
+            cmd.RegisterUiCommand(ProjectCommands.DeleteRelationOptionsProperty, tsbDeleteBehavior, ctxDelete);
         }
 
         protected override void Showing(Controls.AutoCompleteTextBoxEditingControl textbox,

@@ -21,9 +21,9 @@ namespace BcfEditor.Views
             InitializeComponent();
 
             var cmd = ViewManager.CommandManager;
-            cmd.RegisterUiCommand(ProjectCommands.NewRuleOptions, tsbNewBehavior, ctxAdd);
+            cmd.RegisterUiCommand(ProjectCommands.AddRuleOptionsProperty, tsbNewBehavior, ctxAdd);
 
-            cmd.RegisterUiCommand(ProjectCommands.DeleteRuleOptions, tsbDeleteBehavior, ctxDelete);
+            cmd.RegisterUiCommand(ProjectCommands.DeleteRuleOptionsProperty, tsbDeleteBehavior, ctxDelete);
         }
 
         protected override void Showing(Controls.AutoCompleteTextBoxEditingControl textbox,

@@ -29,19 +29,19 @@ namespace BcfEditor.Views {
 			CommandManager<ProjectCommands> cmgr = ViewManager.CommandManager;
 			// Every command is bound to both a toolbar button and a context menu item, so both
 			// follow the same command state.
-			cmgr.RegisterUiCommand(ProjectCommands.NewRule, tsbNewBehavior, null);
+			cmgr.RegisterUiCommand(ProjectCommands.AddRule, tsbNewBehavior, null);
 			cmgr.RegisterUiCommand(ProjectCommands.DeleteRule, this.tsbDeleteBehavior, null);
-			cmgr.RegisterUiCommand(ProjectCommands.BrowseDependencies, this.tsbBrowseDependencies, null);
+			cmgr.RegisterUiCommand(ProjectCommands.ShowRuleDependencyBrowser, this.tsbBrowseDependencies, null);
 			cmgr.RegisterUiCommand(ProjectCommands.EditRuleSummary, this.tsbEditSummary, null);
 
-			cmgr.RegisterUiCommand(ProjectCommands.NewRule, this.ctxAdd, null);
+			cmgr.RegisterUiCommand(ProjectCommands.AddRule, this.ctxAdd, null);
 			cmgr.RegisterUiCommand(ProjectCommands.DeleteRule, this.ctxDelete, null);
-			cmgr.RegisterUiCommand(ProjectCommands.BrowseDependencies, this.ctxBrowseDependencies, null);
+			cmgr.RegisterUiCommand(ProjectCommands.ShowRuleDependencyBrowser, this.ctxBrowseDependencies, null);
 			cmgr.RegisterUiCommand(ProjectCommands.EditRuleSummary, ctxEditSummary, null);
-			cmgr.RegisterUiCommand(ProjectCommands.RuleProperties, ctxProperties, null);
-			cmgr.RegisterUiCommand(ProjectCommands.RuleProperties, tsbProperties, null);
-			cmgr.RegisterUiCommand(ProjectCommands.ShowOptionProperties, tsbShowOptionProperties, null);
-			cmgr.RegisterUiCommand(ProjectCommands.CloneRule, this.ctxClone, null);
+			cmgr.RegisterUiCommand(ProjectCommands.ShowRuleForm, ctxProperties, null);
+			cmgr.RegisterUiCommand(ProjectCommands.ShowRuleForm, tsbProperties, null);
+			cmgr.RegisterUiCommand(ProjectCommands.ShowRuleOptionsProperty, tsbShowOptionProperties, null);
+			cmgr.RegisterUiCommand(ProjectCommands.CloneRules, this.ctxClone, null);
 
 			viewManager.RuleBindingSource.Grid = dataGridView1;
 			filterPanel1.DefaultColumn = viewManager.DataSet.RuleTable.ColumnAltFunction;
@@ -411,9 +411,9 @@ namespace BcfEditor.Views {
 		}
 
 		private void ViewManager_MergeStateChanged(object sender, EventArgs e) {
-			// Option columns are only rebuilt once the update reports Done, so a half-loaded
+			// Option columns are only rebuilt once the update reports None, so a half-loaded
 			// RuleOptionsPropertyTable never adds or removes columns.
-			if(ViewManager.UpdateProgress != BcfViewManagerUpdateProgress.Done) return;
+			if(ViewManager.UpdateProgress != BcfViewManagerUpdateProgress.None) return;
 
 			bool reinitialize = false;
 

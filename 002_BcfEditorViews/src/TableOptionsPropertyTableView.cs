@@ -23,8 +23,8 @@ namespace BcfEditor.Views {
             var commandManager = this.ViewManager.CommandManager;
             // One registration binds the command to both the toolbar button and the context item,
             // so they share one state.
-            commandManager.RegisterUiCommand(ProjectCommands.AddTableOption, this.tsbNewBehavior, this.ctxAdd);
-            commandManager.RegisterUiCommand(ProjectCommands.DeleteTableOption, this.tsbDeleteBehavior, this.ctxDelete);
+            commandManager.RegisterUiCommand(ProjectCommands.AddTableOptionsProperty, this.tsbNewBehavior, this.ctxAdd);
+            commandManager.RegisterUiCommand(ProjectCommands.DeleteTableOptionsProperty, this.tsbDeleteBehavior, this.ctxDelete);
         }
 
         /// <summary>

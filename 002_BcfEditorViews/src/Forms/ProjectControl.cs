@@ -44,33 +44,33 @@ namespace BcfEditor.Views.Forms {
             viewManager.ViewStateRestore += ViewManager_ViewStateRestore;
             viewManager.Closing += ViewManager_Closing;
             // The tab caption follows the project name.
-            DataBindings.Add("Text", ViewManager.DataSetBindingSource, nameof(DataSetTableViewModel.Name));
-            AddControl(tpDataSet, new DataSetFormView(ViewManager), AreaKey.DataSet);
-            AddControl(scTables.Panel1, new TableTableView(ViewManager), AreaKey.Table);
-            AddControl(scColumns.Panel1, new ColumnTableView(ViewManager), AreaKey.Column);
-            AddControl(scColumns.Panel2, new ParameterTableView(ViewManager), AreaKey.Parameter);
-            AddControl(scRelations.Panel1, new RelationTableView(ViewManager), AreaKey.Relation);
-            AddControl(scRelations.Panel2, new RelationColumnTableView(ViewManager), AreaKey.RelationColumn);
-            AddControl(scRules.Panel1, new RuleTableView(viewManager), AreaKey.Rule);
-            AddControl(scRules.Panel2, new RuleParameterTableView(viewManager), AreaKey.RuleParameter);
+            DataBindings.Add("Text", ViewManager.DataSetBindingSource, nameof(DataSetRowViewModel.Name));
+            AddControl(tpDataSet, new DataSetFormView(ViewManager), AreaKey.Project);
+            AddControl(scTables.Panel1, new TableTableView(ViewManager), AreaKey.Tables);
+            AddControl(scColumns.Panel1, new ColumnTableView(ViewManager), AreaKey.Columns);
+            AddControl(scColumns.Panel2, new ParameterTableView(ViewManager), AreaKey.Parameters);
+            AddControl(scRelations.Panel1, new RelationTableView(ViewManager), AreaKey.Relations);
+            AddControl(scRelations.Panel2, new RelationColumnTableView(ViewManager), AreaKey.RelationColumns);
+            AddControl(scRules.Panel1, new RuleTableView(viewManager), AreaKey.Rules);
+            AddControl(scRules.Panel2, new RuleParameterTableView(viewManager), AreaKey.RuleParameters);
             AddControl(scMain.Panel2, new FaultTableView(viewManager), AreaKey.Fault);
             
             // This must run before InitAreaNavigation, which reads Areas entries for the option
             // and options-property keys, and only CreatePropertyForm adds those entries.
             InitPropertyForms();
             // Each action looks up Areas when it runs, so entries added later are found.
-            ViewManager.DataSetBindingSource.SelectAction = () => { Areas[AreaKey.DataSet].Activate(); };
-            ViewManager.TableBindingSource.SelectAction = () => { Areas[AreaKey.Table].Activate(); };
-            ViewManager.ColumnBindingSource.SelectAction = () => { Areas[AreaKey.Column].Activate(); };
-            ViewManager.ParameterBindingSource.SelectAction = () => { Areas[AreaKey.Parameter].Activate(); };
-            ViewManager.RuleBindingSource.SelectAction = () => { Areas[AreaKey.Rule].Activate(); };
-            ViewManager.RuleParameterBindingSource.SelectAction = () => { Areas[AreaKey.RuleParameter].Activate(); };
-            ViewManager.RelationBindingSource.SelectAction = () => { Areas[AreaKey.Relation].Activate(); };
-            ViewManager.RelationColumnBindingSource.SelectAction = () => { Areas[AreaKey.RelationColumn].Activate(); };
+            ViewManager.DataSetBindingSource.SelectAction = () => { Areas[AreaKey.Project].Activate(); };
+            ViewManager.TableBindingSource.SelectAction = () => { Areas[AreaKey.Tables].Activate(); };
+            ViewManager.ColumnBindingSource.SelectAction = () => { Areas[AreaKey.Columns].Activate(); };
+            ViewManager.ParameterBindingSource.SelectAction = () => { Areas[AreaKey.Parameters].Activate(); };
+            ViewManager.RuleBindingSource.SelectAction = () => { Areas[AreaKey.Rules].Activate(); };
+            ViewManager.RuleParameterBindingSource.SelectAction = () => { Areas[AreaKey.RuleParameters].Activate(); };
+            ViewManager.RelationBindingSource.SelectAction = () => { Areas[AreaKey.Relations].Activate(); };
+            ViewManager.RelationColumnBindingSource.SelectAction = () => { Areas[AreaKey.RelationColumns].Activate(); };
             ViewManager.ColumnOptionsPropertyBindingSource.SelectAction = () => { Areas[AreaKey.ColumnOptionsProperty].Activate(); };
-            ViewManager.ColumnOptionBindingSource.SelectAction = () => { Areas[AreaKey.ColumnOption].Activate(); };
+            ViewManager.ColumnOptionBindingSource.SelectAction = () => { Areas[AreaKey.ColumnForm].Activate(); };
             ViewManager.TableOptionsPropertyBindingSource.SelectAction = () => { Areas[AreaKey.TableOptionsProperty].Activate(); };
-            ViewManager.TableOptionBindingSource.SelectAction = () => { Areas[AreaKey.TableOption].Activate(); };
+            ViewManager.TableOptionBindingSource.SelectAction = () => { Areas[AreaKey.TableForm].Activate(); };
             ViewManager.TypeInfoBindingSource.SelectAction = () => { Areas[AreaKey.TypeInfo].Activate(); };
             ViewManager.RuleOptionsPropertyBindingSource.SelectAction = () => { Areas[AreaKey.RuleOptionsProperty].Activate(); };
             ViewManager.RelationOptionsPropertyBindingSource.SelectAction = () => { Areas[AreaKey.RelationOptionsProperty].Activate(); };
@@ -84,7 +84,7 @@ namespace BcfEditor.Views.Forms {
             InitCommandManager();
             InitTabControlDictionary();
             _gotoForm = new NavigatorForm(this);
-            Areas.SelectedArea = Areas[AreaKey.Table];
+            Areas.SelectedArea = Areas[AreaKey.Tables];
             _gotoForm.ActiveControl = Areas.SelectedArea.NaviButton;
             Areas.SelectedArea.Activate();
             // The history is cleared after the first activation, so start-up leaves no step to
@@ -204,22 +204,22 @@ namespace BcfEditor.Views.Forms {
                         e.ViewChanged = true;
                     }
                 }
+            }
 
-                // Bit i pairs with the i-th entry of _propertyForms as enumerated when the state
-                // was collected, so both must enumerate in the same order.
-                for (var i = 0; i < e.PropForms.Length; i++) {
-                    var propForms = _propertyForms.Values.ToArray();
-                    if (e.PropForms[i] != propForms[i].Visible) {
-                        if (e.PropForms[i]) {
-                            var areaKey = _propertyForms.Keys.ToArray()[i];
-                            ShowPropertyForm(areaKey, false);
-                        } else {
-                            MainForm.Instance.Activate();
-                            propForms[i].Hide();
-                        }
-
-                        e.ViewChanged = true;
+            // Bit i pairs with the i-th entry of _propertyForms as enumerated when the state
+            // was collected, so both must enumerate in the same order.
+            for (var i = 0; i < e.PropForms.Length; i++) {
+                var propForms = _propertyForms.Values.ToArray();
+                if (e.PropForms[i] != propForms[i].Visible) {
+                    if (e.PropForms[i]) {
+                        var areaKey = _propertyForms.Keys.ToArray()[i];
+                        ShowPropertyForm(areaKey, false);
+                    } else {
+                        MainForm.Instance.Activate();
+                        propForms[i].Hide();
                     }
+
+                    e.ViewChanged = true;
                 }
             }
         }
@@ -229,9 +229,9 @@ namespace BcfEditor.Views.Forms {
                 // Written with the invariant culture so that int.Parse in
                 // ViewManager_ViewStateRestore reads it back on any locale.
                 e.ViewState[kvp.Key] = kvp.Value.SelectedIndex.ToString(CultureInfo.InvariantCulture);
-                // One bit per property form, true when it is visible.
-                e.PropForms = new BitArray(_propertyForms.Select(p => p.Value.Visible).ToArray());
             }
+            // One bit per property form, true when it is visible.
+            e.PropForms = new BitArray(_propertyForms.Select(p => p.Value.Visible).ToArray());
         }
 
         /// <summary>
@@ -407,33 +407,33 @@ namespace BcfEditor.Views.Forms {
             var cm = ViewManager.CommandManager;
             // One command may drive several items, such as a menu entry and a toolbar button.
             // WireUp follows all registrations.
-            cm.Commands[ProjectCommands.FileSave].ExecuteAction = Save;
-            cm.Commands[ProjectCommands.FileSaveAs].ExecuteAction = SaveAs;
-            cm.RegisterUiCommand(ProjectCommands.FileSave, miSave);
-            cm.RegisterUiCommand(ProjectCommands.FileSave, tsbSave);
-            cm.RegisterUiCommand(ProjectCommands.FileSaveAs, miSaveAs);
-            cm.RegisterUiCommand(ProjectCommands.FileClose, miClose);
-            cm.RegisterUiCommand(ProjectCommands.EditUndo, miUndo);
-            cm.RegisterUiCommand(ProjectCommands.EditRedo, miRedo);
+            cm.Commands[ProjectCommands.Save].ExecuteAction = Save;
+            cm.Commands[ProjectCommands.SaveAs].ExecuteAction = SaveAs;
+            cm.RegisterUiCommand(ProjectCommands.Save, miSave);
+            cm.RegisterUiCommand(ProjectCommands.Save, tsbSave);
+            cm.RegisterUiCommand(ProjectCommands.SaveAs, miSaveAs);
+            cm.RegisterUiCommand(ProjectCommands.Close, miClose);
+            cm.RegisterUiCommand(ProjectCommands.Undo, miUndo);
+            cm.RegisterUiCommand(ProjectCommands.Redo, miRedo);
             cm.RegisterUiCommand(ProjectCommands.NavigateBackward, tsbNavigateBackward);
             cm.RegisterUiCommand(ProjectCommands.NavigateForward, tsbNavigateForward);
             cm.RegisterUiCommand(ProjectCommands.NavigateBackward, miNavigateBackward);
             cm.RegisterUiCommand(ProjectCommands.NavigateForward, miNavigateForward);
             // The undo and redo split buttons take an adapter on top of the plain registration.
-            cm.RegisterUiCommand(ProjectCommands.EditUndo, tssbUndo, new UndoRedoCommandAdapter(tssbUndo, cm.Commands[ProjectCommands.EditUndo]));
-            cm.RegisterUiCommand(ProjectCommands.EditRedo, tssbRedo, new UndoRedoCommandAdapter(tssbRedo, cm.Commands[ProjectCommands.EditRedo]));
-            cm.RegisterUiCommand(ProjectCommands.GenerateCode, tsbGenerateCode);
-            cm.RegisterUiCommand(ProjectCommands.GenerateCode, miGenerateAll);
-            cm.RegisterUiCommand(ProjectCommands.ReloadAssemblies, tsbReloadAssemblies);
-            cm.RegisterUiCommand(ProjectCommands.GenerateDataSet, miGenerateTypedDataSet);
-            cm.RegisterUiCommand(ProjectCommands.GenerateSetup, miGenerateDataSetSetup);
-            cm.RegisterUiCommand(ProjectCommands.GeneratePoco, miGeneratePoco);
-            cm.RegisterUiCommand(ProjectCommands.GenerateFormsViewManager, miGenerateFormsViewManager);
-            cm.RegisterUiCommand(ProjectCommands.GenerateWpfViewManager, miGenerateWpfViewManager);
-            cm.RegisterUiCommand(ProjectCommands.BrowseDependencies, miBrowseDependencies);
-            cm.RegisterUiCommand(ProjectCommands.ReloadAssemblies, miReloadReferences);
-            cm.RegisterUiCommand(ProjectCommands.EditTypeInfo, miTypeInfo);
-            cm.RegisterUiCommand(ProjectCommands.ShowDiagnostics, miWorkspaceDiagnostics);
+            cm.RegisterUiCommand(ProjectCommands.Undo, tssbUndo, new UndoRedoCommandAdapter(tssbUndo, cm.Commands[ProjectCommands.Undo]));
+            cm.RegisterUiCommand(ProjectCommands.Redo, tssbRedo, new UndoRedoCommandAdapter(tssbRedo, cm.Commands[ProjectCommands.Redo]));
+            cm.RegisterUiCommand(ProjectCommands.GenerateAllCode, tsbGenerateCode);
+            cm.RegisterUiCommand(ProjectCommands.GenerateAllCode, miGenerateAll);
+            cm.RegisterUiCommand(ProjectCommands.ReanalyzeAll, tsbReloadAssemblies);
+            cm.RegisterUiCommand(ProjectCommands.GenerateTypedDataSetCode, miGenerateTypedDataSet);
+            cm.RegisterUiCommand(ProjectCommands.GenerateDataSetSetupCode, miGenerateDataSetSetup);
+            cm.RegisterUiCommand(ProjectCommands.GeneratePocoCode, miGeneratePoco);
+            cm.RegisterUiCommand(ProjectCommands.GenerateFormsViewManagerCode, miGenerateFormsViewManager);
+            cm.RegisterUiCommand(ProjectCommands.GenerateWpfViewManagerCode, miGenerateWpfViewManager);
+            cm.RegisterUiCommand(ProjectCommands.ShowColumnDependencyBrowser, miBrowseDependencies);
+            cm.RegisterUiCommand(ProjectCommands.ReanalyzeAll, miReloadReferences);
+            cm.RegisterUiCommand(ProjectCommands.ShowTypeInfo, miTypeInfo);
+            cm.RegisterUiCommand(ProjectCommands.ShowWorkspaceDiagnostics, miWorkspaceDiagnostics);
             cm.WireUp();
         }
 
@@ -520,45 +520,45 @@ namespace BcfEditor.Views.Forms {
         /// form. Every key used here must already be in Areas.
         /// </summary>
         private void InitAreaNavigation() {
-            Areas[AreaKey.DataSet].SelectAction = delegate { SetTabPage(tpDataSet); };
-            Areas[AreaKey.Table].SelectAction = delegate { SetTabPage(tpTables); };
-            Areas[AreaKey.Column].SelectAction = delegate { SetTabPage(tpTables, tpColumns); };
-            Areas[AreaKey.Parameter].SelectAction = delegate { SetTabPage(tpTables, tpColumns); };
-            Areas[AreaKey.Rule].SelectAction = delegate { SetTabPage(tpTables, tpRules); };
-            Areas[AreaKey.RuleParameter].SelectAction = delegate { SetTabPage(tpTables, tpRules); };
-            Areas[AreaKey.Relation].SelectAction = delegate { SetTabPage(tpRelations); };
-            Areas[AreaKey.RelationColumn].SelectAction = delegate { SetTabPage(tpRelations); };
-            Areas[AreaKey.TableOption].SelectAction = delegate {
-                Areas[AreaKey.Table].SelectAction();
-                ShowPropertyForm(AreaKey.Table, false);
+            Areas[AreaKey.Project].SelectAction = delegate { SetTabPage(tpDataSet); };
+            Areas[AreaKey.Tables].SelectAction = delegate { SetTabPage(tpTables); };
+            Areas[AreaKey.Columns].SelectAction = delegate { SetTabPage(tpTables, tpColumns); };
+            Areas[AreaKey.Parameters].SelectAction = delegate { SetTabPage(tpTables, tpColumns); };
+            Areas[AreaKey.Rules].SelectAction = delegate { SetTabPage(tpTables, tpRules); };
+            Areas[AreaKey.RuleParameters].SelectAction = delegate { SetTabPage(tpTables, tpRules); };
+            Areas[AreaKey.Relations].SelectAction = delegate { SetTabPage(tpRelations); };
+            Areas[AreaKey.RelationColumns].SelectAction = delegate { SetTabPage(tpRelations); };
+            Areas[AreaKey.TableForm].SelectAction = delegate {
+                Areas[AreaKey.Tables].SelectAction();
+                ShowPropertyForm(AreaKey.Tables, false);
             };
-            Areas[AreaKey.ColumnOption].SelectAction = delegate {
-                Areas[AreaKey.Column].SelectAction();
-                ShowPropertyForm(AreaKey.Column, false);
+            Areas[AreaKey.ColumnForm].SelectAction = delegate {
+                Areas[AreaKey.Columns].SelectAction();
+                ShowPropertyForm(AreaKey.Columns, false);
             };
-            Areas[AreaKey.RuleOption].SelectAction = delegate {
-                Areas[AreaKey.Rule].SelectAction();
-                ShowPropertyForm(AreaKey.Rule, false);
+            Areas[AreaKey.RuleForm].SelectAction = delegate {
+                Areas[AreaKey.Rules].SelectAction();
+                ShowPropertyForm(AreaKey.Rules, false);
             };
-            Areas[AreaKey.RelationOption].SelectAction = delegate {
-                Areas[AreaKey.Relation].SelectAction();
-                ShowPropertyForm(AreaKey.Relation, false);
+            Areas[AreaKey.RelationForm].SelectAction = delegate {
+                Areas[AreaKey.Relations].SelectAction();
+                ShowPropertyForm(AreaKey.Relations, false);
             };
 
             Areas[AreaKey.ColumnOptionsProperty].SelectAction = delegate {
-                Areas[AreaKey.Column].SelectAction();
+                Areas[AreaKey.Columns].SelectAction();
                 ShowPropertyForm(AreaKey.ColumnOptionsProperty, false);
             };
             Areas[AreaKey.TableOptionsProperty].SelectAction = delegate {
-                Areas[AreaKey.Table].SelectAction();
+                Areas[AreaKey.Tables].SelectAction();
                 ShowPropertyForm(AreaKey.TableOptionsProperty, false);
             };
             Areas[AreaKey.RuleOptionsProperty].SelectAction = delegate {
-                Areas[AreaKey.Rule].SelectAction();
+                Areas[AreaKey.Rules].SelectAction();
                 ShowPropertyForm(AreaKey.RuleOptionsProperty, false);
             };
             Areas[AreaKey.RelationOptionsProperty].SelectAction = delegate {
-                Areas[AreaKey.Relation].SelectAction();
+                Areas[AreaKey.Relations].SelectAction();
                 ShowPropertyForm(AreaKey.RelationOptionsProperty, false);
             };
             Areas[AreaKey.TypeInfo].SelectAction = delegate {
@@ -595,22 +595,22 @@ namespace BcfEditor.Views.Forms {
         public void InitPropertyForm(AreaKey key) {
             if (!_propertyForms.TryGetValue(key, out PropertyForm propertyForm)) {
                 switch (key) {
-                    case AreaKey.Table:
-                        propertyForm = CreatePropertyForm(new TableFormView(ViewManager), "Table", AreaKey.TableOption);
+                    case AreaKey.Tables:
+                        propertyForm = CreatePropertyForm(new TableFormView(ViewManager), "Table", AreaKey.TableForm);
                         break;
-                    case AreaKey.Relation:
-                        propertyForm = CreatePropertyForm(new RelationFormView(ViewManager), "Relation", AreaKey.RelationOption);
+                    case AreaKey.Relations:
+                        propertyForm = CreatePropertyForm(new RelationFormView(ViewManager), "Relation", AreaKey.RelationForm);
                         break;
-                    case AreaKey.Column:
-                        propertyForm = CreatePropertyForm(new ColumnFormView(ViewManager), "Column", AreaKey.ColumnOption);
+                    case AreaKey.Columns:
+                        propertyForm = CreatePropertyForm(new ColumnFormView(ViewManager), "Column", AreaKey.ColumnForm);
                         break;
-                    case AreaKey.Rule:
-                        propertyForm = CreatePropertyForm(new RuleFormView(ViewManager), "Rule", AreaKey.RuleOption);
+                    case AreaKey.Rules:
+                        propertyForm = CreatePropertyForm(new RuleFormView(ViewManager), "Rule", AreaKey.RuleForm);
                         break;
                     case AreaKey.ColumnOptionsProperty:
                         // For Table, Relation, Column and Rule the area key passed here is the
                         // option key, not the form key. The Table property form registers the area
-                        // TableOption, and so on; the OptionsProperty and TypeInfo forms register
+                        // TableForm, and so on; the OptionsProperty and TypeInfo forms register
                         // their own key.
                         propertyForm = CreatePropertyForm(new ColumnOptionsPropertyTableView(ViewManager), "Column Option Properties", AreaKey.ColumnOptionsProperty);
                         break;
