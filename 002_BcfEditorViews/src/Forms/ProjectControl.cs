@@ -608,8 +608,8 @@ namespace BcfEditor.Views.Forms {
                         propertyForm = CreatePropertyForm(new RuleFormView(ViewManager), "Rule", AreaKey.RuleForm);
                         break;
                     case AreaKey.ColumnOptionsProperty:
-                        // For Table, Relation, Column and Rule the area key passed here is the
-                        // option key, not the form key. The Table property form registers the area
+                        // For Tables, Relations, Columns and Rules the area key passed here is the
+                        // form key, not the grid key. The Table property form registers the area
                         // TableForm, and so on; the OptionsProperty and TypeInfo forms register
                         // their own key.
                         propertyForm = CreatePropertyForm(new ColumnOptionsPropertyTableView(ViewManager), "Column Option Properties", AreaKey.ColumnOptionsProperty);

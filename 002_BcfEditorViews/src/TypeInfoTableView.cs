@@ -1,0 +1,220 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+
+using BcfEditor.Core;
+using BcfEditor.Util;
+using BcfEditor.ViewModels;
+using BcfEditor.Views.Controls;
+
+namespace BcfEditor.Views {
+	/// <summary>
+	/// Grid view of the type settings of the data set, shown in the Type Settings window.
+	/// </summary>
+	public sealed class TypeInfoTableView: ViewBase {
+		public TypeInfoTableView() {
+			InitializeComponent();
+		}
+		public TypeInfoTableView(ProjectViewManager viewManager) : base(viewManager) {
+			InitializeComponent();
+
+			// Each command drives its toolbar button and its context menu item alike.
+			CommandManager<ProjectCommands> cmgr = ViewManager.CommandManager;
+			cmgr.RegisterUiCommand(ProjectCommands.AddTypeInfo, tsbAdd, null);
+			cmgr.RegisterUiCommand(ProjectCommands.DeleteTypeInfo, tsbDelete, null);
+			cmgr.RegisterUiCommand(ProjectCommands.AddTypeInfo, ctxAdd, null);
+			cmgr.RegisterUiCommand(ProjectCommands.DeleteTypeInfo, ctxDelete, null);
+		}
+
+		protected override void Showing(AutoCompleteTextBoxEditingControl textbox, DataGridViewColumn owningColumn) {
+			base.Showing(textbox, owningColumn);
+			if(owningColumn == typeCsCodeColumn) {
+				textbox.EnableAutoCompleteTypeName(() => DataSetRowView.CoreContext);
+			}
+		}
+
+		private void InitializeComponent() {
+			this.components = new System.ComponentModel.Container();
+			this.dataGridView1 = new BcfEditor.Views.Controls.BcfDataGridView();
+			this.contextMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
+			this.ctxAdd = new System.Windows.Forms.ToolStripMenuItem();
+			this.ctxDelete = new System.Windows.Forms.ToolStripMenuItem();
+			this.ctxSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
+			this.tsbAdd = new System.Windows.Forms.ToolStripButton();
+			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
+			this.tsbDelete = new System.Windows.Forms.ToolStripButton();
+			this.filterPanel1 = new BcfEditor.Views.Controls.FilterPanel();
+			this.positionColumn = new BcfEditor.Views.Controls.AutoCompleteTextBoxColumn();
+			this.typeCsCodeColumn = new BcfEditor.Views.Controls.AutoCompleteTextBoxColumn();
+			this.canSerializeColumn = new System.Windows.Forms.DataGridViewCheckBoxColumn();
+			this.createSurrogateConverterCsCodeColumn = new BcfEditor.Views.Controls.AutoCompleteTextBoxColumn();
+			((System.ComponentModel.ISupportInitialize)(this.FaultBindingSource)).BeginInit();
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).BeginInit();
+			this.contextMenu.SuspendLayout();
+			this.toolStrip1.SuspendLayout();
+			this.SuspendLayout();
+			// 
+			// dataGridView1
+			// 
+			this.dataGridView1.AllowUserToAddRows = false;
+			this.dataGridView1.BackgroundColor = System.Drawing.Color.LightGray;
+			this.dataGridView1.ColumnHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+			this.dataGridView1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+			this.dataGridView1.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
+            this.positionColumn,
+            this.typeCsCodeColumn,
+            this.canSerializeColumn,
+            this.createSurrogateConverterCsCodeColumn});
+			this.dataGridView1.ContextMenuStrip = this.contextMenu;
+			this.dataGridView1.DataMember = "TypeInfos";
+			this.dataGridView1.DataSource = this.ViewManager;
+			this.dataGridView1.Dock = System.Windows.Forms.DockStyle.Fill;
+			this.dataGridView1.Location = new System.Drawing.Point(0, 77);
+			this.dataGridView1.Name = "dataGridView1";
+			this.dataGridView1.RowHeadersBorderStyle = System.Windows.Forms.DataGridViewHeaderBorderStyle.Single;
+			this.dataGridView1.RowHeadersWidth = 23;
+			this.dataGridView1.Size = new System.Drawing.Size(840, 203);
+			this.dataGridView1.TabIndex = 4;
+			// 
+			// contextMenu
+			// 
+			this.contextMenu.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.ctxAdd,
+            this.ctxDelete,
+            this.ctxSeparator1});
+			this.contextMenu.Name = "contextMenu";
+			this.contextMenu.Size = new System.Drawing.Size(263, 170);
+			// 
+			// ctxAdd
+			// 
+			this.ctxAdd.Image = global::BcfEditor.Views.Properties.Resources.Create_16x;
+			this.ctxAdd.Name = "ctxAdd";
+			this.ctxAdd.ShortcutKeys = (System.Windows.Forms.Keys)(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.N);
+			this.ctxAdd.Text = "Add Type Setting";
+			// 
+			// ctxDelete
+			// 
+			this.ctxDelete.Name = "ctxDelete";
+			this.ctxDelete.ShortcutKeys = (System.Windows.Forms.Keys)(System.Windows.Forms.Keys.Control | System.Windows.Forms.Keys.D);
+			this.ctxDelete.Text = "Delete Type Setting(s)";
+			// 
+			// ctxSeparator1
+			// 
+			this.ctxSeparator1.Name = "ctxSeparator1";
+			// 
+			// toolStrip1
+			// 
+			this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbAdd,
+            this.toolStripSeparator1,
+            this.tsbDelete});
+			this.toolStrip1.LayoutStyle = System.Windows.Forms.ToolStripLayoutStyle.Flow;
+			this.toolStrip1.Location = new System.Drawing.Point(0, 0);
+			this.toolStrip1.Name = "toolStrip1";
+			this.toolStrip1.Size = new System.Drawing.Size(840, 23);
+			this.toolStrip1.TabIndex = 12;
+			this.toolStrip1.Text = "toolStrip1";
+			// 
+			// tsbAdd
+			// 
+			this.tsbAdd.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.tsbAdd.Image = global::BcfEditor.Views.Properties.Resources.Create_16x;
+			this.tsbAdd.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.tsbAdd.Name = "tsbAdd";
+			this.tsbAdd.Text = "Add Type Setting";
+			// 
+			// toolStripSeparator1
+			// 
+			this.toolStripSeparator1.Name = "toolStripSeparator1";
+			// 
+			// tsbDelete
+			// 
+			this.tsbDelete.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.tsbDelete.Image = global::BcfEditor.Views.Properties.Resources.Cancel_16x;
+			this.tsbDelete.ImageTransparentColor = System.Drawing.Color.Magenta;
+			this.tsbDelete.Name = "tsbDelete";
+			this.tsbDelete.Text = "Delete Type Setting";
+			// 
+			// filterPanel1
+			// 
+			this.filterPanel1.BackColor = System.Drawing.Color.White;
+			this.filterPanel1.Dock = System.Windows.Forms.DockStyle.Top;
+			this.filterPanel1.Location = new System.Drawing.Point(0, 23);
+			this.filterPanel1.Name = "filterPanel1";
+			this.filterPanel1.Size = new System.Drawing.Size(840, 54);
+			this.filterPanel1.TabIndex = 13;
+			// 
+			// positionColumn
+			// 
+			this.positionColumn.DataPropertyName = "Position";
+			this.positionColumn.HeaderText = "";
+			this.positionColumn.Name = "positionColumn";
+			this.positionColumn.Width = 25;
+			// 
+			// typeCsCodeColumn
+			// 
+			this.typeCsCodeColumn.DataPropertyName = "TypeCsCode";
+			this.typeCsCodeColumn.HeaderText = "Type";
+			this.typeCsCodeColumn.Name = "typeCsCodeColumn";
+			this.typeCsCodeColumn.Width = 250;
+			// 
+			// canSerializeColumn
+			// 
+			this.canSerializeColumn.DataPropertyName = "CanSerialize";
+			this.canSerializeColumn.HeaderText = "Can Serialize";
+			this.canSerializeColumn.Name = "canSerializeColumn";
+			this.canSerializeColumn.Width = 60;
+			// 
+			// createSurrogateConverterCsCodeColumn
+			// 
+			this.createSurrogateConverterCsCodeColumn.DataPropertyName = "CreateSurrogateConverterCsCode";
+			this.createSurrogateConverterCsCodeColumn.HeaderText = "Surrogate Converter";
+			this.createSurrogateConverterCsCodeColumn.Name = "createSurrogateConverterCsCodeColumn";
+			this.createSurrogateConverterCsCodeColumn.Width = 300;
+			// 
+			// TypeInfoTableView
+			// 
+			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+			this.Controls.Add(this.dataGridView1);
+			this.Controls.Add(this.filterPanel1);
+			this.Controls.Add(this.toolStrip1);
+			this.ForeColor = System.Drawing.SystemColors.WindowText;
+			this.Margin = new System.Windows.Forms.Padding(0);
+			this.Name = "TypeInfoTableView";
+			this.Size = new System.Drawing.Size(840, 280);
+			((System.ComponentModel.ISupportInitialize)(this.FaultBindingSource)).EndInit();
+			((System.ComponentModel.ISupportInitialize)(this.dataGridView1)).EndInit();
+			this.contextMenu.ResumeLayout(false);
+			this.toolStrip1.ResumeLayout(false);
+			this.toolStrip1.PerformLayout();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+
+		}
+
+		protected override void Dispose(bool disposing) {
+			if(disposing && (components != null)) {
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+
+		private System.ComponentModel.IContainer components;
+		private Controls.BcfDataGridView dataGridView1;
+		private System.Windows.Forms.ContextMenuStrip contextMenu;
+		private ToolStripMenuItem ctxAdd;
+		private ToolStripMenuItem ctxDelete;
+		private ToolStripSeparator ctxSeparator1;
+		private System.Windows.Forms.ToolStrip toolStrip1;
+		private ToolStripButton tsbAdd;
+		private ToolStripSeparator toolStripSeparator1;
+		private ToolStripButton tsbDelete;
+		private Controls.FilterPanel filterPanel1;
+		private AutoCompleteTextBoxColumn positionColumn;
+		private AutoCompleteTextBoxColumn typeCsCodeColumn;
+		private DataGridViewCheckBoxColumn canSerializeColumn;
+		private AutoCompleteTextBoxColumn createSurrogateConverterCsCodeColumn;
+	}
+}
