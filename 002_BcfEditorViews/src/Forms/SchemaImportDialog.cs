@@ -53,7 +53,7 @@ namespace BcfEditor.Views.Forms
     void ImportViewManager_Navigated(object sender, EventArgs e)
     {
       // EntityName is shown only when the list has more than one row view source.
-      EntityName.Visible = ImportViewManager.PropBindingSource.List.RowViewSources.Skip(1).Any();
+      EntityName.Visible = ImportViewManager.PropBindingSource.List.Sources.Skip(1).Any();
     }
 
     private void button1_Click(object sender, EventArgs e)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using BcfEditor.Core.Models;
-using BcfEditor.ViewModels.Forms;
 using BcfEditor.Views.Controls.Tree;
 
 using MelbeBex.BusinessModel;

@@ -2,6 +2,8 @@ using System;
 
 using BcfEditor.Core.Models;
 
+using MelbeBex.BusinessModel;
+
 #nullable enable
 
 namespace BcfEditor.Views.Forms.dependencyTreeFormUtil {

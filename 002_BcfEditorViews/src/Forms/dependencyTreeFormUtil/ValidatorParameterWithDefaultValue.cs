@@ -2,6 +2,8 @@ using System;
 
 using BcfEditor.Core.Models;
 
+using MelbeBex.BusinessModel;
+
 namespace BcfEditor.Views.Forms.dependencyTreeFormUtil {
     /// <summary>
     /// Leaf node for a rule parameter that holds only a literal value. It shows the value as Name:
