@@ -44,7 +44,7 @@ namespace BcfEditor.Views.Controls
 				{
 					CollectTypeNames(childNamespace, namespaces, names);
 				}
-				else if (visible && member is INamedTypeSymbol type && type.DeclaredAccessibility == Accessibility.Public && type.CanBeReferencedByName)
+				else if (visible && member is INamedTypeSymbol type && type.DeclaredAccessibility == Microsoft.CodeAnalysis.Accessibility.Public && type.CanBeReferencedByName)
 				{
 					names.Add(type.Name);
 				}

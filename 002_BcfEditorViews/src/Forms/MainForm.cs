@@ -318,7 +318,7 @@ namespace BcfEditor.Views.Forms
         private void ShowAbout()
         {
             MessageBox.Show(this,
-                $"{Caption} {typeof(License).Assembly.GetName().Version}{Environment.NewLine}{License.EffectiveLicense.ToShortString()}" +
+                $"{Caption} {typeof(Core.License).Assembly.GetName().Version}{Environment.NewLine}{Core.License.EffectiveLicense.ToShortString()}" +
                 $"{Environment.NewLine}Newest version: {UpdateCheckUtil.MaxVersion}",
                 "About " + Caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
         }

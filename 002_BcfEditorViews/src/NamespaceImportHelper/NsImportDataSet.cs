@@ -24,7 +24,7 @@ namespace BcfEditor.Views.NamespaceImportHelper
         }
     }
 
-    public class NamespacesTable : BcfTable<NamespacesRow>
+    public class NamespacesTable : BcfTable<NamespacesRow, NsImportTableOptions>
     {
         protected internal NamespacesTable(BcfTableBuilder builder) : base(builder)
         {
