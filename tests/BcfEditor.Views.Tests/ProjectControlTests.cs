@@ -1,0 +1,127 @@
+namespace BcfEditor.Views.Tests
+{
+	using System;
+	using System.Linq;
+	using System.Windows.Forms;
+	using BcfEditor.Core;
+	using BcfEditor.ViewModels;
+	using BcfEditor.Views.Controls;
+	using BcfEditor.Views.Forms;
+	using Xunit;
+
+	/// <summary>
+	/// Hosts the project area on a new project and opens its views, property forms and dialogs
+	/// (jobs P4 to P18 on screen).
+	/// </summary>
+	public class ProjectControlTests
+	{
+		private static T Run<T>(Func<ProjectControl, ProjectViewManager, T> test)
+		{
+			var viewModel = new MainViewModel();
+			using (var form = new MainForm(viewModel))
+			{
+				form.Show();
+				form.New(UiHelper.NewProjectFile(), "Shop", "Sample.Shop");
+				UiHelper.DoEvents();
+				try
+				{
+					return test(form.ProjectControl, viewModel.Project);
+				}
+				finally
+				{
+					UiHelper.WithAnswer(() => form.CloseProject(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "No"));
+				}
+			}
+		}
+
+		private static BcfDataGridView Grid(ProjectControl control, string dataMember)
+		{
+			return UiHelper.FindAll<BcfDataGridView>(control).Single(g => g.DataMember == dataMember);
+		}
+
+		private static void Execute(ProjectViewManager viewManager, ProjectCommands command)
+		{
+			UiHelper.DoEvents();
+			viewManager.CommandManager.Commands[command].Execute();
+			UiHelper.DoEvents();
+		}
+
+		[Fact]
+		public void GridsShowTheProjectsRowsAndFollowAddCloneUndo()
+		{
+			Run((control, viewManager) =>
+			{
+				// A new project has one table with two columns.
+				Assert.Equal(1, Grid(control, "Tables").RowCount);
+				Assert.Equal(2, Grid(control, "Columns").RowCount);
+				foreach (var member in new[] { "Parameters", "Validators", "ValidatorParameters", "Relations", "RelationColumns" })
+					Assert.Equal(0, Grid(control, member).RowCount);
+
+				Execute(viewManager, ProjectCommands.AddTable);
+				Assert.Equal(2, Grid(control, "Tables").RowCount);
+				Execute(viewManager, ProjectCommands.CloneTables);
+				Assert.Equal(3, Grid(control, "Tables").RowCount);
+				Execute(viewManager, ProjectCommands.AddRule);
+				Assert.Equal(1, Grid(control, "Validators").RowCount);
+				Execute(viewManager, ProjectCommands.AddRelation);
+				Assert.Equal(1, Grid(control, "Relations").RowCount);
+
+				viewManager.UndoCommandExecute(null);
+				UiHelper.DoEvents();
+				Assert.Equal(0, Grid(control, "Relations").RowCount);
+				return 0;
+			});
+		}
+
+		[Fact]
+		public void PropertyFormsOpenForEveryArea()
+		{
+			Run((control, viewManager) =>
+			{
+				var keys = new[]
+				{
+					AreaKey.Tables, AreaKey.Columns, AreaKey.Rules, AreaKey.Relations, AreaKey.TypeInfo,
+					AreaKey.ColumnOptionsProperty, AreaKey.TableOptionsProperty, AreaKey.RuleOptionsProperty, AreaKey.RelationOptionsProperty,
+				};
+				foreach (var key in keys)
+					control.ShowPropertyForm(key, false);
+				UiHelper.DoEvents();
+				var forms = Application.OpenForms.OfType<PropertyForm>().Where(f => f.Visible).Select(f => f.Text).ToArray();
+				Assert.Equal(keys.Length, forms.Length);
+				Assert.Contains("Type Settings", forms);
+
+				// The column form shows the current column.
+				var name = UiHelper.FindAll<TextBox>(Application.OpenForms.OfType<PropertyForm>().Single(f => f.Text == "Column")).Single(t => t.Name == "txtName");
+				Assert.Equal((string)viewManager.ColumnBindingSource.CurrentRowView.GetValue("Name"), name.Text);
+				return 0;
+			});
+		}
+
+		[Fact]
+		public void DialogsOpenFromTheirCommands()
+		{
+			Run((control, viewManager) =>
+			{
+				var opened = new System.Collections.Generic.List<string>();
+				void Dialog(ProjectCommands command, Func<Form, bool> match, Action<Form> answer) =>
+					UiHelper.WithAnswer(() => Execute(viewManager, command), match, answer, f => opened.Add(f.GetType().Name));
+
+				Dialog(ProjectCommands.EditTableSummary, f => f is SummaryEditor, f => ((SummaryEditor)f).DialogResult = DialogResult.Cancel);
+				Dialog(ProjectCommands.ShowColumnDependencyBrowser, f => f is DependencyTreeForm, f => f.Close());
+				Dialog(ProjectCommands.EditNamespaceImports, f => f is NamespacesDialog, f => f.DialogResult = DialogResult.Cancel);
+				UiHelper.WithAnswer(() => control.MiGoto_Click(null, EventArgs.Empty), f => f is NavigatorForm, f => f.Hide(), f => opened.Add(f.GetType().Name));
+				Assert.Equal(new[] { "SummaryEditor", "DependencyTreeForm", "NamespacesDialog", "NavigatorForm" }, opened);
+
+				Execute(viewManager, ProjectCommands.ShowWorkspaceDiagnostics);
+				Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is RichtextDialog && f.Visible);
+
+				using (var form = new PostCodeGenerationForm(new GenerateAllCodeEventArgs(viewManager.DataSet)))
+				{
+					form.Show();
+					Assert.True(form.Visible);
+				}
+				return 0;
+			});
+		}
+	}
+}
