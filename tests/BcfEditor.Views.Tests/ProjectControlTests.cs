@@ -66,8 +66,7 @@ namespace BcfEditor.Views.Tests
 				Execute(viewManager, ProjectCommands.AddRelation);
 				Assert.Equal(1, Grid(control, "Relations").RowCount);
 
-				viewManager.UndoCommandExecute(null);
-				UiHelper.DoEvents();
+				Execute(viewManager, ProjectCommands.Undo);
 				Assert.Equal(0, Grid(control, "Relations").RowCount);
 				return 0;
 			});
