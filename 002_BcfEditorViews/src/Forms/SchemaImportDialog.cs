@@ -183,15 +183,15 @@ namespace BcfEditor.Views.Forms
             var parentCols = rel.ParentColumns.Select(c => pParentTable.ColumnRows.First(pCol => string.Equals(pCol.Name, c.ColumnName, StringComparison.CurrentCultureIgnoreCase))).ToArray();
             var childCols = rel.ChildColumns.Select(c => pChildTable.ColumnRows.First(pCol => string.Equals(pCol.Name, c.ColumnName, StringComparison.CurrentCultureIgnoreCase))).ToArray();
 
-            var rule = BcfRelationRule.Unknown;
+            var rule = BcfRelationRule.NoAction;
             if (rel.ChildKeyConstraint != null)
             {
               // The update rule is mapped by enum member name. If the name does not parse,
-              // TryParse leaves rule at default(BcfRelationRule), not Unknown. A relation without
-              // a ChildKeyConstraint keeps Unknown.
+              // TryParse leaves rule at default(BcfRelationRule), NoAction. A relation without
+              // a ChildKeyConstraint keeps NoAction.
               Enum.TryParse(rel.ChildKeyConstraint.UpdateRule.ToString(), true, out rule);
             }
-            BcfRelationRule deleteRule = BcfRelationRule.Unknown;
+            BcfRelationRule deleteRule = BcfRelationRule.NoAction;
             if (rel.ChildKeyConstraint != null)
             {
               Enum.TryParse(rel.ChildKeyConstraint.DeleteRule.ToString(), true, out deleteRule);
