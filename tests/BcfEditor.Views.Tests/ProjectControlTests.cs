@@ -108,7 +108,7 @@ namespace BcfEditor.Views.Tests
 				Dialog(ProjectCommands.EditTableSummary, f => f is SummaryEditor, f => ((SummaryEditor)f).DialogResult = DialogResult.Cancel);
 				Dialog(ProjectCommands.ShowColumnDependencyBrowser, f => f is DependencyTreeForm, f => f.Close());
 				Dialog(ProjectCommands.EditNamespaceImports, f => f is NamespacesDialog, f => f.DialogResult = DialogResult.Cancel);
-				UiHelper.WithAnswer(() => control.MiGoto_Click(null, EventArgs.Empty), f => f is NavigatorForm, f => f.Hide(), f => opened.Add(f.GetType().Name));
+				UiHelper.WithAnswer(() => control.MiGoto_Click(null, EventArgs.Empty), f => f is NavigatorForm, f => f.DialogResult = DialogResult.Cancel, f => opened.Add(f.GetType().Name));
 				Assert.Equal(new[] { "SummaryEditor", "DependencyTreeForm", "NamespacesDialog", "NavigatorForm" }, opened);
 
 				Execute(viewManager, ProjectCommands.ShowWorkspaceDiagnostics);

@@ -7,6 +7,7 @@ namespace BcfEditor.Views.Forms
     /// <summary>
     /// The Goto dialog: one button per area of the project control. Moving the focus to a button
     /// selects its area; a click or Enter closes the dialog and keeps the selection, Esc cancels.
+    /// The project control shows the same dialog each time; a closed modal dialog is only hidden.
     /// </summary>
     public class NavigatorForm : Form
     {
@@ -43,16 +44,20 @@ namespace BcfEditor.Views.Forms
 
         public bool Canceled { get; private set; }
 
-        protected override void OnShown(System.EventArgs e)
+        /// <summary>
+        /// Each showing starts as cancelled; only a click or Enter accepts.
+        /// </summary>
+        protected override void OnVisibleChanged(System.EventArgs e)
         {
-            Canceled = true;
-            base.OnShown(e);
+            if (Visible)
+                Canceled = true;
+            base.OnVisibleChanged(e);
         }
 
         private void Accept()
         {
             Canceled = false;
-            Hide();
+            DialogResult = DialogResult.OK;
         }
 
         protected override void OnKeyDown(KeyEventArgs e)
@@ -61,24 +66,13 @@ namespace BcfEditor.Views.Forms
             if (e.KeyCode == Keys.Escape)
             {
                 Canceled = true;
-                Hide();
+                DialogResult = DialogResult.Cancel;
                 e.Handled = true;
             }
             else if (e.KeyCode == Keys.Enter)
             {
                 Accept();
                 e.Handled = true;
-            }
-        }
-
-        protected override void OnFormClosing(FormClosingEventArgs e)
-        {
-            base.OnFormClosing(e);
-            // The dialog is reused, so closing it only hides it.
-            if (e.CloseReason == CloseReason.UserClosing)
-            {
-                e.Cancel = true;
-                Hide();
             }
         }
     }
