@@ -117,9 +117,10 @@ namespace BcfEditor.Views.Forms
       int nRel = 0;
 
       // All rows are added inside one transaction that commits only after the last relation. An
-      // exception leaves the using block before Commit, so nothing is committed and the import
-      // becomes a single undo step.
-      using( var xa = pds.BeginTransaction( pds.TransactionFactory.CreateTransactionBuilder("Schema Import")) )
+      // exception rolls it back before Commit, so nothing is committed and the import becomes a
+      // single undo step.
+      var xa = pds.BeginTransaction( pds.TransactionFactory.CreateTransactionBuilder("Schema Import"));
+      try
       {
 
         foreach (DataTable tbl in ds.Tables.Cast<DataTable>())
@@ -228,6 +229,11 @@ namespace BcfEditor.Views.Forms
 
         }
         xa.Commit();
+      }
+      catch
+      {
+        xa.Rollback();
+        throw;
       }
       // The dialog closes before the summary is built; the summary window reuses this dialog's
       // Location and Size so it appears in the same place.
