@@ -77,7 +77,7 @@ namespace BcfEditor.Views.Tests
 		[Fact]
 		public void AboutLicenseShowsTheFreeEditionAndRefusesAWrongCode()
 		{
-			License.Remove();
+			// Tests run as the free edition: no licence is stored here.
 			License.InitializeLicense();
 			using (var dialog = new LicenseDialog())
 			{
