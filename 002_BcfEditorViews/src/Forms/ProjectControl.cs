@@ -44,7 +44,7 @@ namespace BcfEditor.Views.Forms {
             viewManager.ViewStateRestore += ViewManager_ViewStateRestore;
             viewManager.Closing += ViewManager_Closing;
             // The tab caption follows the project name.
-            DataBindings.Add("Text", ViewManager.DataSetBindingSource, nameof(DataSetRowViewModel.Name));
+            DataBindings.Add("Text", ViewManager, ViewManager.DataSetBindingSource.Name + "." + nameof(DataSetRowViewModel.Name));
             AddControl(tpDataSet, new DataSetFormView(ViewManager), AreaKey.Project);
             AddControl(scTables.Panel1, new TableTableView(ViewManager), AreaKey.Tables);
             AddControl(scColumns.Panel1, new ColumnTableView(ViewManager), AreaKey.Columns);
