@@ -109,7 +109,13 @@ namespace BcfEditor.Views.Tests
 				Dialog(ProjectCommands.ShowColumnDependencyBrowser, f => f is DependencyTreeForm, f => f.Close());
 				Dialog(ProjectCommands.EditNamespaceImports, f => f is NamespacesDialog, f => f.DialogResult = DialogResult.Cancel);
 				UiHelper.WithAnswer(() => control.MiGoto_Click(null, EventArgs.Empty), f => f is NavigatorForm, f => f.DialogResult = DialogResult.Cancel, f => opened.Add(f.GetType().Name));
-				Assert.Equal(new[] { "SummaryEditor", "DependencyTreeForm", "NamespacesDialog", "NavigatorForm" }, opened);
+
+				// A parameter of the current column, to browse its access path from.
+				var column = viewManager.ColumnBindingSource.CurrentRow;
+				viewManager.Perform(() => viewManager.ParameterBindingSource.CurrentRow = viewManager.DataSet.ParameterTable.Load(
+					new System.Collections.Generic.Dictionary<string, object> { { "ColumnId", column.ColumnId }, { "Name", "p" } }, true), "Add parameter");
+				Dialog(ProjectCommands.BrowseParameterAccessPath, f => f is AccessPathBrowserForm, f => f.DialogResult = DialogResult.Cancel);
+				Assert.Equal(new[] { "SummaryEditor", "DependencyTreeForm", "NamespacesDialog", "NavigatorForm", "AccessPathBrowserForm" }, opened);
 
 				Execute(viewManager, ProjectCommands.ShowWorkspaceDiagnostics);
 				Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is RichtextDialog && f.Visible);
