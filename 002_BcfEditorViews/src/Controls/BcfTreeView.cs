@@ -33,7 +33,7 @@ namespace BcfEditor.Views.Controls
          SetStyle(ControlStyles.UserPaint | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer, true);
 
          TreeModel = new TreeModelDataSet(new TreeModelDataSetSetup());
-         TreeModel.TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.ApplyBoth;
+         TreeModel.TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.Disabled;
          // The row is fully configured before AddToTable adds it.
          TreeMain = TreeModel.MainTable.CreateNewRow(true);
 
