@@ -24,6 +24,8 @@ namespace BcfEditor.Views {
 			cmgr.RegisterUiCommand(ProjectCommands.DeleteRelationColumns, tsbDelete, null);
 			cmgr.RegisterUiCommand(ProjectCommands.AddRelationColumns, ctxAdd, null);
 			cmgr.RegisterUiCommand(ProjectCommands.DeleteRelationColumns, ctxDelete, null);
+			// The relation column table names no default column, so the filter starts on the parent column.
+			filterPanel1.DefaultColumn = viewManager.DataSet.RelationColumnTable.ColumnParentColumnName;
 		}
 
 		private void InitializeComponent() {

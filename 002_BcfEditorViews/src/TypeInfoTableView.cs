@@ -24,6 +24,8 @@ namespace BcfEditor.Views {
 			cmgr.RegisterUiCommand(ProjectCommands.DeleteTypeInfo, tsbDelete, null);
 			cmgr.RegisterUiCommand(ProjectCommands.AddTypeInfo, ctxAdd, null);
 			cmgr.RegisterUiCommand(ProjectCommands.DeleteTypeInfo, ctxDelete, null);
+			// The type info table names no default column, so the filter starts on the type.
+			filterPanel1.DefaultColumn = viewManager.DataSet.TypeInfoTable.ColumnTypeCsCode;
 		}
 
 		protected override void Showing(AutoCompleteTextBoxEditingControl textbox, DataGridViewColumn owningColumn) {
