@@ -79,6 +79,32 @@ namespace BcfEditor.Views.Controls
 			}
 		}
 
+		private ContextMenuStrip _extendedMenu;
+
+		/// <summary>
+		/// The view's context menu, ended with the grid's own item that shows or hides the hidden
+		/// columns. The item is added when the menu is first read after the view's designer code
+		/// filled it; the views insert further items (Filter) at index 3.
+		/// </summary>
+		public override ContextMenuStrip ContextMenuStrip
+		{
+			get
+			{
+				var menu = base.ContextMenuStrip;
+				if (menu != null && menu != _extendedMenu)
+				{
+					_extendedMenu = menu;
+					var item = new ToolStripMenuItem("Show Hidden Columns");
+					item.Click += (sender, e) => HiddenColumns1Visible = !HiddenColumns1Visible;
+					menu.Opening += (sender, e) => item.Checked = HiddenColumns1Visible;
+					menu.Items.Add(new ToolStripSeparator());
+					menu.Items.Add(item);
+				}
+				return menu;
+			}
+			set { base.ContextMenuStrip = value; }
+		}
+
 		public void SetFont(Font font)
 		{
 			Font = font;
