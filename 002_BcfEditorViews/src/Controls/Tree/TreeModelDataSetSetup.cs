@@ -553,7 +553,7 @@ namespace BcfEditor.Views.Controls.Tree
                     ParentTable="Node",
                     ChildTable="Main",
                     UpdateRule=BcfRelationRule.Cascade,
-                    DeleteRule=BcfRelationRule.NoAction
+                    DeleteRule=BcfRelationRule.SetNull
                 },
                 new BcfRelationSetup<TreeModelRelationOptions>
                 {
@@ -569,7 +569,7 @@ namespace BcfEditor.Views.Controls.Tree
                     ParentTable="Node",
                     ChildTable="Node",
                     UpdateRule=BcfRelationRule.Cascade,
-                    DeleteRule=BcfRelationRule.NoAction
+                    DeleteRule=BcfRelationRule.SetNull
                 }
             };
         }
