@@ -31,7 +31,7 @@ namespace BcfEditor.Views.Tests
 			using (var form = ShowMainForm(viewModel))
 			{
 				var file = UiHelper.NewProjectFile();
-				form.New(file, "Shop", "Sample.Shop");
+				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
 
 				Assert.True(File.Exists(file));
 				Assert.NotNull(form.ProjectControl);
@@ -50,11 +50,12 @@ namespace BcfEditor.Views.Tests
 			using (var form = ShowMainForm(viewModel))
 			{
 				var file = UiHelper.NewProjectFile();
-				form.New(file, "Shop", "Sample.Shop");
+				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
 				Assert.True(form.CloseProject());
 				Assert.Null(form.ProjectControl);
 
-				form.Open(file);
+				// A file saved by this editor opens without the upgrade question.
+				UiHelper.Unattended(() => form.Open(file));
 				Assert.NotNull(viewModel.Project);
 				Assert.Equal(2, viewModel.Project.ColumnBindingSource.List.Count);
 				Assert.Contains(file, MruItems.Instance.ProjectFileList);

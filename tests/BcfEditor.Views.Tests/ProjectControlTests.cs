@@ -21,7 +21,7 @@ namespace BcfEditor.Views.Tests
 			using (var form = new MainForm(viewModel))
 			{
 				form.Show();
-				form.New(UiHelper.NewProjectFile(), "Shop", "Sample.Shop");
+				UiHelper.Unattended(() => form.New(UiHelper.NewProjectFile(), "Shop", "Sample.Shop"));
 				UiHelper.DoEvents();
 				try
 				{

@@ -43,6 +43,16 @@ namespace BcfEditor.Views.Tests
 
 		public static bool IsMessageBox(Form form) => form.GetType().Name.Contains("MessageBox");
 
+		/// <summary>
+		/// Runs an action that should ask nothing: a message box it shows anyway (an error, an
+		/// unexpected question) is answered with its last button, so the test fails on the state
+		/// it checks instead of waiting for an answer.
+		/// </summary>
+		public static void Unattended(Action action)
+		{
+			WithAnswer(action, IsMessageBox, f => f.Controls.OfType<Button>().Last().PerformClick());
+		}
+
 		public static void Click(Form form, string buttonText)
 		{
 			form.Controls.OfType<Button>().First(b => b.Text.Replace("&", string.Empty) == buttonText).PerformClick();
