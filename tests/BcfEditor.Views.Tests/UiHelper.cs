@@ -11,7 +11,7 @@ namespace BcfEditor.Views.Tests
 	/// </summary>
 	internal static class UiHelper
 	{
-		public static T WithAnswer<T>(Func<T> action, Func<Form, bool> match, Action<Form> answer, Action<Form> seen = null)
+		public static T WithAnswer<T>(Func<T> action, Func<Form, bool> match, Action<Form> answer, Action<Form> seen = null, bool repeat = false)
 		{
 			var timer = new Timer { Interval = 100 };
 			timer.Tick += (s, e) =>
@@ -19,7 +19,8 @@ namespace BcfEditor.Views.Tests
 				var form = Application.OpenForms.Cast<Form>().ToArray().FirstOrDefault(f => f.Visible && match(f));
 				if (form != null)
 				{
-					timer.Stop();
+					if (!repeat)
+						timer.Stop();
 					seen?.Invoke(form);
 					answer(form);
 				}
@@ -36,9 +37,9 @@ namespace BcfEditor.Views.Tests
 			}
 		}
 
-		public static void WithAnswer(Action action, Func<Form, bool> match, Action<Form> answer, Action<Form> seen = null)
+		public static void WithAnswer(Action action, Func<Form, bool> match, Action<Form> answer, Action<Form> seen = null, bool repeat = false)
 		{
-			WithAnswer(() => { action(); return 0; }, match, answer, seen);
+			WithAnswer(() => { action(); return 0; }, match, answer, seen, repeat);
 		}
 
 		public static bool IsMessageBox(Form form) => form.GetType().Name.Contains("MessageBox");
@@ -50,7 +51,7 @@ namespace BcfEditor.Views.Tests
 		/// </summary>
 		public static void Unattended(Action action)
 		{
-			WithAnswer(action, IsMessageBox, f => f.Controls.OfType<Button>().Last().PerformClick());
+			WithAnswer(action, IsMessageBox, f => f.Controls.OfType<Button>().Last().PerformClick(), repeat: true);
 		}
 
 		public static void Click(Form form, string buttonText)
