@@ -1,7 +1,7 @@
 // Stand-in for the web server of the editor's update check (BcfEditor.Core's
 // UpdateCheckUtil.IsUpdateAvailable), which can't be reached from here. The editor's .config
-// names this server as its HTTP proxy, so the request for the list of editor versions, whatever
-// its address, is answered here with EditorVersions.xml. Nothing is sent off this machine.
+// (EditorVersionsUrl) points the check at this server, which answers every request with
+// EditorVersions.xml. Nothing is sent off this machine.
 using System;
 using System.IO;
 using System.Net;
