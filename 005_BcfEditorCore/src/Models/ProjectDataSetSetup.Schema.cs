@@ -9,7 +9,8 @@ namespace BcfEditor.Core.Models
     /// <summary>
     /// The schema of the editor's own data set, in the form DataSetSetupGenerator writes: 19
     /// tables, their columns (with the functions and their parameters' access paths), their rules,
-    /// and the 30 relations the access paths step along.
+    /// and the 30 relations the access paths step along. Calculated columns stay out of the undo
+    /// history (ProjectUndoItems knows only the stored columns' types); undo computes them anew.
     /// </summary>
     public partial class ProjectDataSetSetup
     {
@@ -43,6 +44,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedTableSequences",
                             Options = new ProjectColumnOptions("Sorted Table Sequences", null, 2, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedTableSequencesFunction,
@@ -58,6 +60,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueTableNames",
                             Options = new ProjectColumnOptions("Non Unique Table Names", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueTableNamesFunction,
@@ -73,6 +76,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRelationSequences",
                             Options = new ProjectColumnOptions("Sorted Relation Sequences", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedRelationSequencesFunction,
@@ -88,6 +92,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRelationNames",
                             Options = new ProjectColumnOptions("Non Unique Relation Names", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueRelationNamesFunction,
@@ -157,6 +162,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetBaseClassParserResult",
                             Options = new ProjectColumnOptions("Data Set Base Class Parser Result", null, 15, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableDataSetBaseClassParserResultFunction,
@@ -172,6 +178,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetBaseClassCsCode",
                             Options = new ProjectColumnOptions("Data Set Base Class Cs Code", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableDataSetBaseClassCsCodeFunction,
@@ -192,6 +199,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableBaseClassParserResult",
                             Options = new ProjectColumnOptions("Table Base Class Parser Result", null, 18, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableTableBaseClassParserResultFunction,
@@ -207,6 +215,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableBaseClassCsCode",
                             Options = new ProjectColumnOptions("Table Base Class Cs Code", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableTableBaseClassCsCodeFunction,
@@ -227,6 +236,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowBaseClassParserResult",
                             Options = new ProjectColumnOptions("Row Base Class Parser Result", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableRowBaseClassParserResultFunction,
@@ -242,6 +252,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowBaseClassCsCode",
                             Options = new ProjectColumnOptions("Row Base Class Cs Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableRowBaseClassCsCodeFunction,
@@ -354,6 +365,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GenerateAnyViewManager",
                             Options = new ProjectColumnOptions("Generate Any View Manager", null, 41, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = DataSetTableGenerateAnyViewManagerFunction,
@@ -427,6 +439,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelNameFormatsEnabled",
                             Options = new ProjectColumnOptions("View Model Name Formats Enabled", null, 51, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = DataSetTableViewModelNameFormatsEnabledFunction,
@@ -481,6 +494,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueObjectModelClassNames",
                             Options = new ProjectColumnOptions("Non Unique Object Model Class Names", null, 58, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueObjectModelClassNamesFunction,
@@ -500,6 +514,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueViewModelClassNames",
                             Options = new ProjectColumnOptions("Non Unique View Model Class Names", null, 59, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueViewModelClassNamesFunction,
@@ -518,6 +533,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueViewManagerMemberNames",
                             Options = new ProjectColumnOptions("Non Unique View Manager Member Names", null, 60, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueViewManagerMemberNamesFunction,
@@ -534,6 +550,7 @@ namespace BcfEditor.Core.Models
                             Name = "ModelStructure",
                             Options = new ProjectColumnOptions("Model Structure", null, 61, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<ModelStructure>()
                             {
                                 Func = DataSetTableModelStructureFunction,
@@ -550,6 +567,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TableCount",
                             Options = new ProjectColumnOptions("Table Count", null, 62, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = DataSetTableTableCountFunction,
@@ -583,6 +601,7 @@ namespace BcfEditor.Core.Models
                             Name = "CoreProjectFullName",
                             Options = new ProjectColumnOptions("Core Project Full Name", null, 66, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableCoreProjectFullNameFunction,
@@ -604,6 +623,7 @@ namespace BcfEditor.Core.Models
                             Name = "CoreContext",
                             Options = new ProjectColumnOptions("Core Context", null, 68, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableCoreContextFunction,
@@ -632,6 +652,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetProjectFullName",
                             Options = new ProjectColumnOptions("Data Set Project Full Name", null, 71, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableDataSetProjectFullNameFunction,
@@ -647,6 +668,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetContext",
                             Options = new ProjectColumnOptions("Data Set Context", null, 72, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableDataSetContextFunction,
@@ -675,6 +697,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsProjectFullName",
                             Options = new ProjectColumnOptions("Forms Project Full Name", null, 75, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableFormsProjectFullNameFunction,
@@ -690,6 +713,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsContext",
                             Options = new ProjectColumnOptions("Forms Context", null, 76, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableFormsContextFunction,
@@ -718,6 +742,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfProjectFullName",
                             Options = new ProjectColumnOptions("Wpf Project Full Name", null, 79, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableWpfProjectFullNameFunction,
@@ -733,6 +758,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfContext",
                             Options = new ProjectColumnOptions("Wpf Context", null, 80, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableWpfContextFunction,
@@ -763,6 +789,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsViewManagerBaseClassParserResult",
                             Options = new ProjectColumnOptions("Forms View Manager Base Class Parser Result", null, 83, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFormsViewManagerBaseClassParserResultFunction,
@@ -778,6 +805,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsTableViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Forms Table View Base Class Parser Result", null, 84, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFormsTableViewBaseClassParserResultFunction,
@@ -793,6 +821,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsTableViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Forms Table View Base Class Cs Code", null, 85, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableFormsTableViewBaseClassCsCodeFunction,
@@ -807,6 +836,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsRowViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Forms Row View Base Class Parser Result", null, 86, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFormsRowViewBaseClassParserResultFunction,
@@ -822,6 +852,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsRowViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Forms Row View Base Class Cs Code", null, 87, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableFormsRowViewBaseClassCsCodeFunction,
@@ -836,6 +867,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfTableViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Wpf Table View Base Class Parser Result", null, 88, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableWpfTableViewBaseClassParserResultFunction,
@@ -851,6 +883,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfTableViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Wpf Table View Base Class Cs Code", null, 89, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableWpfTableViewBaseClassCsCodeFunction,
@@ -865,6 +898,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfRowViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Wpf Row View Base Class Parser Result", null, 90, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableWpfRowViewBaseClassParserResultFunction,
@@ -880,6 +914,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfRowViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Wpf Row View Base Class Cs Code", null, 91, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableWpfRowViewBaseClassCsCodeFunction,
@@ -894,6 +929,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfViewManagerBaseClassParserResult",
                             Options = new ProjectColumnOptions("Wpf View Manager Base Class Parser Result", null, 92, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableWpfViewManagerBaseClassParserResultFunction,
@@ -919,6 +955,7 @@ namespace BcfEditor.Core.Models
                             Name = "Workspace",
                             Options = new ProjectColumnOptions("Workspace", null, 95, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfWorkspace>()
                             {
                                 Func = DataSetTableWorkspaceFunction,
@@ -934,6 +971,7 @@ namespace BcfEditor.Core.Models
                             Name = "WorkspaceSetup",
                             Options = new ProjectColumnOptions("Workspace Setup", null, 96, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfWorkspaceSetup>()
                             {
                                 Func = DataSetTableWorkspaceSetupFunction,
@@ -957,6 +995,7 @@ namespace BcfEditor.Core.Models
                             Name = "FaultMessageBaseType",
                             Options = new ProjectColumnOptions("Fault Message Base Type", null, 97, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFaultMessageBaseTypeFunction,
@@ -978,6 +1017,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Data Set Base Class Member Names", null, 99, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableDataSetBaseClassMemberNamesFunction,
@@ -992,6 +1032,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Table Base Class Member Names", null, 100, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableTableBaseClassMemberNamesFunction,
@@ -1006,6 +1047,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Row Base Class Member Names", null, 101, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableRowBaseClassMemberNamesFunction,
@@ -1020,6 +1062,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsViewManagerBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Forms View Manager Base Class Member Names", null, 102, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableFormsViewManagerBaseClassMemberNamesFunction,
@@ -1034,6 +1077,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsTableViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Forms Table View Base Class Member Names", null, 103, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableFormsTableViewBaseClassMemberNamesFunction,
@@ -1048,6 +1092,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsRowViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Forms Row View Base Class Member Names", null, 104, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableFormsRowViewBaseClassMemberNamesFunction,
@@ -1062,6 +1107,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfTableViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Wpf Table View Base Class Member Names", null, 105, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableWpfTableViewBaseClassMemberNamesFunction,
@@ -1076,6 +1122,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfRowViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Wpf Row View Base Class Member Names", null, 106, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableWpfRowViewBaseClassMemberNamesFunction,
@@ -1090,6 +1137,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfViewManagerBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Wpf View Manager Base Class Member Names", null, 107, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableWpfViewManagerBaseClassMemberNamesFunction,
@@ -1104,6 +1152,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Member Names", null, 108, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueMemberNamesFunction,
@@ -1121,6 +1170,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedColumnOptionsPropertySequences",
                             Options = new ProjectColumnOptions("Sorted Column Options Property Sequences", null, 109, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedColumnOptionsPropertySequencesFunction,
@@ -1136,6 +1186,7 @@ namespace BcfEditor.Core.Models
                             Name = "ColumnOptionsExt",
                             Options = new ProjectColumnOptions("Column Options Ext", null, 110, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableColumnOptionsExtFunction,
@@ -1154,6 +1205,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedColumnOptionTypeInfoSequences",
                             Options = new ProjectColumnOptions("Sorted Column Option Type Info Sequences", null, 111, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedColumnOptionTypeInfoSequencesFunction,
@@ -1169,6 +1221,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableOptionsExt",
                             Options = new ProjectColumnOptions("Table Options Ext", null, 112, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableTableOptionsExtFunction,
@@ -1187,6 +1240,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedTableOptionTypeInfoSequences",
                             Options = new ProjectColumnOptions("Sorted Table Option Type Info Sequences", null, 113, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedTableOptionTypeInfoSequencesFunction,
@@ -1202,6 +1256,7 @@ namespace BcfEditor.Core.Models
                             Name = "TypeInfoDictionary",
                             Options = new ProjectColumnOptions("Type Info Dictionary", null, 114, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<Dictionary<BcfType, BcfTypeInfo>>()
                             {
                                 Func = DataSetTableTypeInfoDictionaryFunction,
@@ -1217,6 +1272,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueTypeInfoCsCode",
                             Options = new ProjectColumnOptions("Non Unique Type Info Cs Code", null, 115, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueTypeInfoCsCodeFunction,
@@ -1238,6 +1294,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRuleOptionsPropertySequences",
                             Options = new ProjectColumnOptions("Sorted Rule Options Property Sequences", null, 117, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedRuleOptionsPropertySequencesFunction,
@@ -1253,6 +1310,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRelationOptionsPropertySequences",
                             Options = new ProjectColumnOptions("Sorted Relation Options Property Sequences", null, 118, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedRelationOptionsPropertySequencesFunction,
@@ -1268,6 +1326,7 @@ namespace BcfEditor.Core.Models
                             Name = "RuleOptionsExt",
                             Options = new ProjectColumnOptions("Rule Options Ext", null, 119, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableRuleOptionsExtFunction,
@@ -1286,6 +1345,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationOptionsExt",
                             Options = new ProjectColumnOptions("Relation Options Ext", null, 120, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableRelationOptionsExtFunction,
@@ -2044,6 +2104,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableTablePositionFunction,
@@ -2059,6 +2120,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedColumnSequences",
                             Options = new ProjectColumnOptions("Sorted Column Sequences", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = TableTableSortedColumnSequencesFunction,
@@ -2074,6 +2136,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueColumnNames",
                             Options = new ProjectColumnOptions("Non Unique Column Names", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueColumnNamesFunction,
@@ -2089,6 +2152,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedValidatorSequences",
                             Options = new ProjectColumnOptions("Sorted Validator Sequences", null, 7, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = TableTableSortedValidatorSequencesFunction,
@@ -2121,6 +2185,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddPoco",
                             Options = new ProjectColumnOptions("Add Poco", null, 11, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddPocoFunction,
@@ -2141,6 +2206,7 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelCollectionClassName",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name", null, 13, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableObjectModelCollectionClassNameFunction,
@@ -2162,6 +2228,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name Is Default", null, 15, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelCollectionClassNameIsDefaultFunction,
@@ -2176,6 +2243,7 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelItemClassName",
                             Options = new ProjectColumnOptions("Object Model Item Class Name", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableObjectModelItemClassNameFunction,
@@ -2197,6 +2265,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Item Class Name Is Default", null, 18, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelItemClassNameIsDefaultFunction,
@@ -2211,6 +2280,7 @@ namespace BcfEditor.Core.Models
                             Name = "ViewModelCollectionClassName",
                             Options = new ProjectColumnOptions("View Model Collection Class Name", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableViewModelCollectionClassNameFunction,
@@ -2232,6 +2302,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Class Name Is Default", null, 21, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelCollectionClassNameIsDefaultFunction,
@@ -2246,6 +2317,7 @@ namespace BcfEditor.Core.Models
                             Name = "ViewModelItemClassName",
                             Options = new ProjectColumnOptions("View Model Item Class Name", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableViewModelItemClassNameFunction,
@@ -2267,6 +2339,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Item Class Name Is Default", null, 24, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelItemClassNameIsDefaultFunction,
@@ -2281,6 +2354,7 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelCollectionPropertyName",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name", null, 25, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableObjectModelCollectionPropertyNameFunction,
@@ -2302,6 +2376,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name Is Default", null, 27, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelCollectionPropertyNameIsDefaultFunction,
@@ -2316,6 +2391,7 @@ namespace BcfEditor.Core.Models
                             Name = "ViewModelCollectionPropertyName",
                             Options = new ProjectColumnOptions("View Model Collection Property Name", null, 28, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableViewModelCollectionPropertyNameFunction,
@@ -2337,6 +2413,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Property Name Is Default", null, 30, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelCollectionPropertyNameIsDefaultFunction,
@@ -2350,6 +2427,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddTable",
                             Options = new ProjectColumnOptions("Add Table", null, 31, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddTableFunction,
@@ -2364,6 +2442,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddView",
                             Options = new ProjectColumnOptions("Add View", null, 32, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddViewFunction,
@@ -2380,6 +2459,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueTableMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Table Member Names", null, 33, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueTableMemberNamesFunction,
@@ -2397,6 +2477,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowValueMemberNames",
                             Options = new ProjectColumnOptions("Row Value Member Names", null, 34, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableRowValueMemberNamesFunction,
@@ -2412,6 +2493,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowMemberNames",
                             Options = new ProjectColumnOptions("Parent Row Member Names", null, 35, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableParentRowMemberNamesFunction,
@@ -2427,6 +2509,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddChildRowMemberName",
                             Options = new ProjectColumnOptions("Add Child Row Member Name", null, 36, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableAddChildRowMemberNameFunction,
@@ -2442,6 +2525,7 @@ namespace BcfEditor.Core.Models
                             Name = "GetChildRowMemberName",
                             Options = new ProjectColumnOptions("Get Child Row Member Name", null, 37, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableGetChildRowMemberNameFunction,
@@ -2457,6 +2541,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRowMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Row Member Names", null, 38, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueRowMemberNamesFunction,
@@ -2477,6 +2562,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRowViewMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Row View Member Names", null, 39, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueRowViewMemberNamesFunction,
@@ -2496,6 +2582,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowViewValueMemberNames",
                             Options = new ProjectColumnOptions("Row View Value Member Names", null, 40, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableRowViewValueMemberNamesFunction,
@@ -2511,6 +2598,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowViewMemberNames",
                             Options = new ProjectColumnOptions("Parent Row View Member Names", null, 41, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableParentRowViewMemberNamesFunction,
@@ -2526,6 +2614,7 @@ namespace BcfEditor.Core.Models
                             Name = "ChildRowViewMemberNames",
                             Options = new ProjectColumnOptions("Child Row View Member Names", null, 42, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableChildRowViewMemberNamesFunction,
@@ -2541,6 +2630,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRuleKeys",
                             Options = new ProjectColumnOptions("Non Unique Rule Keys", null, 43, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueRuleKeysFunction,
@@ -2555,6 +2645,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "PrimarKeyColumnCount",
                             Options = new ProjectColumnOptions("Primar Key Column Count", null, 44, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableTablePrimarKeyColumnCountFunction,
@@ -2753,6 +2844,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTablePositionFunction,
@@ -2792,6 +2884,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueCode",
                             Options = new ProjectColumnOptions("Default Value Code", null, 7, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableDefaultValueCodeFunction,
@@ -2807,6 +2900,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "HasFunction",
                             Options = new ProjectColumnOptions("Has Function", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableHasFunctionFunction,
@@ -2821,6 +2915,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedParameterSequences",
                             Options = new ProjectColumnOptions("Sorted Parameter Sequences", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = ColumnTableSortedParameterSequencesFunction,
@@ -2836,6 +2931,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueParameterNames",
                             Options = new ProjectColumnOptions("Non Unique Parameter Names", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = ColumnTableNonUniqueParameterNamesFunction,
@@ -2855,6 +2951,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsReadOnly",
                             Options = new ProjectColumnOptions("Is Read Only", null, 12, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsReadOnlyFunction,
@@ -2887,6 +2984,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageViewProperty",
                             Options = new ProjectColumnOptions("Manage View Property", null, 16, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableManageViewPropertyFunction,
@@ -2914,6 +3012,7 @@ namespace BcfEditor.Core.Models
                             Name = "PropertyType",
                             Options = new ProjectColumnOptions("Property Type", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnTablePropertyTypeFunction,
@@ -2929,6 +3028,7 @@ namespace BcfEditor.Core.Models
                             Name = "PropertyTypeCsCode",
                             Options = new ProjectColumnOptions("Property Type Cs Code", null, 20, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTablePropertyTypeCsCodeFunction,
@@ -2943,6 +3043,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataType",
                             Options = new ProjectColumnOptions("Data Type", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnTableDataTypeFunction,
@@ -2957,6 +3058,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataTypeCsCode",
                             Options = new ProjectColumnOptions("Data Type Cs Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableDataTypeCsCodeFunction,
@@ -2970,6 +3072,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRelationCount",
                             Options = new ProjectColumnOptions("Parent Relation Count", null, 23, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableParentRelationCountFunction,
@@ -2983,6 +3086,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildRelationCount",
                             Options = new ProjectColumnOptions("Child Relation Count", null, 24, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableChildRelationCountFunction,
@@ -2996,6 +3100,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParameterReferenceCount",
                             Options = new ProjectColumnOptions("Parameter Reference Count", null, 25, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableParameterReferenceCountFunction,
@@ -3017,6 +3122,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsParentKeyColumn",
                             Options = new ProjectColumnOptions("Is Parent Key Column", null, 27, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsParentKeyColumnFunction,
@@ -3030,6 +3136,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsChildKeyColumn",
                             Options = new ProjectColumnOptions("Is Child Key Column", null, 28, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsChildKeyColumnFunction,
@@ -3043,6 +3150,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsKeyColumn",
                             Options = new ProjectColumnOptions("Is Key Column", null, 29, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsKeyColumnFunction,
@@ -3059,6 +3167,7 @@ namespace BcfEditor.Core.Models
                             Name = "ColumnPropertyName",
                             Options = new ProjectColumnOptions("Column Property Name", null, 30, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableColumnPropertyNameFunction,
@@ -3080,6 +3189,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPropertyNameAuto",
                             Options = new ProjectColumnOptions("Column Property Name Auto", null, 32, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableColumnPropertyNameAutoFunction,
@@ -3093,6 +3203,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 33, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableTablePositionFunction,
@@ -3107,6 +3218,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 34, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableTableNameFunction,
@@ -3120,6 +3232,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewManagerPanelEnabled",
                             Options = new ProjectColumnOptions("View Manager Panel Enabled", null, 35, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableViewManagerPanelEnabledFunction,
@@ -3133,6 +3246,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IncludeInUndo",
                             Options = new ProjectColumnOptions("Include In Undo", null, 36, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIncludeInUndoFunction,
@@ -3152,6 +3266,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IncludeInUndoEnabled",
                             Options = new ProjectColumnOptions("Include In Undo Enabled", null, 38, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIncludeInUndoEnabledFunction,
@@ -3168,6 +3283,7 @@ namespace BcfEditor.Core.Models
                             Name = "AltFunctionCompiled",
                             Options = new ProjectColumnOptions("Alt Function Compiled", null, 40, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableAltFunctionCompiledFunction,
@@ -3186,6 +3302,7 @@ namespace BcfEditor.Core.Models
                             Name = "SignatureCode",
                             Options = new ProjectColumnOptions("Signature Code", null, 41, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableSignatureCodeFunction,
@@ -3212,6 +3329,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TableTyping",
                             Options = new ProjectColumnOptions("Table Typing", null, 44, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableTableTypingFunction,
@@ -3232,6 +3350,7 @@ namespace BcfEditor.Core.Models
                             Name = "ConverterExpression",
                             Options = new ProjectColumnOptions("Converter Expression", null, 46, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableConverterExpressionFunction,
@@ -3254,6 +3373,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormatterExpression",
                             Options = new ProjectColumnOptions("Formatter Expression", null, 48, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableFormatterExpressionFunction,
@@ -3276,6 +3396,7 @@ namespace BcfEditor.Core.Models
                             Name = "SetterExpression",
                             Options = new ProjectColumnOptions("Setter Expression", null, 50, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableSetterExpressionFunction,
@@ -3298,6 +3419,7 @@ namespace BcfEditor.Core.Models
                             Name = "DiscardExpression",
                             Options = new ProjectColumnOptions("Discard Expression", null, 52, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableDiscardExpressionFunction,
@@ -3320,6 +3442,7 @@ namespace BcfEditor.Core.Models
                             Name = "TypeConstraintExpression",
                             Options = new ProjectColumnOptions("Type Constraint Expression", null, 54, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableTypeConstraintExpressionFunction,
@@ -3342,6 +3465,7 @@ namespace BcfEditor.Core.Models
                             Name = "EqualityComparerExpression",
                             Options = new ProjectColumnOptions("Equality Comparer Expression", null, 56, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableEqualityComparerExpressionFunction,
@@ -3364,6 +3488,7 @@ namespace BcfEditor.Core.Models
                             Name = "SequenceExpression",
                             Options = new ProjectColumnOptions("Sequence Expression", null, 58, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableSequenceExpressionFunction,
@@ -3380,6 +3505,7 @@ namespace BcfEditor.Core.Models
                             Name = "PersistenceType",
                             Options = new ProjectColumnOptions("Persistence Type", null, 59, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnTablePersistenceTypeFunction,
@@ -3394,6 +3520,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "HasSurrogate",
                             Options = new ProjectColumnOptions("Has Surrogate", null, 60, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableHasSurrogateFunction,
@@ -3408,6 +3535,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "DangerousUndo",
                             Options = new ProjectColumnOptions("Dangerous Undo", null, 61, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableDangerousUndoFunction,
@@ -3423,6 +3551,7 @@ namespace BcfEditor.Core.Models
                             Name = "ContentComparerCsCode",
                             Options = new ProjectColumnOptions("Content Comparer Cs Code", null, 62, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableContentComparerCsCodeFunction,
@@ -3444,6 +3573,7 @@ namespace BcfEditor.Core.Models
                             Name = "ContentComparerExpression",
                             Options = new ProjectColumnOptions("Content Comparer Expression", null, 64, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableContentComparerExpressionFunction,
@@ -3821,6 +3951,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTablePositionFunction,
@@ -3836,6 +3967,7 @@ namespace BcfEditor.Core.Models
                             Name = "AccessPathString",
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableAccessPathStringFunction,
@@ -3868,6 +4000,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessToMany",
                             Options = new ProjectColumnOptions("Access To Many", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ParameterTableAccessToManyFunction,
@@ -3894,6 +4027,7 @@ namespace BcfEditor.Core.Models
                             Name = "AccessPathParserResult",
                             Options = new ProjectColumnOptions("Access Path Parser Result", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<AccessPathParserResult>()
                             {
                                 Func = ParameterTableAccessPathParserResultFunction,
@@ -3916,6 +4050,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 13, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTableTablePositionFunction,
@@ -3930,6 +4065,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 14, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableTableNameFunction,
@@ -3943,6 +4079,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPosition",
                             Options = new ProjectColumnOptions("Column Position", null, 15, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTableColumnPositionFunction,
@@ -3957,6 +4094,7 @@ namespace BcfEditor.Core.Models
                             Name = "ColumnName",
                             Options = new ProjectColumnOptions("Column Name", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableColumnNameFunction,
@@ -3971,6 +4109,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 17, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ParameterTableValueExpressionFunction,
@@ -3987,6 +4126,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAlt",
                             Options = new ProjectColumnOptions("Source Column Type Alt", null, 18, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ParameterTableSourceColumnTypeAltFunction,
@@ -4005,6 +4145,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAltCsCode",
                             Options = new ProjectColumnOptions("Source Column Type Alt Cs Code", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableSourceColumnTypeAltCsCodeFunction,
@@ -4018,6 +4159,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "InitWithFallback",
                             Options = new ProjectColumnOptions("Init With Fallback", null, 20, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ParameterTableInitWithFallbackFunction,
@@ -4034,6 +4176,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterType",
                             Options = new ProjectColumnOptions("Parameter Type", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ParameterTableParameterTypeFunction,
@@ -4049,6 +4192,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeCode",
                             Options = new ProjectColumnOptions("Parameter Type Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableParameterTypeCodeFunction,
@@ -4064,6 +4208,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeMan",
                             Options = new ProjectColumnOptions("Parameter Type Man", null, 23, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ParameterTableParameterTypeManFunction,
@@ -4091,6 +4236,7 @@ namespace BcfEditor.Core.Models
                             Name = "FunctionExpression",
                             Options = new ProjectColumnOptions("Function Expression", null, 26, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ParameterTableFunctionExpressionFunction,
@@ -4107,6 +4253,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterAccessPathCode",
                             Options = new ProjectColumnOptions("Parameter Access Path Code", null, 27, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableParameterAccessPathCodeFunction,
@@ -4290,6 +4437,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 6, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationTablePositionFunction,
@@ -4315,6 +4463,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRelationColumnSequences",
                             Options = new ProjectColumnOptions("Sorted Relation Column Sequences", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = RelationTableSortedRelationColumnSequencesFunction,
@@ -4336,6 +4485,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentTableName",
                             Options = new ProjectColumnOptions("Parent Table Name", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableParentTableNameFunction,
@@ -4350,6 +4500,7 @@ namespace BcfEditor.Core.Models
                             Name = "ChildTableName",
                             Options = new ProjectColumnOptions("Child Table Name", null, 12, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableChildTableNameFunction,
@@ -4364,6 +4515,7 @@ namespace BcfEditor.Core.Models
                             Name = "GetChildRowsMethodName",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name", null, 13, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableGetChildRowsMethodNameFunction,
@@ -4387,6 +4539,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GetChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name Is Default", null, 15, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableGetChildRowsMethodNameIsDefaultFunction,
@@ -4406,6 +4559,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddChildRowsMethodName",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name", null, 17, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableAddChildRowsMethodNameFunction,
@@ -4429,6 +4583,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name Is Default", null, 19, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddChildRowsMethodNameIsDefaultFunction,
@@ -4448,6 +4603,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowPropertyName",
                             Options = new ProjectColumnOptions("Parent Row Property Name", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableParentRowPropertyNameFunction,
@@ -4471,6 +4627,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row Property Name Is Default", null, 23, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentRowPropertyNameIsDefaultFunction,
@@ -4490,6 +4647,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueParentColumnIds",
                             Options = new ProjectColumnOptions("Non Unique Parent Column Ids", null, 25, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<Guid?>>()
                             {
                                 Func = RelationTableNonUniqueParentColumnIdsFunction,
@@ -4505,6 +4663,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueChildColumnIds",
                             Options = new ProjectColumnOptions("Non Unique Child Column Ids", null, 26, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<Guid?>>()
                             {
                                 Func = RelationTableNonUniqueChildColumnIdsFunction,
@@ -4520,6 +4679,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationPropertyName",
                             Options = new ProjectColumnOptions("Relation Property Name", null, 27, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableRelationPropertyNameFunction,
@@ -4541,6 +4701,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Relation Property Name Is Default", null, 29, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableRelationPropertyNameIsDefaultFunction,
@@ -4555,6 +4716,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowViewPropertyName",
                             Options = new ProjectColumnOptions("Parent Row View Property Name", null, 30, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableParentRowViewPropertyNameFunction,
@@ -4578,6 +4740,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row View Property Name Is Default", null, 32, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentRowViewPropertyNameIsDefaultFunction,
@@ -4591,6 +4754,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddParentRowViewProperty",
                             Options = new ProjectColumnOptions("Add Parent Row View Property", null, 33, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddParentRowViewPropertyFunction,
@@ -4611,6 +4775,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageParentRowViewProperty",
                             Options = new ProjectColumnOptions("Manage Parent Row View Property", null, 35, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageParentRowViewPropertyFunction,
@@ -4631,6 +4796,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageParentRowViewPropertyEnabled",
                             Options = new ProjectColumnOptions("Manage Parent Row View Property Enabled", null, 37, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageParentRowViewPropertyEnabledFunction,
@@ -4646,6 +4812,7 @@ namespace BcfEditor.Core.Models
                             Name = "ChildViewPropertyName",
                             Options = new ProjectColumnOptions("Child View Property Name", null, 38, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableChildViewPropertyNameFunction,
@@ -4669,6 +4836,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Child View Property Name Is Default", null, 40, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildViewPropertyNameIsDefaultFunction,
@@ -4682,6 +4850,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildViewProperty",
                             Options = new ProjectColumnOptions("Add Child View Property", null, 41, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddChildViewPropertyFunction,
@@ -4702,6 +4871,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageChildViewProperty",
                             Options = new ProjectColumnOptions("Manage Child View Property", null, 43, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageChildViewPropertyFunction,
@@ -4722,6 +4892,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageChildViewPropertyEnabled",
                             Options = new ProjectColumnOptions("Manage Child View Property Enabled", null, 45, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageChildViewPropertyEnabledFunction,
@@ -4736,6 +4907,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentTableTyping",
                             Options = new ProjectColumnOptions("Parent Table Typing", null, 46, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentTableTypingFunction,
@@ -4749,6 +4921,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildTableTyping",
                             Options = new ProjectColumnOptions("Child Table Typing", null, 47, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildTableTypingFunction,
@@ -4762,6 +4935,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentViewTyping",
                             Options = new ProjectColumnOptions("Parent View Typing", null, 48, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentViewTypingFunction,
@@ -4775,6 +4949,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewTyping",
                             Options = new ProjectColumnOptions("Child View Typing", null, 49, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildViewTypingFunction,
@@ -4788,6 +4963,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "BothViewTyping",
                             Options = new ProjectColumnOptions("Both View Typing", null, 50, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableBothViewTypingFunction,
@@ -5084,6 +5260,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 5, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationColumnTablePositionFunction,
@@ -5099,6 +5276,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentColumnName",
                             Options = new ProjectColumnOptions("Parent Column Name", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationColumnTableParentColumnNameFunction,
@@ -5113,6 +5291,7 @@ namespace BcfEditor.Core.Models
                             Name = "ChildColumnName",
                             Options = new ProjectColumnOptions("Child Column Name", null, 7, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationColumnTableChildColumnNameFunction,
@@ -5126,6 +5305,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPosition",
                             Options = new ProjectColumnOptions("Relation Position", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationColumnTableRelationPositionFunction,
@@ -5140,6 +5320,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationName",
                             Options = new ProjectColumnOptions("Relation Name", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationColumnTableRelationNameFunction,
@@ -5259,6 +5440,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 3, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorTablePositionFunction,
@@ -5274,6 +5456,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedParameterSequences",
                             Options = new ProjectColumnOptions("Sorted Parameter Sequences", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = ValidatorTableSortedParameterSequencesFunction,
@@ -5289,6 +5472,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueParameterNames",
                             Options = new ProjectColumnOptions("Non Unique Parameter Names", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = ValidatorTableNonUniqueParameterNamesFunction,
@@ -5310,6 +5494,7 @@ namespace BcfEditor.Core.Models
                             Name = "TaggedColumnNames",
                             Options = new ProjectColumnOptions("Tagged Column Names", null, 7, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableTaggedColumnNamesFunction,
@@ -5328,6 +5513,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorTableTablePositionFunction,
@@ -5342,6 +5528,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableTableNameFunction,
@@ -5362,6 +5549,7 @@ namespace BcfEditor.Core.Models
                             Name = "AltFunctionCompiled",
                             Options = new ProjectColumnOptions("Alt Function Compiled", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ValidatorTableAltFunctionCompiledFunction,
@@ -5380,6 +5568,7 @@ namespace BcfEditor.Core.Models
                             Name = "SignatureCode",
                             Options = new ProjectColumnOptions("Signature Code", null, 12, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableSignatureCodeFunction,
@@ -5407,6 +5596,7 @@ namespace BcfEditor.Core.Models
                             Name = "RulePropertyName",
                             Options = new ProjectColumnOptions("Rule Property Name", null, 15, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableRulePropertyNameFunction,
@@ -5428,6 +5618,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RulePropertyNameAuto",
                             Options = new ProjectColumnOptions("Rule Property Name Auto", null, 17, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorTableRulePropertyNameAutoFunction,
@@ -5543,6 +5734,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTablePositionFunction,
@@ -5558,6 +5750,7 @@ namespace BcfEditor.Core.Models
                             Name = "AccessPathString",
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableAccessPathStringFunction,
@@ -5590,6 +5783,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessToMany",
                             Options = new ProjectColumnOptions("Access To Many", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorParameterTableAccessToManyFunction,
@@ -5621,6 +5815,7 @@ namespace BcfEditor.Core.Models
                             Name = "AccessPathParserResult",
                             Options = new ProjectColumnOptions("Access Path Parser Result", null, 12, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<AccessPathParserResult>()
                             {
                                 Func = ValidatorParameterTableAccessPathParserResultFunction,
@@ -5638,6 +5833,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 13, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTableTablePositionFunction,
@@ -5652,6 +5848,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 14, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableTableNameFunction,
@@ -5665,6 +5862,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ValidatorPosition",
                             Options = new ProjectColumnOptions("Validator Position", null, 15, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTableValidatorPositionFunction,
@@ -5679,6 +5877,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValidatorName",
                             Options = new ProjectColumnOptions("Validator Name", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableValidatorNameFunction,
@@ -5693,6 +5892,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 17, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ValidatorParameterTableValueExpressionFunction,
@@ -5709,6 +5909,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAlt",
                             Options = new ProjectColumnOptions("Source Column Type Alt", null, 18, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ValidatorParameterTableSourceColumnTypeAltFunction,
@@ -5727,6 +5928,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAltCsCode",
                             Options = new ProjectColumnOptions("Source Column Type Alt Cs Code", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableSourceColumnTypeAltCsCodeFunction,
@@ -5740,6 +5942,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "InitWithFallback",
                             Options = new ProjectColumnOptions("Init With Fallback", null, 20, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorParameterTableInitWithFallbackFunction,
@@ -5756,6 +5959,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterType",
                             Options = new ProjectColumnOptions("Parameter Type", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ValidatorParameterTableParameterTypeFunction,
@@ -5771,6 +5975,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeCode",
                             Options = new ProjectColumnOptions("Parameter Type Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableParameterTypeCodeFunction,
@@ -5786,6 +5991,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeMan",
                             Options = new ProjectColumnOptions("Parameter Type Man", null, 23, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ValidatorParameterTableParameterTypeManFunction,
@@ -5813,6 +6019,7 @@ namespace BcfEditor.Core.Models
                             Name = "FunctionExpression",
                             Options = new ProjectColumnOptions("Function Expression", null, 26, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ValidatorParameterTableFunctionExpressionFunction,
@@ -5829,6 +6036,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterAccessPathCode",
                             Options = new ProjectColumnOptions("Parameter Access Path Code", null, 27, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableParameterAccessPathCodeFunction,
@@ -6050,6 +6258,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TypeInfoTablePositionFunction,
@@ -6071,6 +6280,7 @@ namespace BcfEditor.Core.Models
                             Name = "Data",
                             Options = new ProjectColumnOptions("Data", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfTypeInfo>()
                             {
                                 Func = TypeInfoTableDataFunction,
@@ -6092,6 +6302,7 @@ namespace BcfEditor.Core.Models
                             Name = "BcfType",
                             Options = new ProjectColumnOptions("Bcf Type", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = TypeInfoTableBcfTypeFunction,
@@ -6106,6 +6317,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "CanSerialize",
                             Options = new ProjectColumnOptions("Can Serialize", null, 7, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TypeInfoTableCanSerializeFunction,
@@ -6132,6 +6344,7 @@ namespace BcfEditor.Core.Models
                             Name = "CreateSurrogateConverterExpression",
                             Options = new ProjectColumnOptions("Create Surrogate Converter Expression", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = TypeInfoTableCreateSurrogateConverterExpressionFunction,
@@ -6148,6 +6361,7 @@ namespace BcfEditor.Core.Models
                             Name = "SurrogateType",
                             Options = new ProjectColumnOptions("Surrogate Type", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = TypeInfoTableSurrogateTypeFunction,
@@ -6234,6 +6448,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnOptionsPropertyTableIncompleteTypeFunction,
@@ -6255,6 +6470,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ColumnOptionsPropertyTableDefaultValueExpressionFunction,
@@ -6269,6 +6485,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnOptionsPropertyTablePositionFunction,
@@ -6290,6 +6507,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -6304,6 +6522,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -6405,6 +6624,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ColumnOptionTableValueExpressionFunction,
@@ -6420,6 +6640,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnOptionTableValueTypeCodeFunction,
@@ -6479,6 +6700,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = TableOptionsPropertyTableIncompleteTypeFunction,
@@ -6500,6 +6722,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = TableOptionsPropertyTableDefaultValueExpressionFunction,
@@ -6514,6 +6737,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableOptionsPropertyTablePositionFunction,
@@ -6535,6 +6759,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -6549,6 +6774,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -6650,6 +6876,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = TableOptionTableValueExpressionFunction,
@@ -6665,6 +6892,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableOptionTableValueTypeCodeFunction,
@@ -6724,6 +6952,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = RuleOptionsPropertyTableIncompleteTypeFunction,
@@ -6745,6 +6974,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RuleOptionsPropertyTableDefaultValueExpressionFunction,
@@ -6759,6 +6989,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RuleOptionsPropertyTablePositionFunction,
@@ -6780,6 +7011,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RuleOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -6794,6 +7026,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RuleOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -6895,6 +7128,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RuleOptionTableValueExpressionFunction,
@@ -6910,6 +7144,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RuleOptionTableValueTypeCodeFunction,
@@ -6969,6 +7204,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = RelationOptionsPropertyTableIncompleteTypeFunction,
@@ -6990,6 +7226,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RelationOptionsPropertyTableDefaultValueExpressionFunction,
@@ -7004,6 +7241,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationOptionsPropertyTablePositionFunction,
@@ -7025,6 +7263,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -7039,6 +7278,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -7140,6 +7380,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RelationOptionTableValueExpressionFunction,
@@ -7155,6 +7396,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationOptionTableValueTypeCodeFunction,

@@ -35,7 +35,9 @@ namespace MelbeBex.BusinessModel.UndoRedo
             BcfUndoRedoItemValueChanged2.Discard(undone, true, _newValue, _oldValue, _cell.Column);
         }
 
-        public bool ShouldSerialize => true;
+        // A change of a column that is not kept in undo is split off the undo entry at commit; a
+        // data set that serializes undo makes memory items only for such columns.
+        public bool ShouldSerialize => _cell.Column.IncludeInUndo;
 
         public bool IsDataUpdate(BcfDataSet dataSet) => _cell.Column.ShouldPersist;
 
