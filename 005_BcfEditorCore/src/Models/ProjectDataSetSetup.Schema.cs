@@ -2104,6 +2104,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            Trigger = Trigger2.CreatePositionTrigger("TablesInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -2185,6 +2186,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddPoco",
                             Options = new ProjectColumnOptions("Add Poco", null, 11, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddPocoMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2205,6 +2207,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionClassName",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name", null, 13, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelCollectionClassNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2228,6 +2231,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name Is Default", null, 15, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelCollectionClassName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2242,6 +2246,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelItemClassName",
                             Options = new ProjectColumnOptions("Object Model Item Class Name", null, 16, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelItemClassNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2265,6 +2270,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Item Class Name Is Default", null, 18, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelItemClassName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2279,6 +2285,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionClassName",
                             Options = new ProjectColumnOptions("View Model Collection Class Name", null, 19, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelCollectionClassNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2302,6 +2309,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Class Name Is Default", null, 21, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelCollectionClassName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2316,6 +2324,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelItemClassName",
                             Options = new ProjectColumnOptions("View Model Item Class Name", null, 22, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelItemClassNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2339,6 +2348,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Item Class Name Is Default", null, 24, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelItemClassName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2353,6 +2363,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionPropertyName",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name", null, 25, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelCollectionPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2376,6 +2387,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ObjectModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name Is Default", null, 27, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelCollectionPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2390,6 +2402,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionPropertyName",
                             Options = new ProjectColumnOptions("View Model Collection Property Name", null, 28, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelCollectionPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2413,6 +2426,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Property Name Is Default", null, 30, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelCollectionPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2427,6 +2441,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddTable",
                             Options = new ProjectColumnOptions("Add Table", null, 31, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddTableMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2442,6 +2457,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddView",
                             Options = new ProjectColumnOptions("Add View", null, 32, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddViewMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2844,6 +2860,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ColumnsInTable", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -2883,6 +2900,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "DefaultValueCode",
                             Options = new ProjectColumnOptions("Default Value Code", null, 7, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("DefaultValueCodeMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -2951,6 +2969,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsReadOnly",
                             Options = new ProjectColumnOptions("Is Read Only", null, 12, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("IsReadOnlyMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -2984,6 +3003,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageViewProperty",
                             Options = new ProjectColumnOptions("Manage View Property", null, 16, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageViewPropertyMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -3166,6 +3186,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPropertyName",
                             Options = new ProjectColumnOptions("Column Property Name", null, 30, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ColumnPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -3189,6 +3210,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPropertyNameAuto",
                             Options = new ProjectColumnOptions("Column Property Name Auto", null, 32, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ColumnPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -3246,6 +3268,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IncludeInUndo",
                             Options = new ProjectColumnOptions("Include In Undo", null, 36, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("IncludeInUndoMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -3550,6 +3573,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ContentComparerCsCode",
                             Options = new ProjectColumnOptions("Content Comparer Cs Code", null, 62, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ContentComparerCsCodeMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -3951,6 +3975,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ParametersInColumn", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -3966,6 +3991,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessPathString",
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
+                            Trigger = Trigger2.CreateAccessPathStringTrigger(),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4437,6 +4463,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 6, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RelationsInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -4484,6 +4511,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentTableName",
                             Options = new ProjectColumnOptions("Parent Table Name", null, 11, null),
+                            Trigger = Trigger2.CreateParentTableNameTrigger(),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4499,6 +4527,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildTableName",
                             Options = new ProjectColumnOptions("Child Table Name", null, 12, null),
+                            Trigger = Trigger2.CreateChildTableNameTrigger(),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4514,6 +4543,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GetChildRowsMethodName",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name", null, 13, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("GetChildRowsMethodNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4539,6 +4569,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GetChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name Is Default", null, 15, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("GetChildRowsMethodName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4558,6 +4589,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildRowsMethodName",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name", null, 17, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("AddChildRowsMethodNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4583,6 +4615,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name Is Default", null, 19, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("AddChildRowsMethodName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4602,6 +4635,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowPropertyName",
                             Options = new ProjectColumnOptions("Parent Row Property Name", null, 21, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ParentRowPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4627,6 +4661,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row Property Name Is Default", null, 23, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ParentRowPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4678,6 +4713,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPropertyName",
                             Options = new ProjectColumnOptions("Relation Property Name", null, 27, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("RelationPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4701,6 +4737,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Relation Property Name Is Default", null, 29, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("RelationPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4715,6 +4752,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowViewPropertyName",
                             Options = new ProjectColumnOptions("Parent Row View Property Name", null, 30, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ParentRowViewPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4740,6 +4778,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRowViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row View Property Name Is Default", null, 32, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ParentRowViewPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4754,6 +4793,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddParentRowViewProperty",
                             Options = new ProjectColumnOptions("Add Parent Row View Property", null, 33, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddParentRowViewPropertyMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4775,6 +4815,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageParentRowViewProperty",
                             Options = new ProjectColumnOptions("Manage Parent Row View Property", null, 35, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageParentRowViewPropertyMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4811,6 +4852,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewPropertyName",
                             Options = new ProjectColumnOptions("Child View Property Name", null, 38, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("ChildViewPropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -4836,6 +4878,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Child View Property Name Is Default", null, 40, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ChildViewPropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4850,6 +4893,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AddChildViewProperty",
                             Options = new ProjectColumnOptions("Add Child View Property", null, 41, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("AddChildViewPropertyMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -4871,6 +4915,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageChildViewProperty",
                             Options = new ProjectColumnOptions("Manage Child View Property", null, 43, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageChildViewPropertyMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -5260,6 +5305,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 5, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RelationColumnsInRelation", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -5275,6 +5321,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentColumnName",
                             Options = new ProjectColumnOptions("Parent Column Name", null, 6, null),
+                            Trigger = Trigger2.CreateParentColumnNameTrigger(),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -5290,6 +5337,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildColumnName",
                             Options = new ProjectColumnOptions("Child Column Name", null, 7, null),
+                            Trigger = Trigger2.CreateChildColumnNameTrigger(),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -5440,6 +5488,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 3, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RulesInTable", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -5595,6 +5644,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RulePropertyName",
                             Options = new ProjectColumnOptions("Rule Property Name", null, 15, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<string>("RulePropertyNameMan"),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -5618,6 +5668,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RulePropertyNameAuto",
                             Options = new ProjectColumnOptions("Rule Property Name Auto", null, 17, null),
+                            Trigger = Trigger2.CreateSetRedirectedTrigger<string>("RulePropertyName"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -5734,6 +5785,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ValidatorParametersInValidator", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -5749,6 +5801,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessPathString",
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
+                            Trigger = Trigger2.CreateRuleAccessPathStringTrigger(),
                             AllowNull = true,
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
@@ -6258,6 +6311,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
+                            Trigger = Trigger2.CreatePositionTrigger("TypeInfoInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -6317,6 +6371,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "CanSerialize",
                             Options = new ProjectColumnOptions("Can Serialize", null, 7, null),
+                            Trigger = Trigger2.CreateRedirectTrigger<bool>("CanSerializeMan"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
@@ -6485,6 +6540,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("ColumnOptionsPropertyInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -6737,6 +6793,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("TableOptionsPropertyInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -6989,6 +7046,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RuleOptionsPropertyInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
@@ -7241,6 +7299,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
+                            Trigger = Trigger2.CreatePositionTrigger("RelationOptionsPropertyInDataSet", "IntSequence"),
                             IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
