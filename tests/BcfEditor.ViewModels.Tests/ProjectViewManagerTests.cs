@@ -92,6 +92,10 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.Undo, "2");
             Assert.Equal(2, DataSet.TableTable.Count);
             Assert.DoesNotContain(DataSet.TableTable, t => t.Name == "Order");
+
+            Project.TableBindingSource.Grid = new SelectionGrid(Project.TableBindingSource);
+            Run(ProjectCommands.CloneTables);
+            Assert.Equal(3, DataSet.TableTable.Count);
         }
 
         [Fact]
@@ -129,10 +133,13 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.DeleteRelationColumns);
             Assert.Single(DataSet.RelationColumnTable);
 
+            Project.RuleBindingSource.Grid = new SelectionGrid(Project.RuleBindingSource);
             Run(ProjectCommands.AddRule);
             Assert.Single(DataSet.RuleTable);
+            Run(ProjectCommands.CloneRules);
+            Assert.Equal(2, DataSet.RuleTable.Count);
             Run(ProjectCommands.DeleteRule);
-            Assert.Empty(DataSet.RuleTable);
+            Assert.Single(DataSet.RuleTable);
         }
 
         [Fact]
@@ -194,7 +201,7 @@ namespace BcfEditor.ViewModels.Tests
         {
             Run(ProjectCommands.AddTable);
             var table = Project.TableBindingSource.CurrentRow;
-            Assert.Equal("Table1", table.Name);
+            Assert.Equal("Table2", table.Name);
             // An emptied name cell is stored as null and faulted as mandatory.
             Project.TableBindingSource.CurrentRowView.Name = " ";
             var faults = Project.FaultHelper.FaultViewCollection;
