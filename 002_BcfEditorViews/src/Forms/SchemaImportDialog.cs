@@ -53,7 +53,7 @@ namespace BcfEditor.Views.Forms
     void ImportViewManager_Navigated(object sender, EventArgs e)
     {
       // EntityName is shown only when the list has more than one row view source.
-      EntityName.Visible = ImportViewManager.PropBindingSource.List.RowViewSources.Skip(1).Any();
+      EntityName.Visible = ImportViewManager.PropBindingSource.List.Sources.Skip(1).Any();
     }
 
     private void button1_Click(object sender, EventArgs e)
@@ -117,9 +117,10 @@ namespace BcfEditor.Views.Forms
       int nRel = 0;
 
       // All rows are added inside one transaction that commits only after the last relation. An
-      // exception leaves the using block before Commit, so nothing is committed and the import
-      // becomes a single undo step.
-      using( var xa = pds.BeginTransaction( pds.TransactionFactory.CreateTransactionBuilder("Schema Import")) )
+      // exception rolls it back before Commit, so nothing is committed and the import becomes a
+      // single undo step.
+      var xa = pds.BeginTransaction( pds.TransactionFactory.CreateTransactionBuilder("Schema Import"));
+      try
       {
 
         foreach (DataTable tbl in ds.Tables.Cast<DataTable>())
@@ -183,15 +184,15 @@ namespace BcfEditor.Views.Forms
             var parentCols = rel.ParentColumns.Select(c => pParentTable.ColumnRows.First(pCol => string.Equals(pCol.Name, c.ColumnName, StringComparison.CurrentCultureIgnoreCase))).ToArray();
             var childCols = rel.ChildColumns.Select(c => pChildTable.ColumnRows.First(pCol => string.Equals(pCol.Name, c.ColumnName, StringComparison.CurrentCultureIgnoreCase))).ToArray();
 
-            var rule = BcfRelationRule.Unknown;
+            var rule = BcfRelationRule.NoAction;
             if (rel.ChildKeyConstraint != null)
             {
               // The update rule is mapped by enum member name. If the name does not parse,
-              // TryParse leaves rule at default(BcfRelationRule), not Unknown. A relation without
-              // a ChildKeyConstraint keeps Unknown.
+              // TryParse leaves rule at default(BcfRelationRule), NoAction. A relation without
+              // a ChildKeyConstraint keeps NoAction.
               Enum.TryParse(rel.ChildKeyConstraint.UpdateRule.ToString(), true, out rule);
             }
-            BcfRelationRule deleteRule = BcfRelationRule.Unknown;
+            BcfRelationRule deleteRule = BcfRelationRule.NoAction;
             if (rel.ChildKeyConstraint != null)
             {
               Enum.TryParse(rel.ChildKeyConstraint.DeleteRule.ToString(), true, out deleteRule);
@@ -228,6 +229,11 @@ namespace BcfEditor.Views.Forms
 
         }
         xa.Commit();
+      }
+      catch
+      {
+        xa.Rollback();
+        throw;
       }
       // The dialog closes before the summary is built; the summary window reuses this dialog's
       // Location and Size so it appears in the same place.

@@ -9,7 +9,8 @@ namespace BcfEditor.Core.Models
     /// <summary>
     /// The schema of the editor's own data set, in the form DataSetSetupGenerator writes: 19
     /// tables, their columns (with the functions and their parameters' access paths), their rules,
-    /// and the 30 relations the access paths step along.
+    /// and the 30 relations the access paths step along. Calculated columns stay out of the undo
+    /// history (ProjectUndoItems knows only the stored columns' types); undo computes them anew.
     /// </summary>
     public partial class ProjectDataSetSetup
     {
@@ -43,6 +44,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedTableSequences",
                             Options = new ProjectColumnOptions("Sorted Table Sequences", null, 2, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedTableSequencesFunction,
@@ -58,6 +60,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueTableNames",
                             Options = new ProjectColumnOptions("Non Unique Table Names", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueTableNamesFunction,
@@ -73,6 +76,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRelationSequences",
                             Options = new ProjectColumnOptions("Sorted Relation Sequences", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedRelationSequencesFunction,
@@ -88,6 +92,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRelationNames",
                             Options = new ProjectColumnOptions("Non Unique Relation Names", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueRelationNamesFunction,
@@ -157,6 +162,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetBaseClassParserResult",
                             Options = new ProjectColumnOptions("Data Set Base Class Parser Result", null, 15, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableDataSetBaseClassParserResultFunction,
@@ -172,6 +178,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetBaseClassCsCode",
                             Options = new ProjectColumnOptions("Data Set Base Class Cs Code", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableDataSetBaseClassCsCodeFunction,
@@ -192,6 +199,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableBaseClassParserResult",
                             Options = new ProjectColumnOptions("Table Base Class Parser Result", null, 18, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableTableBaseClassParserResultFunction,
@@ -207,6 +215,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableBaseClassCsCode",
                             Options = new ProjectColumnOptions("Table Base Class Cs Code", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableTableBaseClassCsCodeFunction,
@@ -227,6 +236,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowBaseClassParserResult",
                             Options = new ProjectColumnOptions("Row Base Class Parser Result", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableRowBaseClassParserResultFunction,
@@ -242,6 +252,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowBaseClassCsCode",
                             Options = new ProjectColumnOptions("Row Base Class Cs Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableRowBaseClassCsCodeFunction,
@@ -354,6 +365,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "GenerateAnyViewManager",
                             Options = new ProjectColumnOptions("Generate Any View Manager", null, 41, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = DataSetTableGenerateAnyViewManagerFunction,
@@ -427,6 +439,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewModelNameFormatsEnabled",
                             Options = new ProjectColumnOptions("View Model Name Formats Enabled", null, 51, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = DataSetTableViewModelNameFormatsEnabledFunction,
@@ -481,6 +494,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueObjectModelClassNames",
                             Options = new ProjectColumnOptions("Non Unique Object Model Class Names", null, 58, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueObjectModelClassNamesFunction,
@@ -500,6 +514,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueViewModelClassNames",
                             Options = new ProjectColumnOptions("Non Unique View Model Class Names", null, 59, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueViewModelClassNamesFunction,
@@ -518,6 +533,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueViewManagerMemberNames",
                             Options = new ProjectColumnOptions("Non Unique View Manager Member Names", null, 60, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueViewManagerMemberNamesFunction,
@@ -534,6 +550,7 @@ namespace BcfEditor.Core.Models
                             Name = "ModelStructure",
                             Options = new ProjectColumnOptions("Model Structure", null, 61, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<ModelStructure>()
                             {
                                 Func = DataSetTableModelStructureFunction,
@@ -550,6 +567,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TableCount",
                             Options = new ProjectColumnOptions("Table Count", null, 62, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = DataSetTableTableCountFunction,
@@ -583,6 +601,7 @@ namespace BcfEditor.Core.Models
                             Name = "CoreProjectFullName",
                             Options = new ProjectColumnOptions("Core Project Full Name", null, 66, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableCoreProjectFullNameFunction,
@@ -604,6 +623,7 @@ namespace BcfEditor.Core.Models
                             Name = "CoreContext",
                             Options = new ProjectColumnOptions("Core Context", null, 68, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableCoreContextFunction,
@@ -632,6 +652,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetProjectFullName",
                             Options = new ProjectColumnOptions("Data Set Project Full Name", null, 71, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableDataSetProjectFullNameFunction,
@@ -647,6 +668,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetContext",
                             Options = new ProjectColumnOptions("Data Set Context", null, 72, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableDataSetContextFunction,
@@ -675,6 +697,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsProjectFullName",
                             Options = new ProjectColumnOptions("Forms Project Full Name", null, 75, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableFormsProjectFullNameFunction,
@@ -690,6 +713,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsContext",
                             Options = new ProjectColumnOptions("Forms Context", null, 76, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableFormsContextFunction,
@@ -718,6 +742,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfProjectFullName",
                             Options = new ProjectColumnOptions("Wpf Project Full Name", null, 79, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableWpfProjectFullNameFunction,
@@ -733,6 +758,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfContext",
                             Options = new ProjectColumnOptions("Wpf Context", null, 80, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfProject>()
                             {
                                 Func = DataSetTableWpfContextFunction,
@@ -763,6 +789,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsViewManagerBaseClassParserResult",
                             Options = new ProjectColumnOptions("Forms View Manager Base Class Parser Result", null, 83, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFormsViewManagerBaseClassParserResultFunction,
@@ -778,6 +805,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsTableViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Forms Table View Base Class Parser Result", null, 84, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFormsTableViewBaseClassParserResultFunction,
@@ -793,6 +821,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsTableViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Forms Table View Base Class Cs Code", null, 85, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableFormsTableViewBaseClassCsCodeFunction,
@@ -807,6 +836,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsRowViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Forms Row View Base Class Parser Result", null, 86, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFormsRowViewBaseClassParserResultFunction,
@@ -822,6 +852,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsRowViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Forms Row View Base Class Cs Code", null, 87, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableFormsRowViewBaseClassCsCodeFunction,
@@ -836,6 +867,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfTableViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Wpf Table View Base Class Parser Result", null, 88, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableWpfTableViewBaseClassParserResultFunction,
@@ -851,6 +883,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfTableViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Wpf Table View Base Class Cs Code", null, 89, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableWpfTableViewBaseClassCsCodeFunction,
@@ -865,6 +898,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfRowViewBaseClassParserResult",
                             Options = new ProjectColumnOptions("Wpf Row View Base Class Parser Result", null, 90, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableWpfRowViewBaseClassParserResultFunction,
@@ -880,6 +914,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfRowViewBaseClassCsCode",
                             Options = new ProjectColumnOptions("Wpf Row View Base Class Cs Code", null, 91, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = DataSetTableWpfRowViewBaseClassCsCodeFunction,
@@ -894,6 +929,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfViewManagerBaseClassParserResult",
                             Options = new ProjectColumnOptions("Wpf View Manager Base Class Parser Result", null, 92, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableWpfViewManagerBaseClassParserResultFunction,
@@ -919,6 +955,7 @@ namespace BcfEditor.Core.Models
                             Name = "Workspace",
                             Options = new ProjectColumnOptions("Workspace", null, 95, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfWorkspace>()
                             {
                                 Func = DataSetTableWorkspaceFunction,
@@ -934,6 +971,7 @@ namespace BcfEditor.Core.Models
                             Name = "WorkspaceSetup",
                             Options = new ProjectColumnOptions("Workspace Setup", null, 96, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfWorkspaceSetup>()
                             {
                                 Func = DataSetTableWorkspaceSetupFunction,
@@ -957,6 +995,7 @@ namespace BcfEditor.Core.Models
                             Name = "FaultMessageBaseType",
                             Options = new ProjectColumnOptions("Fault Message Base Type", null, 97, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = DataSetTableFaultMessageBaseTypeFunction,
@@ -978,6 +1017,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataSetBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Data Set Base Class Member Names", null, 99, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableDataSetBaseClassMemberNamesFunction,
@@ -992,6 +1032,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Table Base Class Member Names", null, 100, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableTableBaseClassMemberNamesFunction,
@@ -1006,6 +1047,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Row Base Class Member Names", null, 101, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableRowBaseClassMemberNamesFunction,
@@ -1020,6 +1062,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsViewManagerBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Forms View Manager Base Class Member Names", null, 102, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableFormsViewManagerBaseClassMemberNamesFunction,
@@ -1034,6 +1077,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsTableViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Forms Table View Base Class Member Names", null, 103, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableFormsTableViewBaseClassMemberNamesFunction,
@@ -1048,6 +1092,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormsRowViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Forms Row View Base Class Member Names", null, 104, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableFormsRowViewBaseClassMemberNamesFunction,
@@ -1062,6 +1107,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfTableViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Wpf Table View Base Class Member Names", null, 105, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableWpfTableViewBaseClassMemberNamesFunction,
@@ -1076,6 +1122,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfRowViewBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Wpf Row View Base Class Member Names", null, 106, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableWpfRowViewBaseClassMemberNamesFunction,
@@ -1090,6 +1137,7 @@ namespace BcfEditor.Core.Models
                             Name = "WpfViewManagerBaseClassMemberNames",
                             Options = new ProjectColumnOptions("Wpf View Manager Base Class Member Names", null, 107, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableWpfViewManagerBaseClassMemberNamesFunction,
@@ -1104,6 +1152,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Member Names", null, 108, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueMemberNamesFunction,
@@ -1121,6 +1170,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedColumnOptionsPropertySequences",
                             Options = new ProjectColumnOptions("Sorted Column Options Property Sequences", null, 109, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedColumnOptionsPropertySequencesFunction,
@@ -1136,6 +1186,7 @@ namespace BcfEditor.Core.Models
                             Name = "ColumnOptionsExt",
                             Options = new ProjectColumnOptions("Column Options Ext", null, 110, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableColumnOptionsExtFunction,
@@ -1154,6 +1205,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedColumnOptionTypeInfoSequences",
                             Options = new ProjectColumnOptions("Sorted Column Option Type Info Sequences", null, 111, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedColumnOptionTypeInfoSequencesFunction,
@@ -1169,6 +1221,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableOptionsExt",
                             Options = new ProjectColumnOptions("Table Options Ext", null, 112, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableTableOptionsExtFunction,
@@ -1187,6 +1240,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedTableOptionTypeInfoSequences",
                             Options = new ProjectColumnOptions("Sorted Table Option Type Info Sequences", null, 113, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedTableOptionTypeInfoSequencesFunction,
@@ -1202,6 +1256,7 @@ namespace BcfEditor.Core.Models
                             Name = "TypeInfoDictionary",
                             Options = new ProjectColumnOptions("Type Info Dictionary", null, 114, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<Dictionary<BcfType, BcfTypeInfo>>()
                             {
                                 Func = DataSetTableTypeInfoDictionaryFunction,
@@ -1217,6 +1272,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueTypeInfoCsCode",
                             Options = new ProjectColumnOptions("Non Unique Type Info Cs Code", null, 115, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = DataSetTableNonUniqueTypeInfoCsCodeFunction,
@@ -1238,6 +1294,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRuleOptionsPropertySequences",
                             Options = new ProjectColumnOptions("Sorted Rule Options Property Sequences", null, 117, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedRuleOptionsPropertySequencesFunction,
@@ -1253,6 +1310,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRelationOptionsPropertySequences",
                             Options = new ProjectColumnOptions("Sorted Relation Options Property Sequences", null, 118, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = DataSetTableSortedRelationOptionsPropertySequencesFunction,
@@ -1268,6 +1326,7 @@ namespace BcfEditor.Core.Models
                             Name = "RuleOptionsExt",
                             Options = new ProjectColumnOptions("Rule Options Ext", null, 119, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableRuleOptionsExtFunction,
@@ -1286,6 +1345,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationOptionsExt",
                             Options = new ProjectColumnOptions("Relation Options Ext", null, 120, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<CodeGenerators.CustomOptions>()
                             {
                                 Func = DataSetTableRelationOptionsExtFunction,
@@ -2045,6 +2105,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
                             Trigger = Trigger2.CreatePositionTrigger("TablesInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableTablePositionFunction,
@@ -2060,6 +2121,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedColumnSequences",
                             Options = new ProjectColumnOptions("Sorted Column Sequences", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = TableTableSortedColumnSequencesFunction,
@@ -2075,6 +2137,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueColumnNames",
                             Options = new ProjectColumnOptions("Non Unique Column Names", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueColumnNamesFunction,
@@ -2090,6 +2153,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedValidatorSequences",
                             Options = new ProjectColumnOptions("Sorted Validator Sequences", null, 7, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = TableTableSortedValidatorSequencesFunction,
@@ -2123,6 +2187,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddPoco",
                             Options = new ProjectColumnOptions("Add Poco", null, 11, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("AddPocoMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddPocoFunction,
@@ -2144,6 +2209,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Object Model Collection Class Name", null, 13, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelCollectionClassNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableObjectModelCollectionClassNameFunction,
@@ -2166,6 +2232,7 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Class Name Is Default", null, 15, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelCollectionClassName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelCollectionClassNameIsDefaultFunction,
@@ -2181,6 +2248,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Object Model Item Class Name", null, 16, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelItemClassNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableObjectModelItemClassNameFunction,
@@ -2203,6 +2271,7 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Item Class Name Is Default", null, 18, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelItemClassName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelItemClassNameIsDefaultFunction,
@@ -2218,6 +2287,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("View Model Collection Class Name", null, 19, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelCollectionClassNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableViewModelCollectionClassNameFunction,
@@ -2240,6 +2310,7 @@ namespace BcfEditor.Core.Models
                             Name = "ViewModelCollectionClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Class Name Is Default", null, 21, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelCollectionClassName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelCollectionClassNameIsDefaultFunction,
@@ -2255,6 +2326,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("View Model Item Class Name", null, 22, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelItemClassNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableViewModelItemClassNameFunction,
@@ -2277,6 +2349,7 @@ namespace BcfEditor.Core.Models
                             Name = "ViewModelItemClassNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Item Class Name Is Default", null, 24, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelItemClassName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelItemClassNameIsDefaultFunction,
@@ -2292,6 +2365,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Object Model Collection Property Name", null, 25, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ObjectModelCollectionPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableObjectModelCollectionPropertyNameFunction,
@@ -2314,6 +2388,7 @@ namespace BcfEditor.Core.Models
                             Name = "ObjectModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Object Model Collection Property Name Is Default", null, 27, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ObjectModelCollectionPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableObjectModelCollectionPropertyNameIsDefaultFunction,
@@ -2329,6 +2404,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("View Model Collection Property Name", null, 28, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ViewModelCollectionPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableTableViewModelCollectionPropertyNameFunction,
@@ -2351,6 +2427,7 @@ namespace BcfEditor.Core.Models
                             Name = "ViewModelCollectionPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("View Model Collection Property Name Is Default", null, 30, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ViewModelCollectionPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableViewModelCollectionPropertyNameIsDefaultFunction,
@@ -2365,6 +2442,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddTable",
                             Options = new ProjectColumnOptions("Add Table", null, 31, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("AddTableMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddTableFunction,
@@ -2380,6 +2458,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddView",
                             Options = new ProjectColumnOptions("Add View", null, 32, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("AddViewMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TableTableAddViewFunction,
@@ -2396,6 +2475,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueTableMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Table Member Names", null, 33, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueTableMemberNamesFunction,
@@ -2413,6 +2493,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowValueMemberNames",
                             Options = new ProjectColumnOptions("Row Value Member Names", null, 34, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableRowValueMemberNamesFunction,
@@ -2428,6 +2509,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowMemberNames",
                             Options = new ProjectColumnOptions("Parent Row Member Names", null, 35, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableParentRowMemberNamesFunction,
@@ -2443,6 +2525,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddChildRowMemberName",
                             Options = new ProjectColumnOptions("Add Child Row Member Name", null, 36, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableAddChildRowMemberNameFunction,
@@ -2458,6 +2541,7 @@ namespace BcfEditor.Core.Models
                             Name = "GetChildRowMemberName",
                             Options = new ProjectColumnOptions("Get Child Row Member Name", null, 37, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableGetChildRowMemberNameFunction,
@@ -2473,6 +2557,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRowMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Row Member Names", null, 38, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueRowMemberNamesFunction,
@@ -2493,6 +2578,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRowViewMemberNames",
                             Options = new ProjectColumnOptions("Non Unique Row View Member Names", null, 39, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueRowViewMemberNamesFunction,
@@ -2512,6 +2598,7 @@ namespace BcfEditor.Core.Models
                             Name = "RowViewValueMemberNames",
                             Options = new ProjectColumnOptions("Row View Value Member Names", null, 40, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableRowViewValueMemberNamesFunction,
@@ -2527,6 +2614,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowViewMemberNames",
                             Options = new ProjectColumnOptions("Parent Row View Member Names", null, 41, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableParentRowViewMemberNamesFunction,
@@ -2542,6 +2630,7 @@ namespace BcfEditor.Core.Models
                             Name = "ChildRowViewMemberNames",
                             Options = new ProjectColumnOptions("Child Row View Member Names", null, 42, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string[]>()
                             {
                                 Func = TableTableChildRowViewMemberNamesFunction,
@@ -2557,6 +2646,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueRuleKeys",
                             Options = new ProjectColumnOptions("Non Unique Rule Keys", null, 43, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = TableTableNonUniqueRuleKeysFunction,
@@ -2571,6 +2661,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "PrimarKeyColumnCount",
                             Options = new ProjectColumnOptions("Primar Key Column Count", null, 44, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableTablePrimarKeyColumnCountFunction,
@@ -2770,6 +2861,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
                             Trigger = Trigger2.CreatePositionTrigger("ColumnsInTable", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTablePositionFunction,
@@ -2810,6 +2902,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Default Value Code", null, 7, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("DefaultValueCodeMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableDefaultValueCodeFunction,
@@ -2825,6 +2918,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "HasFunction",
                             Options = new ProjectColumnOptions("Has Function", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableHasFunctionFunction,
@@ -2839,6 +2933,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedParameterSequences",
                             Options = new ProjectColumnOptions("Sorted Parameter Sequences", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = ColumnTableSortedParameterSequencesFunction,
@@ -2854,6 +2949,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueParameterNames",
                             Options = new ProjectColumnOptions("Non Unique Parameter Names", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = ColumnTableNonUniqueParameterNamesFunction,
@@ -2874,6 +2970,7 @@ namespace BcfEditor.Core.Models
                             Name = "IsReadOnly",
                             Options = new ProjectColumnOptions("Is Read Only", null, 12, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("IsReadOnlyMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsReadOnlyFunction,
@@ -2907,6 +3004,7 @@ namespace BcfEditor.Core.Models
                             Name = "ManageViewProperty",
                             Options = new ProjectColumnOptions("Manage View Property", null, 16, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageViewPropertyMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableManageViewPropertyFunction,
@@ -2934,6 +3032,7 @@ namespace BcfEditor.Core.Models
                             Name = "PropertyType",
                             Options = new ProjectColumnOptions("Property Type", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnTablePropertyTypeFunction,
@@ -2949,6 +3048,7 @@ namespace BcfEditor.Core.Models
                             Name = "PropertyTypeCsCode",
                             Options = new ProjectColumnOptions("Property Type Cs Code", null, 20, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTablePropertyTypeCsCodeFunction,
@@ -2963,6 +3063,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataType",
                             Options = new ProjectColumnOptions("Data Type", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnTableDataTypeFunction,
@@ -2977,6 +3078,7 @@ namespace BcfEditor.Core.Models
                             Name = "DataTypeCsCode",
                             Options = new ProjectColumnOptions("Data Type Cs Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableDataTypeCsCodeFunction,
@@ -2990,6 +3092,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentRelationCount",
                             Options = new ProjectColumnOptions("Parent Relation Count", null, 23, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableParentRelationCountFunction,
@@ -3003,6 +3106,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildRelationCount",
                             Options = new ProjectColumnOptions("Child Relation Count", null, 24, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableChildRelationCountFunction,
@@ -3016,6 +3120,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParameterReferenceCount",
                             Options = new ProjectColumnOptions("Parameter Reference Count", null, 25, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableParameterReferenceCountFunction,
@@ -3037,6 +3142,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsParentKeyColumn",
                             Options = new ProjectColumnOptions("Is Parent Key Column", null, 27, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsParentKeyColumnFunction,
@@ -3050,6 +3156,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsChildKeyColumn",
                             Options = new ProjectColumnOptions("Is Child Key Column", null, 28, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsChildKeyColumnFunction,
@@ -3063,6 +3170,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IsKeyColumn",
                             Options = new ProjectColumnOptions("Is Key Column", null, 29, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIsKeyColumnFunction,
@@ -3080,6 +3188,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Column Property Name", null, 30, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ColumnPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableColumnPropertyNameFunction,
@@ -3102,6 +3211,7 @@ namespace BcfEditor.Core.Models
                             Name = "ColumnPropertyNameAuto",
                             Options = new ProjectColumnOptions("Column Property Name Auto", null, 32, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ColumnPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableColumnPropertyNameAutoFunction,
@@ -3115,6 +3225,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 33, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnTableTablePositionFunction,
@@ -3129,6 +3240,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 34, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableTableNameFunction,
@@ -3142,6 +3254,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ViewManagerPanelEnabled",
                             Options = new ProjectColumnOptions("View Manager Panel Enabled", null, 35, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableViewManagerPanelEnabledFunction,
@@ -3156,6 +3269,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncludeInUndo",
                             Options = new ProjectColumnOptions("Include In Undo", null, 36, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("IncludeInUndoMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIncludeInUndoFunction,
@@ -3175,6 +3289,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "IncludeInUndoEnabled",
                             Options = new ProjectColumnOptions("Include In Undo Enabled", null, 38, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableIncludeInUndoEnabledFunction,
@@ -3191,6 +3306,7 @@ namespace BcfEditor.Core.Models
                             Name = "AltFunctionCompiled",
                             Options = new ProjectColumnOptions("Alt Function Compiled", null, 40, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableAltFunctionCompiledFunction,
@@ -3209,6 +3325,7 @@ namespace BcfEditor.Core.Models
                             Name = "SignatureCode",
                             Options = new ProjectColumnOptions("Signature Code", null, 41, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableSignatureCodeFunction,
@@ -3235,6 +3352,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TableTyping",
                             Options = new ProjectColumnOptions("Table Typing", null, 44, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableTableTypingFunction,
@@ -3255,6 +3373,7 @@ namespace BcfEditor.Core.Models
                             Name = "ConverterExpression",
                             Options = new ProjectColumnOptions("Converter Expression", null, 46, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableConverterExpressionFunction,
@@ -3277,6 +3396,7 @@ namespace BcfEditor.Core.Models
                             Name = "FormatterExpression",
                             Options = new ProjectColumnOptions("Formatter Expression", null, 48, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableFormatterExpressionFunction,
@@ -3299,6 +3419,7 @@ namespace BcfEditor.Core.Models
                             Name = "SetterExpression",
                             Options = new ProjectColumnOptions("Setter Expression", null, 50, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableSetterExpressionFunction,
@@ -3321,6 +3442,7 @@ namespace BcfEditor.Core.Models
                             Name = "DiscardExpression",
                             Options = new ProjectColumnOptions("Discard Expression", null, 52, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableDiscardExpressionFunction,
@@ -3343,6 +3465,7 @@ namespace BcfEditor.Core.Models
                             Name = "TypeConstraintExpression",
                             Options = new ProjectColumnOptions("Type Constraint Expression", null, 54, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableTypeConstraintExpressionFunction,
@@ -3365,6 +3488,7 @@ namespace BcfEditor.Core.Models
                             Name = "EqualityComparerExpression",
                             Options = new ProjectColumnOptions("Equality Comparer Expression", null, 56, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableEqualityComparerExpressionFunction,
@@ -3387,6 +3511,7 @@ namespace BcfEditor.Core.Models
                             Name = "SequenceExpression",
                             Options = new ProjectColumnOptions("Sequence Expression", null, 58, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableSequenceExpressionFunction,
@@ -3403,6 +3528,7 @@ namespace BcfEditor.Core.Models
                             Name = "PersistenceType",
                             Options = new ProjectColumnOptions("Persistence Type", null, 59, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnTablePersistenceTypeFunction,
@@ -3417,6 +3543,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "HasSurrogate",
                             Options = new ProjectColumnOptions("Has Surrogate", null, 60, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableHasSurrogateFunction,
@@ -3431,6 +3558,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "DangerousUndo",
                             Options = new ProjectColumnOptions("Dangerous Undo", null, 61, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ColumnTableDangerousUndoFunction,
@@ -3447,6 +3575,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Content Comparer Cs Code", null, 62, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ContentComparerCsCodeMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnTableContentComparerCsCodeFunction,
@@ -3468,6 +3597,7 @@ namespace BcfEditor.Core.Models
                             Name = "ContentComparerExpression",
                             Options = new ProjectColumnOptions("Content Comparer Expression", null, 64, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ColumnTableContentComparerExpressionFunction,
@@ -3846,6 +3976,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
                             Trigger = Trigger2.CreatePositionTrigger("ParametersInColumn", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTablePositionFunction,
@@ -3862,6 +3993,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
                             Trigger = Trigger2.CreateAccessPathStringTrigger(),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableAccessPathStringFunction,
@@ -3894,6 +4026,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessToMany",
                             Options = new ProjectColumnOptions("Access To Many", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ParameterTableAccessToManyFunction,
@@ -3920,6 +4053,7 @@ namespace BcfEditor.Core.Models
                             Name = "AccessPathParserResult",
                             Options = new ProjectColumnOptions("Access Path Parser Result", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<AccessPathParserResult>()
                             {
                                 Func = ParameterTableAccessPathParserResultFunction,
@@ -3942,6 +4076,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 13, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTableTablePositionFunction,
@@ -3956,6 +4091,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 14, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableTableNameFunction,
@@ -3969,6 +4105,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ColumnPosition",
                             Options = new ProjectColumnOptions("Column Position", null, 15, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ParameterTableColumnPositionFunction,
@@ -3983,6 +4120,7 @@ namespace BcfEditor.Core.Models
                             Name = "ColumnName",
                             Options = new ProjectColumnOptions("Column Name", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableColumnNameFunction,
@@ -3997,6 +4135,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 17, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ParameterTableValueExpressionFunction,
@@ -4013,6 +4152,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAlt",
                             Options = new ProjectColumnOptions("Source Column Type Alt", null, 18, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ParameterTableSourceColumnTypeAltFunction,
@@ -4031,6 +4171,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAltCsCode",
                             Options = new ProjectColumnOptions("Source Column Type Alt Cs Code", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableSourceColumnTypeAltCsCodeFunction,
@@ -4044,6 +4185,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "InitWithFallback",
                             Options = new ProjectColumnOptions("Init With Fallback", null, 20, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ParameterTableInitWithFallbackFunction,
@@ -4060,6 +4202,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterType",
                             Options = new ProjectColumnOptions("Parameter Type", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ParameterTableParameterTypeFunction,
@@ -4075,6 +4218,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeCode",
                             Options = new ProjectColumnOptions("Parameter Type Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableParameterTypeCodeFunction,
@@ -4090,6 +4234,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeMan",
                             Options = new ProjectColumnOptions("Parameter Type Man", null, 23, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ParameterTableParameterTypeManFunction,
@@ -4117,6 +4262,7 @@ namespace BcfEditor.Core.Models
                             Name = "FunctionExpression",
                             Options = new ProjectColumnOptions("Function Expression", null, 26, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ParameterTableFunctionExpressionFunction,
@@ -4133,6 +4279,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterAccessPathCode",
                             Options = new ProjectColumnOptions("Parameter Access Path Code", null, 27, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ParameterTableParameterAccessPathCodeFunction,
@@ -4317,6 +4464,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 6, null),
                             Trigger = Trigger2.CreatePositionTrigger("RelationsInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationTablePositionFunction,
@@ -4342,6 +4490,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedRelationColumnSequences",
                             Options = new ProjectColumnOptions("Sorted Relation Column Sequences", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = RelationTableSortedRelationColumnSequencesFunction,
@@ -4364,6 +4513,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Parent Table Name", null, 11, null),
                             Trigger = Trigger2.CreateParentTableNameTrigger(),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableParentTableNameFunction,
@@ -4379,6 +4529,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Child Table Name", null, 12, null),
                             Trigger = Trigger2.CreateChildTableNameTrigger(),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableChildTableNameFunction,
@@ -4394,6 +4545,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Get Child Rows Method Name", null, 13, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("GetChildRowsMethodNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableGetChildRowsMethodNameFunction,
@@ -4418,6 +4570,7 @@ namespace BcfEditor.Core.Models
                             Name = "GetChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Get Child Rows Method Name Is Default", null, 15, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("GetChildRowsMethodName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableGetChildRowsMethodNameIsDefaultFunction,
@@ -4438,6 +4591,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Add Child Rows Method Name", null, 17, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("AddChildRowsMethodNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableAddChildRowsMethodNameFunction,
@@ -4462,6 +4616,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddChildRowsMethodNameIsDefault",
                             Options = new ProjectColumnOptions("Add Child Rows Method Name Is Default", null, 19, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("AddChildRowsMethodName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddChildRowsMethodNameIsDefaultFunction,
@@ -4482,6 +4637,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Parent Row Property Name", null, 21, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ParentRowPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableParentRowPropertyNameFunction,
@@ -4506,6 +4662,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row Property Name Is Default", null, 23, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ParentRowPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentRowPropertyNameIsDefaultFunction,
@@ -4525,6 +4682,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueParentColumnIds",
                             Options = new ProjectColumnOptions("Non Unique Parent Column Ids", null, 25, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<Guid?>>()
                             {
                                 Func = RelationTableNonUniqueParentColumnIdsFunction,
@@ -4540,6 +4698,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueChildColumnIds",
                             Options = new ProjectColumnOptions("Non Unique Child Column Ids", null, 26, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<Guid?>>()
                             {
                                 Func = RelationTableNonUniqueChildColumnIdsFunction,
@@ -4556,6 +4715,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Relation Property Name", null, 27, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("RelationPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableRelationPropertyNameFunction,
@@ -4578,6 +4738,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Relation Property Name Is Default", null, 29, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("RelationPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableRelationPropertyNameIsDefaultFunction,
@@ -4593,6 +4754,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Parent Row View Property Name", null, 30, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ParentRowViewPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableParentRowViewPropertyNameFunction,
@@ -4617,6 +4779,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParentRowViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Parent Row View Property Name Is Default", null, 32, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ParentRowViewPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentRowViewPropertyNameIsDefaultFunction,
@@ -4631,6 +4794,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddParentRowViewProperty",
                             Options = new ProjectColumnOptions("Add Parent Row View Property", null, 33, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("AddParentRowViewPropertyMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddParentRowViewPropertyFunction,
@@ -4652,6 +4816,7 @@ namespace BcfEditor.Core.Models
                             Name = "ManageParentRowViewProperty",
                             Options = new ProjectColumnOptions("Manage Parent Row View Property", null, 35, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageParentRowViewPropertyMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageParentRowViewPropertyFunction,
@@ -4672,6 +4837,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageParentRowViewPropertyEnabled",
                             Options = new ProjectColumnOptions("Manage Parent Row View Property Enabled", null, 37, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageParentRowViewPropertyEnabledFunction,
@@ -4688,6 +4854,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Child View Property Name", null, 38, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("ChildViewPropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationTableChildViewPropertyNameFunction,
@@ -4712,6 +4879,7 @@ namespace BcfEditor.Core.Models
                             Name = "ChildViewPropertyNameIsDefault",
                             Options = new ProjectColumnOptions("Child View Property Name Is Default", null, 40, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("ChildViewPropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildViewPropertyNameIsDefaultFunction,
@@ -4726,6 +4894,7 @@ namespace BcfEditor.Core.Models
                             Name = "AddChildViewProperty",
                             Options = new ProjectColumnOptions("Add Child View Property", null, 41, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("AddChildViewPropertyMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableAddChildViewPropertyFunction,
@@ -4747,6 +4916,7 @@ namespace BcfEditor.Core.Models
                             Name = "ManageChildViewProperty",
                             Options = new ProjectColumnOptions("Manage Child View Property", null, 43, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("ManageChildViewPropertyMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageChildViewPropertyFunction,
@@ -4767,6 +4937,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ManageChildViewPropertyEnabled",
                             Options = new ProjectColumnOptions("Manage Child View Property Enabled", null, 45, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableManageChildViewPropertyEnabledFunction,
@@ -4781,6 +4952,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentTableTyping",
                             Options = new ProjectColumnOptions("Parent Table Typing", null, 46, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentTableTypingFunction,
@@ -4794,6 +4966,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildTableTyping",
                             Options = new ProjectColumnOptions("Child Table Typing", null, 47, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildTableTypingFunction,
@@ -4807,6 +4980,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ParentViewTyping",
                             Options = new ProjectColumnOptions("Parent View Typing", null, 48, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableParentViewTypingFunction,
@@ -4820,6 +4994,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ChildViewTyping",
                             Options = new ProjectColumnOptions("Child View Typing", null, 49, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableChildViewTypingFunction,
@@ -4833,6 +5008,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "BothViewTyping",
                             Options = new ProjectColumnOptions("Both View Typing", null, 50, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = RelationTableBothViewTypingFunction,
@@ -5130,6 +5306,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 5, null),
                             Trigger = Trigger2.CreatePositionTrigger("RelationColumnsInRelation", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationColumnTablePositionFunction,
@@ -5146,6 +5323,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Parent Column Name", null, 6, null),
                             Trigger = Trigger2.CreateParentColumnNameTrigger(),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationColumnTableParentColumnNameFunction,
@@ -5161,6 +5339,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Child Column Name", null, 7, null),
                             Trigger = Trigger2.CreateChildColumnNameTrigger(),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationColumnTableChildColumnNameFunction,
@@ -5174,6 +5353,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "RelationPosition",
                             Options = new ProjectColumnOptions("Relation Position", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationColumnTableRelationPositionFunction,
@@ -5188,6 +5368,7 @@ namespace BcfEditor.Core.Models
                             Name = "RelationName",
                             Options = new ProjectColumnOptions("Relation Name", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationColumnTableRelationNameFunction,
@@ -5308,6 +5489,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 3, null),
                             Trigger = Trigger2.CreatePositionTrigger("RulesInTable", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorTablePositionFunction,
@@ -5323,6 +5505,7 @@ namespace BcfEditor.Core.Models
                             Name = "SortedParameterSequences",
                             Options = new ProjectColumnOptions("Sorted Parameter Sequences", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<List<int>>()
                             {
                                 Func = ValidatorTableSortedParameterSequencesFunction,
@@ -5338,6 +5521,7 @@ namespace BcfEditor.Core.Models
                             Name = "NonUniqueParameterNames",
                             Options = new ProjectColumnOptions("Non Unique Parameter Names", null, 5, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<HashSet<string>>()
                             {
                                 Func = ValidatorTableNonUniqueParameterNamesFunction,
@@ -5359,6 +5543,7 @@ namespace BcfEditor.Core.Models
                             Name = "TaggedColumnNames",
                             Options = new ProjectColumnOptions("Tagged Column Names", null, 7, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableTaggedColumnNamesFunction,
@@ -5377,6 +5562,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorTableTablePositionFunction,
@@ -5391,6 +5577,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableTableNameFunction,
@@ -5411,6 +5598,7 @@ namespace BcfEditor.Core.Models
                             Name = "AltFunctionCompiled",
                             Options = new ProjectColumnOptions("Alt Function Compiled", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ValidatorTableAltFunctionCompiledFunction,
@@ -5429,6 +5617,7 @@ namespace BcfEditor.Core.Models
                             Name = "SignatureCode",
                             Options = new ProjectColumnOptions("Signature Code", null, 12, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableSignatureCodeFunction,
@@ -5457,6 +5646,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Rule Property Name", null, 15, null),
                             Trigger = Trigger2.CreateRedirectTrigger<string>("RulePropertyNameMan"),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorTableRulePropertyNameFunction,
@@ -5479,6 +5669,7 @@ namespace BcfEditor.Core.Models
                             Name = "RulePropertyNameAuto",
                             Options = new ProjectColumnOptions("Rule Property Name Auto", null, 17, null),
                             Trigger = Trigger2.CreateSetRedirectedTrigger<string>("RulePropertyName"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorTableRulePropertyNameAutoFunction,
@@ -5595,6 +5786,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 4, null),
                             Trigger = Trigger2.CreatePositionTrigger("ValidatorParametersInValidator", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTablePositionFunction,
@@ -5611,6 +5803,7 @@ namespace BcfEditor.Core.Models
                             Options = new ProjectColumnOptions("Access Path String", null, 5, null),
                             Trigger = Trigger2.CreateRuleAccessPathStringTrigger(),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableAccessPathStringFunction,
@@ -5643,6 +5836,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "AccessToMany",
                             Options = new ProjectColumnOptions("Access To Many", null, 8, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorParameterTableAccessToManyFunction,
@@ -5674,6 +5868,7 @@ namespace BcfEditor.Core.Models
                             Name = "AccessPathParserResult",
                             Options = new ProjectColumnOptions("Access Path Parser Result", null, 12, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<AccessPathParserResult>()
                             {
                                 Func = ValidatorParameterTableAccessPathParserResultFunction,
@@ -5691,6 +5886,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "TablePosition",
                             Options = new ProjectColumnOptions("Table Position", null, 13, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTableTablePositionFunction,
@@ -5705,6 +5901,7 @@ namespace BcfEditor.Core.Models
                             Name = "TableName",
                             Options = new ProjectColumnOptions("Table Name", null, 14, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableTableNameFunction,
@@ -5718,6 +5915,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "ValidatorPosition",
                             Options = new ProjectColumnOptions("Validator Position", null, 15, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ValidatorParameterTableValidatorPositionFunction,
@@ -5732,6 +5930,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValidatorName",
                             Options = new ProjectColumnOptions("Validator Name", null, 16, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableValidatorNameFunction,
@@ -5746,6 +5945,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 17, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ValidatorParameterTableValueExpressionFunction,
@@ -5762,6 +5962,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAlt",
                             Options = new ProjectColumnOptions("Source Column Type Alt", null, 18, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ValidatorParameterTableSourceColumnTypeAltFunction,
@@ -5780,6 +5981,7 @@ namespace BcfEditor.Core.Models
                             Name = "SourceColumnTypeAltCsCode",
                             Options = new ProjectColumnOptions("Source Column Type Alt Cs Code", null, 19, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableSourceColumnTypeAltCsCodeFunction,
@@ -5793,6 +5995,7 @@ namespace BcfEditor.Core.Models
                         {
                             Name = "InitWithFallback",
                             Options = new ProjectColumnOptions("Init With Fallback", null, 20, null),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = ValidatorParameterTableInitWithFallbackFunction,
@@ -5809,6 +6012,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterType",
                             Options = new ProjectColumnOptions("Parameter Type", null, 21, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ValidatorParameterTableParameterTypeFunction,
@@ -5824,6 +6028,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeCode",
                             Options = new ProjectColumnOptions("Parameter Type Code", null, 22, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableParameterTypeCodeFunction,
@@ -5839,6 +6044,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterTypeMan",
                             Options = new ProjectColumnOptions("Parameter Type Man", null, 23, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ValidatorParameterTableParameterTypeManFunction,
@@ -5866,6 +6072,7 @@ namespace BcfEditor.Core.Models
                             Name = "FunctionExpression",
                             Options = new ProjectColumnOptions("Function Expression", null, 26, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = ValidatorParameterTableFunctionExpressionFunction,
@@ -5882,6 +6089,7 @@ namespace BcfEditor.Core.Models
                             Name = "ParameterAccessPathCode",
                             Options = new ProjectColumnOptions("Parameter Access Path Code", null, 27, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ValidatorParameterTableParameterAccessPathCodeFunction,
@@ -6104,6 +6312,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 2, null),
                             Trigger = Trigger2.CreatePositionTrigger("TypeInfoInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TypeInfoTablePositionFunction,
@@ -6125,6 +6334,7 @@ namespace BcfEditor.Core.Models
                             Name = "Data",
                             Options = new ProjectColumnOptions("Data", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfTypeInfo>()
                             {
                                 Func = TypeInfoTableDataFunction,
@@ -6146,6 +6356,7 @@ namespace BcfEditor.Core.Models
                             Name = "BcfType",
                             Options = new ProjectColumnOptions("Bcf Type", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = TypeInfoTableBcfTypeFunction,
@@ -6161,6 +6372,7 @@ namespace BcfEditor.Core.Models
                             Name = "CanSerialize",
                             Options = new ProjectColumnOptions("Can Serialize", null, 7, null),
                             Trigger = Trigger2.CreateRedirectTrigger<bool>("CanSerializeMan"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<bool>()
                             {
                                 Func = TypeInfoTableCanSerializeFunction,
@@ -6187,6 +6399,7 @@ namespace BcfEditor.Core.Models
                             Name = "CreateSurrogateConverterExpression",
                             Options = new ProjectColumnOptions("Create Surrogate Converter Expression", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfExpression>()
                             {
                                 Func = TypeInfoTableCreateSurrogateConverterExpressionFunction,
@@ -6203,6 +6416,7 @@ namespace BcfEditor.Core.Models
                             Name = "SurrogateType",
                             Options = new ProjectColumnOptions("Surrogate Type", null, 11, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = TypeInfoTableSurrogateTypeFunction,
@@ -6289,6 +6503,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = ColumnOptionsPropertyTableIncompleteTypeFunction,
@@ -6310,6 +6525,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ColumnOptionsPropertyTableDefaultValueExpressionFunction,
@@ -6325,6 +6541,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
                             Trigger = Trigger2.CreatePositionTrigger("ColumnOptionsPropertyInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = ColumnOptionsPropertyTablePositionFunction,
@@ -6346,6 +6563,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -6360,6 +6578,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -6461,6 +6680,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = ColumnOptionTableValueExpressionFunction,
@@ -6476,6 +6696,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = ColumnOptionTableValueTypeCodeFunction,
@@ -6535,6 +6756,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = TableOptionsPropertyTableIncompleteTypeFunction,
@@ -6556,6 +6778,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = TableOptionsPropertyTableDefaultValueExpressionFunction,
@@ -6571,6 +6794,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
                             Trigger = Trigger2.CreatePositionTrigger("TableOptionsPropertyInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = TableOptionsPropertyTablePositionFunction,
@@ -6592,6 +6816,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -6606,6 +6831,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -6707,6 +6933,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = TableOptionTableValueExpressionFunction,
@@ -6722,6 +6949,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = TableOptionTableValueTypeCodeFunction,
@@ -6781,6 +7009,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = RuleOptionsPropertyTableIncompleteTypeFunction,
@@ -6802,6 +7031,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RuleOptionsPropertyTableDefaultValueExpressionFunction,
@@ -6817,6 +7047,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
                             Trigger = Trigger2.CreatePositionTrigger("RuleOptionsPropertyInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RuleOptionsPropertyTablePositionFunction,
@@ -6838,6 +7069,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RuleOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -6852,6 +7084,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RuleOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -6953,6 +7186,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RuleOptionTableValueExpressionFunction,
@@ -6968,6 +7202,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RuleOptionTableValueTypeCodeFunction,
@@ -7027,6 +7262,7 @@ namespace BcfEditor.Core.Models
                             Name = "IncompleteType",
                             Options = new ProjectColumnOptions("Incomplete Type", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfType>()
                             {
                                 Func = RelationOptionsPropertyTableIncompleteTypeFunction,
@@ -7048,6 +7284,7 @@ namespace BcfEditor.Core.Models
                             Name = "DefaultValueExpression",
                             Options = new ProjectColumnOptions("Default Value Expression", null, 6, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RelationOptionsPropertyTableDefaultValueExpressionFunction,
@@ -7063,6 +7300,7 @@ namespace BcfEditor.Core.Models
                             Name = "Position",
                             Options = new ProjectColumnOptions("Position", null, 7, null),
                             Trigger = Trigger2.CreatePositionTrigger("RelationOptionsPropertyInDataSet", "IntSequence"),
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<int>()
                             {
                                 Func = RelationOptionsPropertyTablePositionFunction,
@@ -7084,6 +7322,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstLowerCase",
                             Options = new ProjectColumnOptions("Name First Lower Case", null, 9, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationOptionsPropertyTableNameFirstLowerCaseFunction,
@@ -7098,6 +7337,7 @@ namespace BcfEditor.Core.Models
                             Name = "NameFirstUpperCase",
                             Options = new ProjectColumnOptions("Name First Upper Case", null, 10, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationOptionsPropertyTableNameFirstUpperCaseFunction,
@@ -7199,6 +7439,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueExpression",
                             Options = new ProjectColumnOptions("Value Expression", null, 3, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<BcfDefaultValueExpression>()
                             {
                                 Func = RelationOptionTableValueExpressionFunction,
@@ -7214,6 +7455,7 @@ namespace BcfEditor.Core.Models
                             Name = "ValueTypeCode",
                             Options = new ProjectColumnOptions("Value Type Code", null, 4, null),
                             AllowNull = true,
+                            IncludeInUndo = false,
                             Function = new BcfFunctionSetup<string>()
                             {
                                 Func = RelationOptionTableValueTypeCodeFunction,
