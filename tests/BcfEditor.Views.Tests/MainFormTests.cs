@@ -5,6 +5,7 @@ namespace BcfEditor.Views.Tests
 	using System.Linq;
 	using System.Windows.Forms;
 	using BcfEditor.Core;
+	using BcfEditor.Core.Models;
 	using BcfEditor.Core.UpdateCheck;
 	using BcfEditor.Stubs;
 	using BcfEditor.ViewModels;
@@ -72,6 +73,67 @@ namespace BcfEditor.Views.Tests
 				// No closes without saving.
 				UiHelper.WithAnswer(form.Close, UiHelper.IsMessageBox, f => UiHelper.Click(f, "No"));
 				Assert.Null(viewModel.Project);
+			}
+		}
+
+		[Fact]
+		public void RestoreOffersTheUnsavedWorkThatAnEarlierRunLeft()
+		{
+			var viewModel = new MainViewModel();
+			using (var form = ShowMainForm(viewModel))
+			{
+				var dir = ProjectDataSet.GetLocalAppDataDirectory();
+				var before = dir.Exists ? dir.GetFiles("*.bcfidx").Select(f => f.Name).ToArray() : new string[0];
+				var file = UiHelper.NewProjectFile();
+				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
+				viewModel.Project.CommandManager.Commands[ProjectCommands.AddTable].Execute();
+				viewModel.Project.TableBindingSource.CurrentRow.Name = "Order";
+
+				// An earlier run that ended without saving left session files like these copies.
+				var session = dir.GetFiles("*.bcfidx").Single(f => !before.Contains(f.Name));
+				var copy = "crash" + Guid.NewGuid().ToString("N");
+				foreach (var extension in new[] { ".bcfidx", ".bcfdat", ".bcfext" })
+					File.Copy(Path.ChangeExtension(session.FullName, extension), Path.Combine(dir.FullName, copy + extension));
+				UiHelper.WithAnswer(() => form.CloseProject(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "No"));
+				Assert.False(File.Exists(session.FullName));
+
+				try
+				{
+					// Only the offer for this project is accepted; others belong to the user.
+					UiHelper.WithAnswer(form.OfferRestore, UiHelper.IsMessageBox,
+						f => UiHelper.Click(f, UiHelper.MessageText(f).Contains(file) ? "Yes" : "No"), repeat: true);
+					Assert.NotNull(form.ProjectControl);
+					Assert.Equal(2, viewModel.Project.DataSet.TableTable.Count);
+					Assert.Equal(file, viewModel.Project.DataSet.FileName);
+					UiHelper.WithAnswer(() => form.CloseProject(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "No"));
+					Assert.Empty(dir.GetFiles(copy + ".*"));
+				}
+				finally
+				{
+					foreach (var left in dir.GetFiles(copy + ".*"))
+						left.Delete();
+				}
+			}
+		}
+
+		[Fact]
+		public void HelpFeedbackAndAboutShowTheirTexts()
+		{
+			License.InitializeLicense();
+			using (var form = ShowMainForm(new MainViewModel()))
+			{
+				var help = (ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == "&Help");
+				var texts = new[] { "&Help", "&Feedback...", "&About..." }.Select(text =>
+				{
+					string shown = null;
+					var item = help.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+					UiHelper.WithAnswer(item.PerformClick, UiHelper.IsMessageBox, f => UiHelper.Click(f, "OK"), f => shown = UiHelper.MessageText(f));
+					return shown;
+				}).ToArray();
+				Assert.Contains("F6 generates the code", texts[0]);
+				Assert.Contains("feedback", texts[1]);
+				Assert.Contains(typeof(License).Assembly.GetName().Version.ToString(), texts[2]);
+				Assert.Contains(License.EffectiveLicense.ToShortString(), texts[2]);
 			}
 		}
 

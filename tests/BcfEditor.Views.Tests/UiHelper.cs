@@ -54,6 +54,15 @@ namespace BcfEditor.Views.Tests
 			WithAnswer(action, IsMessageBox, f => f.Controls.OfType<Button>().Last().PerformClick(), repeat: true);
 		}
 
+		/// <summary>
+		/// The text of a message box; Mono's draws it instead of showing it in a label.
+		/// </summary>
+		public static string MessageText(Form form)
+		{
+			return form.Controls.OfType<Label>().FirstOrDefault()?.Text
+				?? form.GetType().GetField("msgbox_text", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) as string;
+		}
+
 		public static void Click(Form form, string buttonText)
 		{
 			form.Controls.OfType<Button>().First(b => b.Text.Replace("&", string.Empty) == buttonText).PerformClick();
