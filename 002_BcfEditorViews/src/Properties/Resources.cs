@@ -7,6 +7,7 @@ namespace BcfEditor.Views.Properties
 	/// <summary>
 	/// The images of the editor's menus, tool bars and grids. Each is read from the embedded file
 	/// Resources/&lt;name&gt;.png; where no such file is shipped, a blank 16x16 image stands in.
+	/// Each call gives a copy of its own, since controls such as the tree view dispose theirs.
 	/// </summary>
 	internal static class Resources
 	{
@@ -24,7 +25,7 @@ namespace BcfEditor.Views.Properties
 					}
 					Images.Add(name, image);
 				}
-				return image;
+				return new Bitmap(image);
 			}
 		}
 

@@ -56,7 +56,7 @@ namespace BcfEditor.ViewModels.Behaviors
                     // of Table1".
                     var options = (IProjectColumnOptions)builder.UpdateCell.Column.GetOptions();
                     var columnName = options?.ColumnOrFieldHeader ?? "?";
-                    return $"Edit [{columnName}] of " + (row?.ToUiName() ?? builder.Row.Table.GetDisplayName());
+                    return $"Edit [{columnName}] of " + (row?.ToUiName() ?? builder.UpdateCell.OwningRow.Table.GetDisplayName());
                 default:
                     return "unknown";
             }
