@@ -154,6 +154,26 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void FunctionParameterType_NullableNotNullableArrayReset()
+        {
+            Run(ProjectCommands.AddParameter, Project.ColumnBindingSource.GetUnusedParameterNames().FirstOrDefault());
+            var parameter = Project.ParameterBindingSource.CurrentRowView;
+            parameter.ParameterTypeManCode = "int";
+            Assert.False(IsEnabled(ProjectCommands.MakeParameterTypeNotNullable));
+            Run(ProjectCommands.MakeParameterTypeNullable);
+            Assert.Equal("int?", parameter.ParameterTypeManCode);
+            Run(ProjectCommands.MakeParameterTypeNotNullable);
+            Assert.Equal("int", parameter.ParameterTypeManCode);
+
+            parameter.ParameterTypeManCode = "IEnumerable<int>";
+            Run(ProjectCommands.MakeParameterTypeArray);
+            Assert.Equal("int[]", parameter.ParameterTypeManCode);
+            Run(ProjectCommands.ResetParameterType);
+            Assert.Null(parameter.ParameterTypeMan);
+            Assert.False(IsEnabled(ProjectCommands.ResetParameterType));
+        }
+
+        [Fact]
         public void ColumnOption_IsAGridColumnOfTheColumns()
         {
             Run(ProjectCommands.AddColumnOptionsProperty);
@@ -177,6 +197,32 @@ namespace BcfEditor.ViewModels.Tests
             Assert.False(isGridColumn());
             Run(ProjectCommands.Undo);
             Assert.True(isGridColumn());
+        }
+
+        [Fact]
+        public void TypeSettings_AddEditDelete_FaultATypeGivenTwice()
+        {
+            Run(ProjectCommands.AddTypeInfo);
+            Project.TypeInfoBindingSource.CurrentRowView.TypeCsCode = "int";
+            Run(ProjectCommands.AddTypeInfo);
+            var second = Project.TypeInfoBindingSource.CurrentRow;
+            Project.TypeInfoBindingSource.CurrentRowView.TypeCsCode = "int";
+            Assert.Equal("Edit [Type Cs Code] of Type Info", DataSet.UndoRepository.UndoItems.First().Name);
+            Assert.Contains(DataSet.Faults, f => f.OwningRow == second);
+
+            Run(ProjectCommands.DeleteTypeInfo);
+            Assert.Single(DataSet.TypeInfoTable);
+            Assert.DoesNotContain(DataSet.Faults, f => f.OwningRow is TypeInfoRow);
+        }
+
+        [Fact]
+        public void Reanalyze_ReplacesTheEarlierReanalyzeInTheUndoList()
+        {
+            Run(ProjectCommands.AddTable);
+            Run(ProjectCommands.ReanalyzeAll);
+            Run(ProjectCommands.ReanalyzeAll);
+            Assert.Equal(new[] { "Reanalyze C# Projects", "Add 1 Table to BCF Project" }, DataSet.UndoRepository.UndoItems.Select(i => i.Name).Take(2));
+            Assert.Equal(2, DataSet.UndoRepository.UndoItems.Count());
         }
 
         [Fact]

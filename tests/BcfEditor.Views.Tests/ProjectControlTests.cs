@@ -107,6 +107,8 @@ namespace BcfEditor.Views.Tests
 
 				Dialog(ProjectCommands.EditTableSummary, f => f is SummaryEditor, f => ((SummaryEditor)f).DialogResult = DialogResult.Cancel);
 				Dialog(ProjectCommands.ShowColumnDependencyBrowser, f => f is DependencyTreeForm, f => f.Close());
+				Execute(viewManager, ProjectCommands.AddRule);
+				Dialog(ProjectCommands.ShowRuleDependencyBrowser, f => f is DependencyTreeForm, f => f.Close());
 				Dialog(ProjectCommands.EditNamespaceImports, f => f is NamespacesDialog, f => f.DialogResult = DialogResult.Cancel);
 				UiHelper.WithAnswer(() => control.MiGoto_Click(null, EventArgs.Empty), f => f is NavigatorForm, f => f.DialogResult = DialogResult.Cancel, f => opened.Add(f.GetType().Name));
 
@@ -115,16 +117,30 @@ namespace BcfEditor.Views.Tests
 				viewManager.Perform(() => viewManager.ParameterBindingSource.CurrentRow = viewManager.DataSet.ParameterTable.Load(
 					new System.Collections.Generic.Dictionary<string, object> { { "ColumnId", column.ColumnId }, { "Name", "p" } }, true), "Add parameter");
 				Dialog(ProjectCommands.BrowseParameterAccessPath, f => f is AccessPathBrowserForm, f => f.DialogResult = DialogResult.Cancel);
-				Assert.Equal(new[] { "SummaryEditor", "DependencyTreeForm", "NamespacesDialog", "NavigatorForm", "AccessPathBrowserForm" }, opened);
+				Assert.Equal(new[] { "SummaryEditor", "DependencyTreeForm", "DependencyTreeForm", "NamespacesDialog", "NavigatorForm", "AccessPathBrowserForm" }, opened);
 
 				Execute(viewManager, ProjectCommands.ShowWorkspaceDiagnostics);
 				Assert.Contains(Application.OpenForms.Cast<Form>(), f => f is RichtextDialog && f.Visible);
+				return 0;
+			});
+		}
 
-				using (var form = new PostCodeGenerationForm(new GenerateAllCodeEventArgs(viewManager.DataSet)))
-				{
-					form.Show();
-					Assert.True(form.Visible);
-				}
+		[Fact]
+		public void GenerateAllCodeWritesTheFilesAndListsThem()
+		{
+			Run((control, viewManager) =>
+			{
+				// Typed columns leave no fault that blocks generation.
+				foreach (var column in viewManager.DataSet.ColumnTable)
+					column.PropertyTypeName = "int";
+				string[][] rows = null;
+				UiHelper.WithAnswer(() => Execute(viewManager, ProjectCommands.GenerateAllCode), f => f is PostCodeGenerationForm, f => f.Close(),
+					f => rows = UiHelper.FindAll<ListView>(f).Single().Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text).ToArray()).ToArray());
+
+				// A new project generates its data set and setup.
+				Assert.Equal(new[] { "DataSet", "DataSetSetup" }, rows.Select(r => r[0]));
+				Assert.All(rows, r => Assert.Equal("GeneratedFileCreated", r[1]));
+				Assert.All(rows, r => Assert.Contains("class Shop", System.IO.File.ReadAllText(r[2])));
 				return 0;
 			});
 		}
