@@ -126,6 +126,50 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void NamespaceImportsDialogWritesTheCheckedNamespaces()
+		{
+			Run((control, viewManager) =>
+			{
+				UiHelper.WithAnswer(() => Execute(viewManager, ProjectCommands.EditNamespaceImports), f => f is NamespacesDialog, f =>
+				{
+					// Unchecks System.Linq as the grid's check box does, then OK.
+					var item = UiHelper.FindAll<DataGridView>(f).Single().Rows.Cast<DataGridViewRow>().Select(r => r.DataBoundItem)
+						.Single(i => (string)System.ComponentModel.TypeDescriptor.GetProperties(i)["Name"].GetValue(i) == "System.Linq");
+					System.ComponentModel.TypeDescriptor.GetProperties(item)["Imported"].SetValue(item, false);
+					UiHelper.FindAll<Button>(f).Single(b => b.Text == "OK").PerformClick();
+				});
+				var namespaces = viewManager.DataSet.DataSetRow.Namespaces;
+				Assert.Contains("System", namespaces);
+				Assert.DoesNotContain("System.Linq", namespaces);
+				Execute(viewManager, ProjectCommands.Undo);
+				Assert.Contains("System.Linq", viewManager.DataSet.DataSetRow.Namespaces);
+				return 0;
+			});
+		}
+
+		[Fact]
+		public void GotoShowsTheChosenArea_AndNavigateBackwardReturns()
+		{
+			Run((control, viewManager) =>
+			{
+				Assert.False(Grid(control, "Relations").Visible);
+				UiHelper.WithAnswer(() => control.MiGoto_Click(null, EventArgs.Empty), f => f is NavigatorForm, f =>
+				{
+					var button = UiHelper.FindAll<Button>(f).Single(b => b.Text == "Relations");
+					button.Focus();
+					button.PerformClick();
+				});
+				UiHelper.DoEvents();
+				Assert.True(Grid(control, "Relations").Visible);
+
+				Execute(viewManager, ProjectCommands.NavigateBackward);
+				Assert.False(Grid(control, "Relations").Visible);
+				Assert.True(Grid(control, "Tables").Visible);
+				return 0;
+			});
+		}
+
+		[Fact]
 		public void GenerateAllCodeWritesTheFilesAndListsThem()
 		{
 			Run((control, viewManager) =>
