@@ -120,6 +120,24 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void Columns_MoveToAnotherTable()
+        {
+            var first = DataSet.TableTable.Single();
+            Run(ProjectCommands.AddTable);
+            var second = Project.TableBindingSource.CurrentRow;
+            Project.NavigateTo(first);
+            Project.ColumnBindingSource.Grid = new SelectionGrid(Project.ColumnBindingSource);
+            var column = Project.ColumnBindingSource.CurrentRow;
+
+            Project.ColumnBindingSource.MoveSelectedColumnsTo(second.TableId);
+            Assert.Equal(second.TableId, column.TableId);
+            Assert.Same(second, Project.TableBindingSource.CurrentRow);
+            Assert.Equal("Move 1 Column(s) to 'Table2'", DataSet.UndoRepository.UndoItems.First().Name);
+            Run(ProjectCommands.Undo);
+            Assert.Equal(first.TableId, column.TableId);
+        }
+
+        [Fact]
         public void Relation_WithColumn_AndRule()
         {
             Project.RelationBindingSource.Grid = new SelectionGrid(Project.RelationBindingSource);
@@ -284,6 +302,19 @@ namespace BcfEditor.ViewModels.Tests
             Assert.Equal(3, DataSet.ColumnTable.Count);
             Assert.Contains(DataSet.ColumnTable, c => c.Name == "Total");
             Assert.False(IsEnabled(ProjectCommands.Undo));
+        }
+
+        [Fact]
+        public void SaveAs_KeepsRelativeCodeFilePathsPointingAtTheSameFiles()
+        {
+            var before = ProjectDataSet.MakeAbsolutePath(DataSet.DataSetRow.DataSetSetupCodeFilePath, DataSet.FileName);
+            var moved = Path.Combine(_dir, "sub", "Shop.bcf");
+            Directory.CreateDirectory(Path.GetDirectoryName(moved));
+            Project.SaveAsCommandExecute(moved);
+
+            Assert.True(File.Exists(moved));
+            Assert.False(Path.IsPathRooted(DataSet.DataSetRow.DataSetSetupCodeFilePath));
+            Assert.Equal(before, ProjectDataSet.MakeAbsolutePath(DataSet.DataSetRow.DataSetSetupCodeFilePath, moved));
         }
 
         [Theory]
