@@ -8,6 +8,7 @@ using System.Xml;
 using BcfEditor.Core.Models;
 using BcfEditor.Core.Pocos;
 using MelbeBex.BusinessModel;
+using MelbeBex.BusinessModel.UndoSerialization;
 using Xunit;
 
 namespace BcfEditor.Core.Tests
@@ -225,6 +226,43 @@ namespace BcfEditor.Core.Tests
             Assert.Equal("1 + 1", column.AltFunction);
             Assert.Empty(column.AltFunctionCompiled.Diagnostics);
             Assert.False(dataSet.TableTable.Single().AddPoco);
+        }
+    
+        [Fact]
+        public void UnsavedWorkIsRestoredFromTheUndoSessionFiles()
+        {
+            // The session of an earlier run, written as EnableChangeTracking2 writes it, left behind
+            // after two changes with the third one undone.
+            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BcfEditorCoreTests", Guid.NewGuid().ToString("N")));
+            FileStream index = null, data = null, add = null;
+            FileHelper.CreateSessionFiles(dir, ref index, ref data, ref add);
+            var dataSet = Open(Read(SamplePath));
+            FileHelper.UpdateAddFileData(add, SamplePath);
+            dataSet.EnableFileUndoSession(index, data, FileHelper.IndexHeaderBytes);
+            var customer = dataSet.TableTable.Single(t => t.Name == "Customer");
+            Change(dataSet, () => customer.Name = "Client");
+            Change(dataSet, () => customer.Name = "Buyer");
+            Change(dataSet, () => customer.Name = "Patron");
+            dataSet.Undo();
+            index.Close(); data.Close(); add.Close();
+
+            // The steps of MainForm.OfferRestore and MainViewModel.RestoreCommandExecute.
+            var indexFile = FileHelper.GetValidIndexFiles(dir).Single();
+            int transactionIndex;
+            using (var indexStream = indexFile.OpenRead())
+            using (var dataStream = FileHelper.GetDatFileInfo(indexFile).OpenRead())
+            {
+                transactionIndex = FileUndoHelper.GetMostRecentTransactionIndex(indexStream, dataStream, new ProjectDataSet(ProjectDataSetSetup.Create()));
+            }
+            var restored = new ProjectDataSet(ProjectDataSetSetup.Create());
+            restored.RestoreUndoRepository(indexFile, FileHelper.GetDatFileInfo(indexFile), FileHelper.GetAddFileInfo(indexFile), transactionIndex);
+
+            Assert.Equal(SamplePath, restored.FileName);
+            Assert.Equal(new[] { "Buyer", "Product", "Order" }, restored.TableTable.GetRowsOrdered().Select(t => t.Name));
+            Assert.Equal(2, restored.UndoRepository.UndoItems.Count());
+            Assert.Single(restored.UndoRepository.RedoItems);
+            restored.DisableUndo();
+            dir.Delete(true);
         }
     }
 }

@@ -1,13 +1,15 @@
+using System.Collections.Generic;
 using System.Linq;
+using MelbeBex.BusinessModel.Design;
 using Xunit;
 
 namespace MelbeBex.BusinessModel.Tests
 {
     public class DataSetTests
     {
-        private static (OrderDataSet ds, BcfRow order, BcfRow line1, BcfRow line2) CreateOrder()
+        private static (OrderDataSet ds, BcfRow order, BcfRow line1, BcfRow line2) CreateOrder(OrderDataSetSetup setup = null)
         {
-            var ds = new OrderDataSet();
+            var ds = new OrderDataSet(setup);
             var tx = ds.BeginTransaction("Add order", null);
             var order = ds.AddOrder("A");
             var line1 = ds.AddLine(order, 30);
@@ -159,6 +161,95 @@ namespace MelbeBex.BusinessModel.Tests
             Assert.Equal(order.GetValueObject("OrderId"), line1.GetValueObject("OrderId"));
             Assert.Same(order, line1.GetParentRow(ds.OrderLines));
             Assert.Equal(2, order.GetChildRows(ds.OrderLines).Count);
+        }
+    
+        [Fact]
+        public void DeleteOfARowWithChildrenIsUndoneWithTheChildren()
+        {
+            var (ds, order, line1, line2) = CreateOrder();
+            var tx = ds.BeginTransaction("Delete order", null);
+            order.Delete();
+            tx.Commit();
+
+            Assert.Equal(1, ds.Undo());
+            Assert.Equal(new[] { order }, ds.Order.Rows.ToArray());
+            Assert.Equal(new[] { line1, line2 }, order.GetChildRows(ds.OrderLines).Immutable.OrderBy(l => l.GetValueObject("LineId")));
+            Assert.Same(order, line2.GetParentRow(ds.OrderLines));
+            Assert.Equal(70, order.GetValueObject("Total"));
+
+            Assert.Equal(1, ds.Redo());
+            Assert.Empty(ds.Line.Rows);
+        }
+
+        private static OrderDataSetSetup WithRules(BcfRelationRule update, BcfRelationRule delete)
+        {
+            var setup = new OrderDataSetSetup();
+            var relation = (BcfRelationSetup<object>)setup.Relations.Single();
+            relation.UpdateRule = update;
+            relation.DeleteRule = delete;
+            return setup;
+        }
+
+        [Fact]
+        public void NoActionRefusesKeyChangeAndDeleteOfAParentWithChildren()
+        {
+            var (ds, order, line1, _) = CreateOrder(WithRules(BcfRelationRule.NoAction, BcfRelationRule.NoAction));
+
+            var tx = ds.BeginTransaction("Refused", null);
+            Assert.Throws<BcfRelationRuleException>(() => order.SetValueObject("OrderId", 50));
+            Assert.Throws<BcfRelationRuleException>(() => order.Delete());
+            tx.Commit();
+
+            Assert.Equal(1, order.GetValueObject("OrderId"));
+            Assert.Equal(BcfRowState.Valid, order.RowState);
+            Assert.Same(order, line1.GetParentRow(ds.OrderLines));
+            Assert.Equal(70, order.GetValueObject("Total"));
+        }
+
+        [Fact]
+        public void SetNullReleasesTheChildrenOnKeyChangeAndDelete()
+        {
+            var (ds, order, line1, line2) = CreateOrder(WithRules(BcfRelationRule.SetNull, BcfRelationRule.SetNull));
+
+            Change(order, "OrderId", 50);
+            Assert.Null(line1.GetValueObject("OrderId"));
+            Assert.Null(line1.GetParentRow(ds.OrderLines));
+            Assert.Equal(0, order.GetValueObject("Total"));
+
+            line2.SetParentRow(ds.OrderLines, order);
+            var tx = ds.BeginTransaction("Delete order", null);
+            order.Delete();
+            tx.Commit();
+            Assert.Empty(ds.Order.Rows);
+            Assert.Equal(2, ds.Line.Rows.Count);
+            Assert.Null(line2.GetValueObject("OrderId"));
+        }
+
+        [Fact]
+        public void RuleReadingTheParentTableFollowsTheParentsChange()
+        {
+            var setup = new OrderDataSetSetup();
+            setup.Tables[1].Rules = new List<BcfRuleSetup>
+            {
+                new BcfRuleSetup<object>
+                {
+                    Key = "CustomerKnown",
+                    Func = (parameters, row) => ((IBcfParameter<string>)parameters[0]).GetValueUnchecked(row) == null ? new BcfFaultMessage("Order has no customer") : null,
+                    Parameters = new List<BcfParameterSetup>
+                    {
+                        new BcfLinkedParameterSetup<string> { Name = "customer", ParameterAccessPath = new BcfParameterAccessPath("Customer", new BcfRelationStep(true, "OrderLines", false)) }
+                    }
+                }
+            };
+            var (ds, order, line1, line2) = CreateOrder(setup);
+            Assert.Empty(ds.Faults);
+
+            Change(order, "Customer", null);
+            Assert.Equal(new[] { line1, line2 }, ds.Faults.Select(f => f.OwningRow).OrderBy(r => r.GetValueObject("LineId")));
+            Assert.Equal("Order has no customer", ds.Faults.First().ToString());
+
+            Change(order, "Customer", "B");
+            Assert.Empty(ds.Faults);
         }
     }
 }

@@ -487,8 +487,9 @@ namespace BcfEditor.Core.Models
                 // new transaction is open here.
                 SetFilename(fileword, false);
                 RestoreUndoRepository(il,dl);
-                // Replays the history up to transactionIndex.
-                Redo(transactionIndex);
+                // Replays the history up to and including transactionIndex (a zero-based index;
+                // -1 when nothing was done).
+                Redo(transactionIndex + 1);
                 AddFile = al;
                 DataFile = dl;
                 IndexFile = il;
