@@ -154,10 +154,80 @@ namespace BcfEditor.Core.Tests
                 parameter.AccessPathString = "-OrdersInCustomer.Total";
                 amount.AltFunction = "(price ?? 0) * quantity + (total ?? 0)";
             });
-            Assert.Contains("ircular", Faults(dataSet, parameter));
+            Assert.Contains("not avoidable circular reference", Faults(dataSet, parameter));
             Change(dataSet, () => { parameter.Delete(); amount.AltFunction = "(price ?? 0) * quantity"; });
             Assert.Empty(dataSet.Faults.Select(f => f.Message.ToString()));
             Assert.Equal("amounts.Sum()", total.AltFunction);
+        }
+
+        [Fact]
+        public void CycleWithinARowIsAPotentialCircularReferenceThatMayBeSuppressed()
+        {
+            var dataSet = Open(Read(SamplePath));
+            var quantity = dataSet.ColumnTable.Single(c => c.Name == "Quantity");
+            var amount = dataSet.ColumnTable.Single(c => c.Name == "Amount");
+            ParameterRow parameter = null;
+            Change(dataSet, () =>
+            {
+                parameter = AddChild<ParameterRow>(dataSet.ParameterTable, "ColumnId", quantity.ColumnId);
+                parameter.Name = "amount";
+                parameter.AccessPathString = "Amount";
+                quantity.AltFunction = "(int)amount";
+            });
+
+            // Amount reads Quantity in the same row: no relation step proves the loop (yellow).
+            var structure = dataSet.DataSetRow.ModelStructure;
+            Assert.Empty(structure.RedParameters);
+            Assert.Contains(parameter, structure.YellowParameters.Keys);
+            Assert.Contains(amount.ParameterRows.Single(p => p.Name == "quantity"), structure.YellowParameters.Keys);
+            Assert.Contains("potential circular reference", Faults(dataSet, parameter));
+
+            Change(dataSet, () => parameter.SuppressAvoidableCircularReferenceValidation = true);
+            Assert.DoesNotContain("circular", Faults(dataSet, parameter));
+        }
+
+        [Fact]
+        public void SchemaImportLoadsPropsWithTheirEntityAndLinksKnownEntities()
+        {
+            // The tables of an XSD, read into the import data set: one entity per table, one prop
+            // per column and one per child relation.
+            var schema = new System.Data.DataSet();
+            var invoice = schema.Tables.Add("Invoice");
+            invoice.Columns.Add("InvoiceId", typeof(int));
+            var line = schema.Tables.Add("InvoiceLine");
+            line.Columns.Add("InvoiceId", typeof(int));
+            schema.Relations.Add("Lines", invoice.Columns[0], line.Columns[0]);
+
+            var import = new SchemaImportDataSet();
+            var transaction = import.BeginTransaction();
+            var root = import.RootTable.AddNewRow();
+            root.Project = Open(Read(SamplePath));
+            var props = new Dictionary<string, PropRow>();
+            var entities = schema.Tables.Cast<System.Data.DataTable>().ToDictionary(t => t.TableName, t =>
+            {
+                var entity = (EntityRow)import.EntityTable.Load(new Dictionary<string, object> { { "EntityId", Guid.NewGuid() }, { "RootId", root.RootId }, { "EntityName", t.TableName }, { "Load", t == invoice } }, true);
+                foreach (System.Data.DataColumn c in t.Columns)
+                    props[t.TableName + "." + c.ColumnName] = (PropRow)import.PropTable.Load(new Dictionary<string, object> { { "PropId", Guid.NewGuid() }, { "EntityId", entity.EntityId }, { "PropName", c.ColumnName }, { "TypeName", c.DataType.Name } }, true);
+                foreach (System.Data.DataRelation r in t.ChildRelations)
+                    props[t.TableName + "." + r.RelationName] = (PropRow)import.PropTable.Load(new Dictionary<string, object> { { "PropId", Guid.NewGuid() }, { "EntityId", entity.EntityId }, { "PropName", r.RelationName }, { "EnumerableOf", r.ChildTable.TableName } }, true);
+                return entity;
+            });
+            transaction.Commit();
+
+            Assert.Equal(new[] { "Customer", "Invoice", "Order", "Product" }, root.AllEntityNames.OrderBy(n => n));
+            Assert.True(props["Invoice.InvoiceId"].Load);
+            Assert.False(props["InvoiceLine.InvoiceId"].Load);
+            Assert.False(props["Invoice.Lines"].LoadAsRelation);
+            Assert.Equal("Invoice", props["Invoice.Lines"].EntityName);
+
+            // Taking the line table in makes the prop that lists its rows a relation.
+            transaction = import.BeginTransaction();
+            entities["InvoiceLine"].Load = true;
+            props["Invoice.InvoiceId"].LoadMan = false;
+            transaction.Commit();
+            Assert.True(props["Invoice.Lines"].LoadAsRelation);
+            Assert.True(props["InvoiceLine.InvoiceId"].Load);
+            Assert.False(props["Invoice.InvoiceId"].Load);
         }
 
         [Fact]

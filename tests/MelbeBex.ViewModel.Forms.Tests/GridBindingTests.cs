@@ -202,5 +202,29 @@ namespace MelbeBex.ViewModel.Forms.Tests
                 Assert.False(bert.HasErrors);
             }
         }
+
+        [Fact]
+        public void FaultViewsKeepTheirFilterAndSortAsFaultsComeAndGo()
+        {
+            // Sorted the newest parent first, without Anna's faults.
+            var parents = new List<BcfRow> { _anna, _bert };
+            using (var viewManager = new SmallViewManager(_dataSet))
+            using (var faults = new BcfFaultViewCollection(viewManager, f => f.OwningRow != _anna, (x, y) => parents.IndexOf(y.Fault.OwningRow).CompareTo(parents.IndexOf(x.Fault.OwningRow))))
+            {
+                var tx = _dataSet.BeginTransaction();
+                _bert["Name"] = "";
+                _anna["Name"] = "";
+                tx.Commit();
+                tx = _dataSet.BeginTransaction();
+                var carl = _dataSet.Tables["Parent"].AddNewRow();
+                parents.Add(carl);
+                tx.Commit();
+
+                Assert.Equal(new[] { carl, _bert }, faults.Select(f => f.Fault.OwningRow));
+
+                faults.ClearFilter();
+                Assert.Equal(new[] { carl, _bert, _anna }, faults.Select(f => f.Fault.OwningRow));
+            }
+        }
     }
 }
