@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using MelbeBex.BusinessModel.Design;
@@ -250,6 +251,64 @@ namespace MelbeBex.BusinessModel.Tests
 
             Change(order, "Customer", "B");
             Assert.Empty(ds.Faults);
+        }
+
+        [Fact]
+        public void DataChangedComesOnCommitAndAFailingHandlerLeavesTheTransactionToRollBack()
+        {
+            var (ds, order, line1, _) = CreateOrder();
+            var changes = new List<BcfChangeSet>();
+            ds.DataChanged += (sender, e) => changes.Add(e.ChangeSet);
+
+            var tx = ds.BeginTransaction("Change Amount", null);
+            line1.SetValueObject("Amount", 80);
+            Assert.Empty(changes);
+            tx.Commit();
+            var changeSet = Assert.Single(changes);
+            Assert.Contains(changeSet.UpdatedCells, c => c.OwningRow == line1 && c.Column.Name == "Amount");
+            Assert.Contains(changeSet.UpdatedCells, c => c.OwningRow == order && c.Column.Name == "Total");
+
+            ds.DataChanged += (sender, e) => throw new InvalidOperationException("refused");
+            tx = ds.BeginTransaction("Refused", null);
+            line1.SetValueObject("Amount", 10);
+            Assert.Throws<InvalidOperationException>(() => tx.Commit());
+            Assert.Same(tx, ds.CurrentTransaction);
+            tx.Rollback();
+
+            Assert.Equal(80, line1.GetValueObject("Amount"));
+            Assert.Equal(120, order.GetValueObject("Total"));
+            Assert.Equal("Change Amount", ds.UndoRepository.UndoItems.First().Name);
+        }
+
+        [Fact]
+        public void FailingRuleNamesItsRowAndItsTransactionRollsBack()
+        {
+            var setup = new OrderDataSetSetup();
+            setup.Tables[1].Rules = new List<BcfRuleSetup>
+            {
+                new BcfRuleSetup<object>
+                {
+                    Key = "Share",
+                    Func = (parameters, row) => 100 / ((IBcfParameter<int>)parameters[0]).GetValueUnchecked(row) > 10 ? new BcfFaultMessage("Line too small") : null,
+                    Parameters = new List<BcfParameterSetup> { new BcfLinkedParameterSetup<int> { Name = "amount", ParameterAccessPath = new BcfParameterAccessPath("Amount") } }
+                }
+            };
+            var (ds, order, line1, _) = CreateOrder(setup);
+            Change(line1, "Amount", 5);
+            Assert.Equal("Line too small", ds.Faults.Single().ToString());
+
+            var tx = ds.BeginTransaction("Zero", null);
+            line1.SetValueObject("Amount", 0);
+            var calculation = Assert.Throws<BcfCalculationException>(() => tx.Commit());
+            var e = Assert.IsType<BcfComputeRuleException>(((AggregateException)calculation.InnerException).InnerExceptions.Single());
+            Assert.IsType<DivideByZeroException>(e.InnerException);
+            Assert.Equal("Line", e.TableName);
+            Assert.Equal(line1.RowId, e.RowId);
+            tx.Rollback();
+
+            Assert.Equal(5, line1.GetValueObject("Amount"));
+            Assert.Equal(45, order.GetValueObject("Total"));
+            Assert.Same(line1, ds.Faults.Single().OwningRow);
         }
     }
 }

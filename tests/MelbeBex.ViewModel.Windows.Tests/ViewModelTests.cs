@@ -71,6 +71,35 @@ namespace MelbeBex.ViewModel.Windows.Tests
         }
 
         [Fact]
+        public void ParentRowViewFollowsTheKeyAndRefusesARowViewOfAnotherTable()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new ShopViewManager(dataSet);
+            dataSet.AddCustomer(1, "Ann");
+            dataSet.AddOrder(10, null);
+            dataSet.AddOrder(11, null);
+            var ann = viewManager.Customers[0];
+            var order = viewManager.Orders.Single(o => (int)o.GetValue("OrderId") == 10);
+            var other = viewManager.Orders.Single(o => o != order);
+            Assert.Null(order.Customer);
+            var changes = new List<string>();
+            order.PropertyChanged += (sender, e) => changes.Add(e.PropertyName);
+
+            var transaction = dataSet.BeginTransaction();
+            order.Row.SetValueObject("CustomerId", 1);
+            transaction.Commit();
+
+            Assert.Same(ann, order.Customer);
+            Assert.Same(ann, order.GetParentRowView("CustomerOrders"));
+            Assert.Contains("Customer", changes);
+            Assert.Throws<ArgumentException>(() => order.SetParentRowView(dataSet.CustomerOrders, other));
+
+            order.Customer = null;
+            Assert.Null(order.Row.GetValueObject("CustomerId"));
+            Assert.Empty(ann.Orders);
+        }
+
+        [Fact]
         public void RowViewsAndFaultViewsFollowValueChanges()
         {
             var dataSet = new ShopDataSet();
