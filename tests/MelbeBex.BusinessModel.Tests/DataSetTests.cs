@@ -151,6 +151,29 @@ namespace MelbeBex.BusinessModel.Tests
         }
 
         [Fact]
+        public void NestedTransactionsCommitIntoTheirParentAndRollBackAlone()
+        {
+            var (ds, order, line1, line2) = CreateOrder();
+
+            var outer = ds.BeginTransaction("Outer", null);
+            line1.SetValueObject("Amount", 50);
+            var inner = ds.BeginTransaction("Inner", null);
+            line2.SetValueObject("Amount", 10);
+            inner.Rollback();
+            Assert.Same(outer, ds.CurrentTransaction);
+            inner = ds.BeginTransaction("Inner", null);
+            line2.SetValueObject("Amount", 25);
+            inner.Commit();
+            outer.Commit();
+            Assert.Equal(75, order.GetValueObject("Total"));
+            Assert.Equal("Outer", ds.UndoRepository.UndoItems.First().Name);
+
+            Assert.Equal(1, ds.Undo());
+            Assert.Equal(30, line1.GetValueObject("Amount"));
+            Assert.Equal(40, line2.GetValueObject("Amount"));
+        }
+
+        [Fact]
         public void ForeignKeyWithoutParentRowIsRefused()
         {
             var (ds, order, line1, _) = CreateOrder();
