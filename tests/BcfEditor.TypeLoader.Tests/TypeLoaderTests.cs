@@ -51,6 +51,42 @@ namespace BcfEditor.TypeLoader.Tests
 		}
 
 		[Fact]
+		public void ReflectsTheNewestBuildOutputOfAGivenProject()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			string outFile = Path.GetTempFileName();
+			try
+			{
+				// A Debug build from an hour ago and a Release build of now: the Release one is read.
+				string debug = Path.Combine(dir, "bin", "Debug", "Sample.dll"), release = Path.Combine(dir, "bin", "Release", "Sample.dll");
+				Directory.CreateDirectory(Path.GetDirectoryName(debug));
+				Directory.CreateDirectory(Path.GetDirectoryName(release));
+				File.Copy(Path.Combine(BaseDir, "BcfEditor.TypeLoader.Tests.dll"), debug);
+				File.SetLastWriteTime(debug, DateTime.Now.AddHours(-1));
+				File.Copy(Path.Combine(BaseDir, "BcfEditor.TypeLoader.exe"), release);
+				File.SetLastWriteTime(release, DateTime.Now);
+				string project = Path.Combine(dir, "Sample.csproj");
+				File.WriteAllText(project, @"<Project ToolsVersion='15.0' xmlns='http://schemas.microsoft.com/developer/msbuild/2003'>
+  <PropertyGroup><ProjectGuid>{6E0F1B6C-5A43-4F1E-9C39-1D2B6E0C8A11}</ProjectGuid><OutputType>Library</OutputType><AssemblyName>Sample</AssemblyName></PropertyGroup>
+  <PropertyGroup><OutputPath>bin\Debug\</OutputPath></PropertyGroup>
+  <PropertyGroup><OutputPath>bin\Release\</OutputPath></PropertyGroup>
+</Project>");
+
+				Run(outFile, project);
+
+				XNamespace ns = "http://schemas.datacontract.org/2004/07/BcfEditor.Core.Reflector";
+				var names = XDocument.Load(outFile).Descendants(ns + "basicNameField");
+				Assert.Contains(names, n => n.Value == "TypeRegister");
+				Assert.DoesNotContain(names, n => n.Value == "TypeLoaderTests");
+			}
+			finally
+			{
+				File.Delete(outFile);
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
 		public void WritesTheErrorMessageForAMissingFile()
 		{
 			string outFile = Path.GetTempFileName();
