@@ -169,6 +169,25 @@ namespace MelbeBex.ViewModel.Forms.Tests
         }
 
         [Fact]
+        public void FilteredViewIsFilteredAgainOnRequest()
+        {
+            using (var viewManager = new BcfViewManager(_dataSet))
+            {
+                var view = viewManager.CreateView(_dataSet.Tables["Parent"], rowView => ((string)rowView.GetValue("Name")).StartsWith("B"));
+                Assert.Equal(new[] { _bert }, view.RowViews.Select(r => r.Row));
+
+                var tx = _dataSet.BeginTransaction();
+                _anna["Name"] = "Babs";
+                _bert["Name"] = "Carl";
+                tx.Commit();
+                // The filter is checked when a row arrives; for changed values the caller asks for it.
+                view.ApplyFilter();
+                Assert.Equal(new[] { _anna }, view.RowViews.Select(r => r.Row));
+                Assert.Equal(1, view.FilteredCount);
+            }
+        }
+
+        [Fact]
         public void ChildViewFollowsCurrentParent()
         {
             using (var form = new Form())
