@@ -169,6 +169,25 @@ namespace MelbeBex.ViewModel.Forms.Tests
         }
 
         [Fact]
+        public void FilteredViewIsFilteredAgainOnRequest()
+        {
+            using (var viewManager = new BcfViewManager(_dataSet))
+            {
+                var view = viewManager.CreateView(_dataSet.Tables["Parent"], rowView => ((string)rowView.GetValue("Name")).StartsWith("B"));
+                Assert.Equal(new[] { _bert }, view.RowViews.Select(r => r.Row));
+
+                var tx = _dataSet.BeginTransaction();
+                _anna["Name"] = "Babs";
+                _bert["Name"] = "Carl";
+                tx.Commit();
+                // The filter is checked when a row arrives; for changed values the caller asks for it.
+                view.ApplyFilter();
+                Assert.Equal(new[] { _anna }, view.RowViews.Select(r => r.Row));
+                Assert.Equal(1, view.FilteredCount);
+            }
+        }
+
+        [Fact]
         public void ChildViewFollowsCurrentParent()
         {
             using (var form = new Form())
@@ -200,6 +219,30 @@ namespace MelbeBex.ViewModel.Forms.Tests
 
                 Assert.Empty(faults);
                 Assert.False(bert.HasErrors);
+            }
+        }
+
+        [Fact]
+        public void FaultViewsKeepTheirFilterAndSortAsFaultsComeAndGo()
+        {
+            // Sorted the newest parent first, without Anna's faults.
+            var parents = new List<BcfRow> { _anna, _bert };
+            using (var viewManager = new SmallViewManager(_dataSet))
+            using (var faults = new BcfFaultViewCollection(viewManager, f => f.OwningRow != _anna, (x, y) => parents.IndexOf(y.Fault.OwningRow).CompareTo(parents.IndexOf(x.Fault.OwningRow))))
+            {
+                var tx = _dataSet.BeginTransaction();
+                _bert["Name"] = "";
+                _anna["Name"] = "";
+                tx.Commit();
+                tx = _dataSet.BeginTransaction();
+                var carl = _dataSet.Tables["Parent"].AddNewRow();
+                parents.Add(carl);
+                tx.Commit();
+
+                Assert.Equal(new[] { carl, _bert }, faults.Select(f => f.Fault.OwningRow));
+
+                faults.ClearFilter();
+                Assert.Equal(new[] { carl, _bert, _anna }, faults.Select(f => f.Fault.OwningRow));
             }
         }
     }
