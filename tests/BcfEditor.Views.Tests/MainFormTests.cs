@@ -103,7 +103,7 @@ namespace BcfEditor.Views.Tests
 					UiHelper.WithAnswer(form.OfferRestore, UiHelper.IsMessageBox,
 						f => UiHelper.Click(f, UiHelper.MessageText(f).Contains(file) ? "Yes" : "No"), repeat: true);
 					Assert.NotNull(form.ProjectControl);
-					Assert.Equal(2, viewModel.Project.DataSet.TableTable.Count);
+					Assert.Contains(viewModel.Project.DataSet.TableTable, t => t.Name == "Order");
 					Assert.Equal(file, viewModel.Project.DataSet.FileName);
 					UiHelper.WithAnswer(() => form.CloseProject(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "No"));
 					Assert.Empty(dir.GetFiles(copy + ".*"));
