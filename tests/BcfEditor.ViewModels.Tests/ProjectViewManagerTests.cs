@@ -307,14 +307,17 @@ namespace BcfEditor.ViewModels.Tests
         [Fact]
         public void SaveAs_KeepsRelativeCodeFilePathsPointingAtTheSameFiles()
         {
-            var before = ProjectDataSet.MakeAbsolutePath(DataSet.DataSetRow.DataSetSetupCodeFilePath, DataSet.FileName);
+            var row = DataSet.DataSetRow;
+            var before = ProjectDataSet.MakeAbsolutePath(row.DataSetSetupCodeFilePath, DataSet.FileName);
+            var beforeDataSet = ProjectDataSet.MakeAbsolutePath(row.DataSetCodeFilePath, DataSet.FileName);
             var moved = Path.Combine(_dir, "sub", "Shop.bcf");
             Directory.CreateDirectory(Path.GetDirectoryName(moved));
             Project.SaveAsCommandExecute(moved);
 
             Assert.True(File.Exists(moved));
-            Assert.False(Path.IsPathRooted(DataSet.DataSetRow.DataSetSetupCodeFilePath));
-            Assert.Equal(before, ProjectDataSet.MakeAbsolutePath(DataSet.DataSetRow.DataSetSetupCodeFilePath, moved));
+            Assert.False(Path.IsPathRooted(row.DataSetSetupCodeFilePath));
+            Assert.Equal(before, ProjectDataSet.MakeAbsolutePath(row.DataSetSetupCodeFilePath, moved));
+            Assert.Equal(beforeDataSet, ProjectDataSet.MakeAbsolutePath(row.DataSetCodeFilePath, moved));
         }
 
         [Theory]

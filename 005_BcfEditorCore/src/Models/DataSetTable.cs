@@ -33,7 +33,7 @@ namespace BcfEditor.Core.Models {
                 ColumnWpfViewManagerCodeFilePath,
 
                 ColumnCoreProject,
-                ColumnDataSetCodeFilePath,
+                ColumnDataSetProject,
                 ColumnFormsProject,
                 ColumnWpfProject
             };
