@@ -138,6 +138,26 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void ColumnReferences_GotoAndRedirect()
+        {
+            var columns = DataSet.ColumnTable.GetRowsOrdered().ToArray();
+            Project.NavigateTo(columns[1]);
+            Run(ProjectCommands.AddParameter, Project.ColumnBindingSource.GetUnusedParameterNames().FirstOrDefault());
+            var parameter = Project.ParameterBindingSource.CurrentRow;
+            Project.ParameterBindingSource.CurrentRowView.SourceColumnId = columns[0].ColumnId;
+            Project.NavigateTo(columns[0]);
+
+            // "Used by" goes to the parameter row; "Redirect Parameters to" repoints it.
+            Project.NavigateTo(parameter);
+            Assert.Same(columns[1], Project.ColumnBindingSource.CurrentRow);
+            Assert.Same(parameter, Project.ParameterBindingSource.CurrentRow);
+            Project.RedirectReferences(columns[0], columns[1]);
+            Assert.Same(columns[1], parameter.SourceColumnRow);
+            Run(ProjectCommands.Undo);
+            Assert.Same(columns[0], parameter.SourceColumnRow);
+        }
+
+        [Fact]
         public void Relation_WithColumn_AndRule()
         {
             Project.RelationBindingSource.Grid = new SelectionGrid(Project.RelationBindingSource);
