@@ -212,6 +212,19 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void FunctionParameter_GotoSourceColumn()
+        {
+            var columns = DataSet.ColumnTable.GetRowsOrdered().ToArray();
+            Project.NavigateTo(columns[1]);
+            Run(ProjectCommands.AddParameter, Project.ColumnBindingSource.GetUnusedParameterNames().FirstOrDefault());
+            Project.ParameterBindingSource.CurrentRowView.SourceColumnId = null;
+            Assert.False(IsEnabled(ProjectCommands.GotoParameterSourceColumn));
+            Project.ParameterBindingSource.CurrentRowView.SourceColumnId = columns[0].ColumnId;
+            Run(ProjectCommands.GotoParameterSourceColumn);
+            Assert.Same(columns[0], Project.ColumnBindingSource.CurrentRow);
+        }
+
+        [Fact]
         public void ColumnOption_IsAGridColumnOfTheColumns()
         {
             Run(ProjectCommands.AddColumnOptionsProperty);
