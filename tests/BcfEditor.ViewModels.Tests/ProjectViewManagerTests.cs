@@ -181,6 +181,24 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void Rules_MoveToAnotherTable()
+        {
+            var first = DataSet.TableTable.Single();
+            Run(ProjectCommands.AddTable);
+            var second = Project.TableBindingSource.CurrentRow;
+            Project.NavigateTo(first);
+            Project.RuleBindingSource.Grid = new SelectionGrid(Project.RuleBindingSource);
+            Run(ProjectCommands.AddRule);
+            var rule = Project.RuleBindingSource.CurrentRow;
+
+            Project.RuleBindingSource.MoveSelectedColumnsTo(second.TableId);
+            Assert.Equal(second.TableId, rule.TableId);
+            Assert.Same(second, Project.TableBindingSource.CurrentRow);
+            Run(ProjectCommands.Undo);
+            Assert.Equal(first.TableId, rule.TableId);
+        }
+
+        [Fact]
         public void FunctionParameter_AddDelete()
         {
             var before = DataSet.ParameterTable.Count;
