@@ -148,6 +148,32 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void DoubleClickingAFaultGoesToTheFaultyCell()
+		{
+			Run((control, viewManager) =>
+			{
+				var first = viewManager.TableBindingSource.CurrentRow;
+				Execute(viewManager, ProjectCommands.AddTable);
+				var table = viewManager.TableBindingSource.CurrentRow;
+				viewManager.TableBindingSource.CurrentRowView.Name = " ";
+				viewManager.NavigateTo(first);
+				UiHelper.DoEvents();
+
+				var faults = UiHelper.FindAll<BcfDataGridView>(UiHelper.FindAll<FaultTableView>(control).Single()).Single();
+				var faultRow = faults.Rows.Cast<DataGridViewRow>().First(r => ((MelbeBex.ViewModel.Forms.BcfFaultView)r.DataBoundItem).Fault.OwningRow == table);
+				faults.CurrentCell = faultRow.Cells[0];
+				typeof(Control).GetMethod("OnDoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(faults, new object[] { EventArgs.Empty });
+				UiHelper.DoEvents();
+
+				Assert.Same(table, viewManager.TableBindingSource.CurrentRow);
+				var cell = Grid(control, "Tables").CurrentCell;
+				Assert.Equal("Name", cell.OwningColumn.DataPropertyName);
+				Assert.Same(table, ((TableRowViewModel)cell.OwningRow.DataBoundItem).Row);
+				return 0;
+			});
+		}
+
+		[Fact]
 		public void GotoShowsTheChosenArea_AndNavigateBackwardReturns()
 		{
 			Run((control, viewManager) =>
