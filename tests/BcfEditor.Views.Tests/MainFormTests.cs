@@ -154,6 +154,22 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void AboutLicenseRemovesTheStoredLicense()
+		{
+			var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MelbeBex", "BcfEditor", "License.txt");
+			Assert.True(License.Save("stored code"));
+			Assert.True(File.Exists(file));
+			using (var dialog = new LicenseDialog())
+			{
+				dialog.Show();
+				var remove = UiHelper.FindAll<Button>(dialog).Single(b => b.Text == "Remove License");
+				UiHelper.WithAnswer(() => remove.PerformClick(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "Yes"));
+				Assert.False(File.Exists(file));
+				Assert.Contains("Free Edition", dialog.LicenseText);
+			}
+		}
+
+		[Fact]
 		public void UpdateCheckAnswersFromTheStandIn()
 		{
 			var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EditorVersions.xml");
