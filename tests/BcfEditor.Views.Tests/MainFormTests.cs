@@ -157,15 +157,28 @@ namespace BcfEditor.Views.Tests
 		public void AboutLicenseRemovesTheStoredLicense()
 		{
 			var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MelbeBex", "BcfEditor", "License.txt");
-			Assert.True(License.Save("stored code"));
-			Assert.True(File.Exists(file));
-			using (var dialog = new LicenseDialog())
+			// A licence stored on this machine is put back afterwards.
+			var stored = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			try
 			{
-				dialog.Show();
-				var remove = UiHelper.FindAll<Button>(dialog).Single(b => b.Text == "Remove License");
-				UiHelper.WithAnswer(() => remove.PerformClick(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "Yes"));
-				Assert.False(File.Exists(file));
-				Assert.Contains("Free Edition", dialog.LicenseText);
+				Assert.True(License.Save("stored code"));
+				Assert.True(File.Exists(file));
+				using (var dialog = new LicenseDialog())
+				{
+					dialog.Show();
+					var remove = UiHelper.FindAll<Button>(dialog).Single(b => b.Text == "Remove License");
+					UiHelper.WithAnswer(() => remove.PerformClick(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "Yes"));
+					Assert.False(File.Exists(file));
+					Assert.Contains("Free Edition", dialog.LicenseText);
+				}
+			}
+			finally
+			{
+				if (stored != null)
+				{
+					File.WriteAllBytes(file, stored);
+					License.InitializeLicense();
+				}
 			}
 		}
 
