@@ -428,5 +428,24 @@ namespace BcfEditor.Core.Types {
         }
 
         #endregion
+
+        /// <summary>
+        /// The namespaces the project can import, offered by the namespace import dialog: those of
+        /// its compilation that hold at least one type the project can see.
+        /// </summary>
+        public IEnumerable<string> GetAllNamespaces() {
+            var result = new SortedSet<string>();
+            CollectNamespaces(Compilation.GlobalNamespace, result);
+            return result;
+        }
+
+        private void CollectNamespaces(INamespaceSymbol ns, SortedSet<string> result) {
+            foreach (var child in ns.GetNamespaceMembers()) {
+                if (child.GetTypeMembers().Any(t => t.DeclaredAccessibility == Accessibility.Public || SymbolEqualityComparer.Default.Equals(t.ContainingAssembly, Compilation.Assembly))) {
+                    result.Add(child.ToDisplayString());
+                }
+                CollectNamespaces(child, result);
+            }
+        }
     }
 }
