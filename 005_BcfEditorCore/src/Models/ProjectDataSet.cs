@@ -34,8 +34,7 @@ namespace BcfEditor.Core.Models
             : base(setup, GetTableFactory())
         {
             InitializeSchemaProperties();
-            // Micro transactions default to immediate mode for every transaction this data set
-            // creates.
+            // Micro transactions are disabled for every transaction this data set creates.
             TransactionFactory.MicroTransactionMode = BcfMicroTransactionMode.Disabled;
         }
 

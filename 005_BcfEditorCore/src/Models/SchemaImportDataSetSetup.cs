@@ -20,8 +20,8 @@ namespace BcfEditor.Core.Models {
 
         private static void InitSetup ( [NotNull] SchemaImportDataSetSetup dss ) {
             dss.Name = "SchemaImport";
-            // The table and column names come from nameof on the row members. A row member rename
-            // therefore changes the schema name too.
+            // The column names come from nameof on the row members. A row member rename
+            // therefore changes the column name too.
             dss.Tables = new[] {
                 new BcfTableSetup<object> {
                     Name = "Root",
@@ -240,8 +240,8 @@ namespace BcfEditor.Core.Models {
                     },
                 },
             };
-            // The relation names are also the path segments used in the AccessPath strings above.
-            // Renaming a relation requires updating those strings.
+            // The relation names are also the relation steps of the ParameterAccessPaths above.
+            // Renaming a relation requires updating those steps.
             dss.Relations = new[] {
                 new BcfRelationSetup<object> {
                     // Cascade rules mean that deleting a root removes its entities, and through
@@ -273,7 +273,7 @@ namespace BcfEditor.Core.Models {
         /// without changing these indexes and casts breaks the call.
         /// </summary>
         private static string[] RootTableAllEntityNamesFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
-            // The two collection parameters arrive as BcfArrayBox<BcfRow>, one entry per child
+            // The two collection parameters are read as arrays, one entry per child
             // entity row. entityNames and entityImports are read from the same rows, so they line
             // up index by index.
             return RootTableAllEntityNamesFunctionBcf(
@@ -305,7 +305,7 @@ namespace BcfEditor.Core.Models {
         }
 
         /// <summary>
-        /// Parameter 0 must stay a BcfNullableLinkedParameter&lt;bool&gt; to match the setup. A
+        /// Parameter 0 must be read as IBcfParameter&lt;bool?&gt; to match its nullable setup. A
         /// non-nullable cast here would throw.
         /// </summary>
         private static bool PropTableLoadFunction ( BcfReadOnlyArrayList<BcfParameter> parameters, BcfRow row ) {
