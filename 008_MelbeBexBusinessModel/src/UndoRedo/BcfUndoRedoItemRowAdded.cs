@@ -91,30 +91,30 @@ namespace MelbeBex.BusinessModel.UndoRedo
             return serializer.RestoreRow(table, RowId.FromInt32(State.RowId), State.RowData);
         }
 
-        void IBcfUndoRedoItem.Undo( [ NotNull ] BcfTransaction transaction )
+        void IBcfUndoRedoItem.Undo( [ NotNull ] BcfDataSet dataSet )
         {
-            if ( transaction == null )
-                throw new ArgumentNullException( nameof( transaction ) );
+            if ( dataSet == null )
+                throw new ArgumentNullException( nameof( dataSet ) );
 
             // A deserialized item has no row reference yet, so the row that was added is looked up
             // by its id.
             if ( _row == null )
-                _row = GetRowReference( transaction.DataSet );
+                _row = GetRowReference( dataSet );
 
-            _row.UndoAdd( transaction );
+            _row.UndoAdd();
         }
 
-        void IBcfUndoRedoItem.Redo( [ NotNull ] BcfTransaction transaction )
+        void IBcfUndoRedoItem.Redo( [ NotNull ] BcfDataSet dataSet )
         {
-            if ( transaction == null )
-                throw new ArgumentNullException( nameof( transaction ) );
+            if ( dataSet == null )
+                throw new ArgumentNullException( nameof( dataSet ) );
 
             // After a deserialized undo the added row no longer exists, so it is rebuilt from the
             // saved snapshot.
             if ( _row == null )
-                _row = RestoreRow( transaction.DataSet );
+                _row = RestoreRow( dataSet );
 
-            _row.RedoAdd( transaction, true );
+            _row.RedoAdd();
         }
 
         void IBcfUndoRedoItem.OnDiscard( BcfDataSet dataSet, bool undone )

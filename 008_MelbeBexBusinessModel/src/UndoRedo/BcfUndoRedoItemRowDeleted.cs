@@ -82,23 +82,23 @@ namespace MelbeBex.BusinessModel.UndoRedo
 	    /// Undo is the reverse of the add case: the deleted row may exist only in the snapshot, so
 	    /// it is rebuilt and put back at State.RowIndex.
 	    /// </summary>
-	    void IBcfUndoRedoItem.Undo(BcfTransaction transaction)
+	    void IBcfUndoRedoItem.Undo(BcfDataSet dataSet)
         {
             if ( _row == null )
-                _row = RestoreRow( transaction.DataSet );
+                _row = RestoreRow( dataSet );
 
-            _row.UndoDelete( State.RowIndex, transaction, true );
+            _row.UndoDelete( State.RowIndex );
         }
 
         /// <summary>
         /// After a deserialized undo, the row is live again and is found by its id.
         /// </summary>
-        void IBcfUndoRedoItem.Redo(BcfTransaction transaction)
+        void IBcfUndoRedoItem.Redo(BcfDataSet dataSet)
         {
             if ( _row == null )
-                _row = GetRowReference( transaction.DataSet );
+                _row = GetRowReference( dataSet );
 
-            _row.RedoDelete( State.RowIndex, transaction );
+            _row.RedoDelete( State.RowIndex );
         }
 
         void IBcfUndoRedoItem.OnDiscard(BcfDataSet dataSet, bool undone)
