@@ -85,28 +85,5 @@ namespace BcfEditor.Core.Tests
             var faulted = dataSet.Faults.Where(f => f.Message.ToString().Contains("Free Edition")).Select(f => ((TableRow)f.OwningRow).Name);
             Assert.Equal(new[] { "T6" }, faulted);
         }
-
-        [Fact]
-        public void StoredWrongLicenceCodeLeavesTheFreeEdition()
-        {
-            // The editor reads the stored code at start; whatever the file held before is put back.
-            var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), @"MelbeBex\BcfEditor", "License.txt");
-            var kept = File.Exists(file) ? File.ReadAllText(file) : null;
-            try
-            {
-                Assert.True(License.Save("not a licence code"));
-                License.InitializeLicense();
-                Assert.True(License.EffectiveLicense.IsFreeEdition);
-                Assert.Equal(5, License.EffectiveLicense.MaxTables);
-            }
-            finally
-            {
-                if (kept == null)
-                    License.Remove();
-                else
-                    File.WriteAllText(file, kept);
-                License.InitializeLicense();
-            }
-        }
     }
 }

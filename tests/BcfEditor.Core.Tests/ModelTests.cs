@@ -8,15 +8,13 @@ using System.Xml;
 using BcfEditor.Core.Models;
 using BcfEditor.Core.Pocos;
 using MelbeBex.BusinessModel;
-using MelbeBex.BusinessModel.UndoSerialization;
 using Xunit;
 
 namespace BcfEditor.Core.Tests
 {
     /// <summary>
     /// The editor's own data set on Sample.bcf (three tables, two relations, two calculated columns
-    /// and a rule, written through the model and saved): new project, open, compute, validate,
-    /// clone and save.
+    /// and a rule, written through the model and saved): open, compute, validate, clone and save.
     /// </summary>
     public class ModelTests
     {
@@ -59,34 +57,6 @@ namespace BcfEditor.Core.Tests
         private static T AddChild<T>(BcfTable table, string key, object value) where T : BcfRow => (T)table.Load(new Dictionary<string, object> { { key, value } }, true);
 
         private static string Faults(ProjectDataSet dataSet, BcfRow row) => string.Join("|", dataSet.Faults.Where(f => f.OwningRow == row).Select(f => f.Message.ToString()));
-
-        [Fact]
-        public void NewProjectGetsDefaultNamesAndACSharpContext()
-        {
-            // The steps of MainViewModel.NewCommandExecute: the data set row, then a table with two columns.
-            var dataSet = new ProjectDataSet(ProjectDataSetSetup.Create());
-            DataSetRow dataSetRow = null;
-            Change(dataSet, () =>
-            {
-                dataSetRow = dataSet.DataSetTable.AddNewRow();
-                dataSet.FileName = SamplePath;
-                dataSetRow.Name = "Shop";
-                dataSetRow.Namespaces = new[] { "MelbeBex.BusinessModel", "System", "System.Collections.Generic", "System.Linq" };
-            });
-            TableRow table = null;
-            Change(dataSet, () => table = AddChild<TableRow>(dataSet.TableTable, "DataSetId", dataSetRow.DataSetId));
-            Change(dataSet, () => { AddChild<ColumnRow>(dataSet.ColumnTable, "TableId", table.TableId); AddChild<ColumnRow>(dataSet.ColumnTable, "TableId", table.TableId); });
-
-            Assert.Equal("Table1", table.Name);
-            Assert.Equal(new[] { "Column1", "Column2" }, dataSet.ColumnTable.Select(c => c.Name));
-            Assert.NotNull(dataSetRow.CoreContext);
-
-            // Function code compiles in that context; the names it lacks are reported.
-            var column = dataSet.ColumnTable.First();
-            Change(dataSet, () => { column.PropertyTypeName = "decimal"; column.AltFunction = "price * quantity"; });
-            Assert.Equal("decimal", column.PropertyType.ToCsCode());
-            Assert.Contains(column.AltFunctionCompiled.Diagnostics, d => d.Contains("'quantity'"));
-        }
 
         [Fact]
         public void SampleComputesAndSavesToTheSameContent()
@@ -296,43 +266,6 @@ namespace BcfEditor.Core.Tests
             Assert.Equal("1 + 1", column.AltFunction);
             Assert.Empty(column.AltFunctionCompiled.Diagnostics);
             Assert.False(dataSet.TableTable.Single().AddPoco);
-        }
-    
-        [Fact]
-        public void UnsavedWorkIsRestoredFromTheUndoSessionFiles()
-        {
-            // The session of an earlier run, written as EnableChangeTracking2 writes it, left behind
-            // after two changes with the third one undone.
-            var dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "BcfEditorCoreTests", Guid.NewGuid().ToString("N")));
-            FileStream index = null, data = null, add = null;
-            FileHelper.CreateSessionFiles(dir, ref index, ref data, ref add);
-            var dataSet = Open(Read(SamplePath));
-            FileHelper.UpdateAddFileData(add, SamplePath);
-            dataSet.EnableFileUndoSession(index, data, FileHelper.IndexHeaderBytes);
-            var customer = dataSet.TableTable.Single(t => t.Name == "Customer");
-            Change(dataSet, () => customer.Name = "Client");
-            Change(dataSet, () => customer.Name = "Buyer");
-            Change(dataSet, () => customer.Name = "Patron");
-            dataSet.Undo();
-            index.Close(); data.Close(); add.Close();
-
-            // The steps of MainForm.OfferRestore and MainViewModel.RestoreCommandExecute.
-            var indexFile = FileHelper.GetValidIndexFiles(dir).Single();
-            int transactionIndex;
-            using (var indexStream = indexFile.OpenRead())
-            using (var dataStream = FileHelper.GetDatFileInfo(indexFile).OpenRead())
-            {
-                transactionIndex = FileUndoHelper.GetMostRecentTransactionIndex(indexStream, dataStream, new ProjectDataSet(ProjectDataSetSetup.Create()));
-            }
-            var restored = new ProjectDataSet(ProjectDataSetSetup.Create());
-            restored.RestoreUndoRepository(indexFile, FileHelper.GetDatFileInfo(indexFile), FileHelper.GetAddFileInfo(indexFile), transactionIndex);
-
-            Assert.Equal(SamplePath, restored.FileName);
-            Assert.Equal(new[] { "Buyer", "Product", "Order" }, restored.TableTable.GetRowsOrdered().Select(t => t.Name));
-            Assert.Equal(2, restored.UndoRepository.UndoItems.Count());
-            Assert.Single(restored.UndoRepository.RedoItems);
-            restored.DisableUndo();
-            dir.Delete(true);
         }
     }
 }

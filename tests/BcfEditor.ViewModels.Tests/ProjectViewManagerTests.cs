@@ -61,9 +61,17 @@ namespace BcfEditor.ViewModels.Tests
         {
             Assert.True(File.Exists(Path.Combine(_dir, "Shop.bcf")));
             Assert.Equal("Shop", DataSet.DataSetRow.Name);
-            Assert.Single(DataSet.TableTable);
-            Assert.Equal(2, DataSet.ColumnTable.Count);
+            Assert.Equal("Table1", DataSet.TableTable.Single().Name);
+            Assert.Equal(new[] { "Column1", "Column2" }, DataSet.ColumnTable.Select(c => c.Name));
             Assert.False(IsEnabled(ProjectCommands.Undo));
+            Assert.NotNull(DataSet.DataSetRow.CoreContext);
+
+            // Function code compiles in the project's C# context; the names it lacks are reported.
+            var column = DataSet.ColumnTable.First();
+            column.PropertyTypeName = "decimal";
+            column.AltFunction = "price * quantity";
+            Assert.Equal("decimal", column.PropertyType.ToCsCode());
+            Assert.Contains(column.AltFunctionCompiled.Diagnostics, d => d.Contains("'quantity'"));
 
             // The idle refresh walks every ProjectCommands member; a missing one throws.
             Project.CommandManager.UpdateVisualState();
@@ -71,37 +79,9 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
-        public void Tables_AddCloneDelete_UndoRedo()
+        public void Columns_AddClone()
         {
-            Run(ProjectCommands.AddTable);
-            Assert.Equal(2, DataSet.TableTable.Count);
-            var added = Project.TableBindingSource.CurrentRow;
-            Assert.NotNull(added);
-
-            added.Name = "Order";
-            Run(ProjectCommands.DeleteTable);
-            Assert.Single(DataSet.TableTable);
-
-            Run(ProjectCommands.Undo);
-            Assert.Equal(2, DataSet.TableTable.Count);
-            Assert.Contains(DataSet.TableTable, t => t.Name == "Order");
-            Run(ProjectCommands.Redo);
-            Assert.Single(DataSet.TableTable);
-
-            // "2" undoes the delete and the rename in one step, as the drop-down list does.
-            Run(ProjectCommands.Undo, "2");
-            Assert.Equal(2, DataSet.TableTable.Count);
-            Assert.DoesNotContain(DataSet.TableTable, t => t.Name == "Order");
-
-            Project.TableBindingSource.Grid = new SelectionGrid(Project.TableBindingSource);
-            Run(ProjectCommands.CloneTables);
-            Assert.Equal(3, DataSet.TableTable.Count);
-        }
-
-        [Fact]
-        public void Columns_AddCloneDelete()
-        {
-            var grid = new SelectionGrid(Project.ColumnBindingSource);
+            var grid = new SelectionGrid();
             Project.ColumnBindingSource.Grid = grid;
             Run(ProjectCommands.AddColumn);
             Assert.Equal(3, DataSet.ColumnTable.Count);
@@ -113,10 +93,6 @@ namespace BcfEditor.ViewModels.Tests
             // The copy gets a new name of its own and is selected in the grid.
             var copy = DataSet.ColumnTable.Single(c => c.Name != "Price" && c.Name.StartsWith("Price"));
             Assert.Equal(new[] { copy.RowId }, grid.Selected);
-
-            Project.ColumnBindingSource.CurrentRow = column;
-            Run(ProjectCommands.DeleteColumn);
-            Assert.Equal(3, DataSet.ColumnTable.Count);
         }
 
         [Fact]
@@ -126,7 +102,7 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.AddTable);
             var second = Project.TableBindingSource.CurrentRow;
             Project.NavigateTo(first);
-            Project.ColumnBindingSource.Grid = new SelectionGrid(Project.ColumnBindingSource);
+            Project.ColumnBindingSource.Grid = new SelectionGrid();
             var column = Project.ColumnBindingSource.CurrentRow;
 
             Project.ColumnBindingSource.MoveSelectedColumnsTo(second.TableId);
@@ -160,7 +136,7 @@ namespace BcfEditor.ViewModels.Tests
         [Fact]
         public void Relation_WithColumn_AndRule()
         {
-            Project.RelationBindingSource.Grid = new SelectionGrid(Project.RelationBindingSource);
+            Project.RelationBindingSource.Grid = new SelectionGrid();
             Run(ProjectCommands.AddRelation);
             Assert.Single(DataSet.RelationTable);
             Run(ProjectCommands.AddRelationColumns);
@@ -171,13 +147,11 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.DeleteRelationColumns);
             Assert.Single(DataSet.RelationColumnTable);
 
-            Project.RuleBindingSource.Grid = new SelectionGrid(Project.RuleBindingSource);
+            Project.RuleBindingSource.Grid = new SelectionGrid();
             Run(ProjectCommands.AddRule);
             Assert.Single(DataSet.RuleTable);
             Run(ProjectCommands.CloneRules);
             Assert.Equal(2, DataSet.RuleTable.Count);
-            Run(ProjectCommands.DeleteRule);
-            Assert.Single(DataSet.RuleTable);
         }
 
         [Fact]
@@ -187,7 +161,7 @@ namespace BcfEditor.ViewModels.Tests
             Run(ProjectCommands.AddTable);
             var second = Project.TableBindingSource.CurrentRow;
             Project.NavigateTo(first);
-            Project.RuleBindingSource.Grid = new SelectionGrid(Project.RuleBindingSource);
+            Project.RuleBindingSource.Grid = new SelectionGrid();
             Run(ProjectCommands.AddRule);
             var rule = Project.RuleBindingSource.CurrentRow;
 
@@ -392,6 +366,8 @@ namespace BcfEditor.ViewModels.Tests
         {
             // Save and Save As get their action from the project screen; CanSave gates both.
             Assert.True(Project.CanSave());
+            // Tests run as the free edition; an unlimited licence would never end the loop.
+            Assert.True(License.EffectiveLicense.IsFreeEdition);
             while (DataSet.TableTable.Count <= License.EffectiveLicense.MaxTables)
                 Run(ProjectCommands.AddTable);
             Assert.False(Project.CanSave());
@@ -399,14 +375,13 @@ namespace BcfEditor.ViewModels.Tests
 
         /// <summary>
         /// The part of the grid the binding sources talk to: nothing is selected beside the current
-        /// row view, and the rows a command selects afterwards are recorded.
+        /// row view, and the rows a command selects afterwards are recorded. Deletes go through the
+        /// real grid (the Views tests).
         /// </summary>
         private sealed class SelectionGrid : IBcfGridView
         {
-            private readonly BcfBindingSource _source;
-            public SelectionGrid(BcfBindingSource source) { _source = source; }
             public int[] Selected = new int[0];
-            public void DeleteSelectedRowViews() { _source.CurrentRowView?.Delete(); }
+            public void DeleteSelectedRowViews() { throw new NotSupportedException(); }
             public BcfRowView[] GetRowViewsFromSelection() => new BcfRowView[0];
             public bool SelectCellAndScrollInto(BcfCell cell, System.Windows.Forms.Form projectForm) => false;
             public void GetSelected(out int[] rowViewIds, out GridCellId[] cellIds, out GridCellId currentCellId)

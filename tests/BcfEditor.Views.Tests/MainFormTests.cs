@@ -35,7 +35,7 @@ namespace BcfEditor.Views.Tests
 				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
 
 				Assert.True(File.Exists(file));
-				Assert.NotNull(form.ProjectControl);
+				Assert.Single(UiHelper.FindAll<ProjectControl>(form));
 				Assert.Equal("Shop", viewModel.Project.DataSetBindingSource.CurrentRowView.GetValue("Name"));
 				// The project's Generator menu and its Save button are merged into the main window.
 				Assert.Contains(form.MainMenuStrip.Items.Cast<ToolStripItem>(), i => i.Text == "&Generator");
@@ -53,7 +53,7 @@ namespace BcfEditor.Views.Tests
 				var file = UiHelper.NewProjectFile();
 				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
 				Assert.True(form.CloseProject());
-				Assert.Null(form.ProjectControl);
+				Assert.Empty(UiHelper.FindAll<ProjectControl>(form));
 
 				// A file saved by this editor opens without the upgrade question.
 				UiHelper.Unattended(() => form.Open(file));
@@ -88,6 +88,10 @@ namespace BcfEditor.Views.Tests
 				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
 				viewModel.Project.CommandManager.Commands[ProjectCommands.AddTable].Execute();
 				viewModel.Project.TableBindingSource.CurrentRow.Name = "Order";
+				// An undone change is restored as undone, ready for Redo.
+				viewModel.Project.TableBindingSource.CurrentRow.Name = "Invoice";
+				viewModel.Project.CommandManager.Commands[ProjectCommands.Undo].Execute();
+				var undoItems = viewModel.Project.DataSet.UndoRepository.UndoItems.Count();
 
 				// An earlier run that ended without saving left session files like these copies.
 				var session = dir.GetFiles("*.bcfidx").Single(f => !before.Contains(f.Name));
@@ -102,9 +106,11 @@ namespace BcfEditor.Views.Tests
 					// Only the offer for this project is accepted; others belong to the user.
 					UiHelper.WithAnswer(form.OfferRestore, UiHelper.IsMessageBox,
 						f => UiHelper.Click(f, UiHelper.MessageText(f).Contains(file) ? "Yes" : "No"), repeat: true);
-					Assert.NotNull(form.ProjectControl);
+					Assert.Single(UiHelper.FindAll<ProjectControl>(form));
 					Assert.Contains(viewModel.Project.DataSet.TableTable, t => t.Name == "Order");
 					Assert.Equal(file, viewModel.Project.DataSet.FileName);
+					Assert.Equal(undoItems, viewModel.Project.DataSet.UndoRepository.UndoItems.Count());
+					Assert.Single(viewModel.Project.DataSet.UndoRepository.RedoItems);
 					UiHelper.WithAnswer(() => form.CloseProject(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "No"));
 					Assert.Empty(dir.GetFiles(copy + ".*"));
 				}
@@ -140,16 +146,31 @@ namespace BcfEditor.Views.Tests
 		[Fact]
 		public void AboutLicenseShowsTheFreeEditionAndRefusesAWrongCode()
 		{
-			// Tests run as the free edition: no licence is stored here.
-			License.InitializeLicense();
-			using (var dialog = new LicenseDialog())
+			// Tests run as the free edition; a wrong code stored on this machine, read at start as
+			// Program does, leaves it too. Whatever the file held before is put back.
+			var file = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MelbeBex", "BcfEditor", "License.txt");
+			var stored = File.Exists(file) ? File.ReadAllBytes(file) : null;
+			try
 			{
-				Assert.Contains("Free Edition", dialog.LicenseText);
-				dialog.Show();
-				var accepted = UiHelper.WithAnswer(() => dialog.EnterCode("not a licence code"), UiHelper.IsMessageBox, f => UiHelper.Click(f, "OK"));
-				Assert.False(accepted);
-				Assert.True(License.EffectiveLicense.IsFreeEdition);
-				Assert.Equal(5, License.EffectiveLicense.MaxTables);
+				Assert.True(License.Save("not a licence code"));
+				License.InitializeLicense();
+				using (var dialog = new LicenseDialog())
+				{
+					Assert.Contains(UiHelper.FindAll<Label>(dialog), l => l.Text.Contains("Free Edition"));
+					dialog.Show();
+					var accepted = UiHelper.WithAnswer(() => dialog.EnterCode("not a licence code"), UiHelper.IsMessageBox, f => UiHelper.Click(f, "OK"));
+					Assert.False(accepted);
+					Assert.True(License.EffectiveLicense.IsFreeEdition);
+					Assert.Equal(5, License.EffectiveLicense.MaxTables);
+				}
+			}
+			finally
+			{
+				if (stored == null)
+					License.Remove();
+				else
+					File.WriteAllBytes(file, stored);
+				License.InitializeLicense();
 			}
 		}
 
@@ -169,7 +190,7 @@ namespace BcfEditor.Views.Tests
 					var remove = UiHelper.FindAll<Button>(dialog).Single(b => b.Text == "Remove License");
 					UiHelper.WithAnswer(() => remove.PerformClick(), UiHelper.IsMessageBox, f => UiHelper.Click(f, "Yes"));
 					Assert.False(File.Exists(file));
-					Assert.Contains("Free Edition", dialog.LicenseText);
+					Assert.Contains(UiHelper.FindAll<Label>(dialog), l => l.Text.Contains("Free Edition"));
 				}
 			}
 			finally
@@ -186,11 +207,21 @@ namespace BcfEditor.Views.Tests
 		public void UpdateCheckAnswersFromTheStandIn()
 		{
 			var file = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "EditorVersions.xml");
-			using (var server = new UpdateServer(18765, file))
+			using (new UpdateServer(18765, file))
+			using (var form = new MainForm(new MainViewModel()))
 			{
-				Assert.True(MainForm.CheckForUpdate());
-				Assert.Equal("99.0.0.0", UpdateCheckUtil.MaxVersion);
-				Assert.Equal(1, server.Requests);
+				// Once the window is shown, the check runs in the background and tells of the newer version.
+				string shown = null;
+				UiHelper.WithAnswer(() =>
+				{
+					form.Show();
+					for (var i = 0; i < 200 && shown == null; i++)
+					{
+						Application.DoEvents();
+						System.Threading.Thread.Sleep(50);
+					}
+				}, UiHelper.IsMessageBox, f => UiHelper.Click(f, "OK"), f => shown = UiHelper.MessageText(f));
+				Assert.Contains("A newer version of the BCF Editor is available: 99.0.0.0", shown);
 			}
 			// Without the server the check reports that it could not ask.
 			Assert.Null(MainForm.CheckForUpdate());

@@ -25,7 +25,7 @@ namespace BcfEditor.Views.Tests
 				UiHelper.DoEvents();
 				try
 				{
-					return test(form.ProjectControl, viewModel.Project);
+					return test(UiHelper.FindAll<ProjectControl>(form).Single(), viewModel.Project);
 				}
 				finally
 				{
@@ -47,7 +47,7 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
-		public void GridsShowTheProjectsRowsAndFollowAddCloneUndo()
+		public void GridsShowTheProjectsRowsAndFollowAddCloneDeleteUndo()
 		{
 			Run((control, viewManager) =>
 			{
@@ -59,6 +59,22 @@ namespace BcfEditor.Views.Tests
 
 				Execute(viewManager, ProjectCommands.AddTable);
 				Assert.Equal(2, Grid(control, "Tables").RowCount);
+				viewManager.TableBindingSource.CurrentRowView.Name = "Order";
+				Execute(viewManager, ProjectCommands.DeleteTable);
+				Assert.Equal(1, Grid(control, "Tables").RowCount);
+				Execute(viewManager, ProjectCommands.Undo);
+				Assert.Contains(viewManager.DataSet.TableTable, t => t.Name == "Order");
+				Execute(viewManager, ProjectCommands.Redo);
+				Assert.Equal(1, Grid(control, "Tables").RowCount);
+
+				// The undo list's second entry undoes the delete and the rename in one step.
+				var undo = UiHelper.FindAll<ToolStrip>(control.FindForm()).SelectMany(s => s.Items.OfType<ToolStripSplitButton>()).Single(b => b.Name == "tssbUndo");
+				undo.ShowDropDown();
+				undo.DropDownItems[1].PerformClick();
+				UiHelper.DoEvents();
+				Assert.Equal(2, Grid(control, "Tables").RowCount);
+				Assert.DoesNotContain(viewManager.DataSet.TableTable, t => t.Name == "Order");
+
 				Execute(viewManager, ProjectCommands.CloneTables);
 				Assert.Equal(3, Grid(control, "Tables").RowCount);
 				Execute(viewManager, ProjectCommands.AddRule);
@@ -68,6 +84,27 @@ namespace BcfEditor.Views.Tests
 
 				Execute(viewManager, ProjectCommands.Undo);
 				Assert.Equal(0, Grid(control, "Relations").RowCount);
+				return 0;
+			});
+		}
+
+		[Fact]
+		public void DeleteRemovesTheRowsSelectedInTheGrid()
+		{
+			Run((control, viewManager) =>
+			{
+				foreach (DataGridViewRow row in Grid(control, "Columns").Rows)
+					row.Selected = true;
+				Execute(viewManager, ProjectCommands.DeleteColumn);
+				Assert.Empty(viewManager.DataSet.ColumnTable);
+
+				Execute(viewManager, ProjectCommands.AddRule);
+				Execute(viewManager, ProjectCommands.CloneRules);
+				Assert.Equal(2, viewManager.DataSet.RuleTable.Count);
+				foreach (DataGridViewRow row in Grid(control, "Validators").Rows)
+					row.Selected = true;
+				Execute(viewManager, ProjectCommands.DeleteRule);
+				Assert.Empty(viewManager.DataSet.RuleTable);
 				return 0;
 			});
 		}

@@ -37,8 +37,6 @@ namespace BcfEditor.Views.Forms
             ShowLicense();
         }
 
-        public string LicenseText => _lblLicense.Text;
-
         private void ShowLicense()
         {
             var license = License.EffectiveLicense;

@@ -119,8 +119,6 @@ namespace BcfEditor.Views.Forms
         /// </summary>
         public static MainForm Instance { get; private set; }
 
-        public ProjectControl ProjectControl => _projectControl;
-
         #region Project
 
         private void ViewModelPropertyChanged(object sender, PropertyChangedEventArgs e)
