@@ -97,6 +97,42 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void FormBoxAndWindowTitleFollowARenameAndItsUndo()
+		{
+			Run((control, viewManager) =>
+			{
+				var nameBox = UiHelper.FindAll<TextBox>(control).Single(t => t.Name == "textBox1");
+				var row = viewManager.DataSetBindingSource.CurrentRowView;
+				viewManager.Perform(() => row.SetValue("Name", "Mall"), "Rename");
+				UiHelper.DoEvents();
+				Assert.Equal("Mall", nameBox.Text);
+				Assert.StartsWith("Mall - ", control.FindForm().Text);
+
+				Execute(viewManager, ProjectCommands.Undo);
+				Assert.Equal("Shop", nameBox.Text);
+				Assert.StartsWith("Shop - ", control.FindForm().Text);
+				return 0;
+			});
+		}
+
+		[Fact]
+		public void TickingAnEnableBoxEnablesItsFields()
+		{
+			Run((control, viewManager) =>
+			{
+				var pocoCodeFile = UiHelper.FindAll<TextBox>(control).Single(t => t.Name == "txtPocoCodeFile");
+				Assert.False(pocoCodeFile.Enabled);
+
+				UiHelper.FindAll<CheckBox>(control).Single(c => c.Name == "checkBox4").Checked = true;
+				UiHelper.DoEvents();
+
+				Assert.True((bool)viewManager.DataSetBindingSource.CurrentRowView.GetValue("GeneratePoco"));
+				Assert.True(pocoCodeFile.Enabled);
+				return 0;
+			});
+		}
+
+		[Fact]
 		public void DialogsOpenFromTheirCommands()
 		{
 			Run((control, viewManager) =>

@@ -113,6 +113,13 @@ namespace MelbeBex.ViewModel.Forms {
 			if (List.Count > 0) {
 				InitializeCurrentRowViewFromCurrencyManager();
 			}
+			// The simple bindings show the changed current row; Mono's CurrencyManager pushes
+			// an ItemChanged to them only while the row is in an IEditableObject edit.
+			if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex == CurrencyManager.Position) {
+				foreach (Binding binding in CurrencyManager.Bindings)
+					if (binding.ControlUpdateMode != ControlUpdateMode.Never)
+						binding.ReadValue();
+			}
 		}
 
 		/// <summary>
