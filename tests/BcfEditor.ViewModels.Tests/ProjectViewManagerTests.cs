@@ -295,6 +295,30 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void Reanalyze_KnowsTheTypesOfTheUsersCsProject_AlsoOnesAddedLater()
+        {
+            // A tiny old-style C# project; the workspace reads its source files, no build needed.
+            var model = Directory.CreateDirectory(Path.Combine(_dir, "Model")).FullName;
+            var source = Path.Combine(model, "Types.cs");
+            File.WriteAllText(source, "namespace Acme { public class Money { } }");
+            File.WriteAllText(Path.Combine(model, "Model.csproj"), "<Project ToolsVersion=\"4.0\" DefaultTargets=\"Build\" xmlns=\"http://schemas.microsoft.com/developer/msbuild/2003\">"
+                + "<PropertyGroup><ProjectGuid>{6A1E2B3C-0000-4000-8000-000000000001}</ProjectGuid><AssemblyName>Model</AssemblyName><OutputType>Library</OutputType><OutputPath>bin</OutputPath></PropertyGroup>"
+                + "<ItemGroup><Compile Include=\"Types.cs\" /></ItemGroup></Project>");
+            Project.DataSetBindingSource.CurrentRowView.CoreProject = Path.Combine(model, "Model.csproj");
+            Run(ProjectCommands.AddColumn);
+            var column = Project.ColumnBindingSource.CurrentRow;
+            Project.ColumnBindingSource.CurrentRowView.PropertyTypeName = "Acme.Money";
+            Run(ProjectCommands.ReanalyzeAll);
+            Assert.DoesNotContain(DataSet.Faults, f => f.OwningRow == column);
+
+            File.WriteAllText(source, "namespace Acme { public class Money { } public class Kind { } }");
+            Project.ColumnBindingSource.CurrentRowView.PropertyTypeName = "Acme.Kind";
+            Assert.Contains(DataSet.Faults, f => f.OwningRow == column);
+            Run(ProjectCommands.ReanalyzeAll);
+            Assert.DoesNotContain(DataSet.Faults, f => f.OwningRow == column);
+        }
+
+        [Fact]
         public void NavigateBackwardAndForward_RestoresTheCurrentTable()
         {
             var first = DataSet.TableTable.Single();

@@ -631,7 +631,7 @@ namespace BcfEditor.Core.Models
                                 {
                                     new BcfLinkedParameterSetup<BcfWorkspace> { Name = "workspace", ParameterAccessPath = new BcfParameterAccessPath("Workspace") },
                                     new BcfLinkedParameterSetup<string[]> { Name = "namespaces", ParameterAccessPath = new BcfParameterAccessPath("Namespaces") },
-                                    new BcfLinkedParameterSetup<BcfProject> { Name = "result", ParameterAccessPath = new BcfParameterAccessPath("CoreContext") },
+                                    new BcfValueParameterSetup<BcfProject> { Name = "result" },
                                 },
                             },
                         },
@@ -676,7 +676,7 @@ namespace BcfEditor.Core.Models
                                 {
                                     new BcfLinkedParameterSetup<BcfWorkspace> { Name = "workspace", ParameterAccessPath = new BcfParameterAccessPath("Workspace") },
                                     new BcfLinkedParameterSetup<string[]> { Name = "namespaces", ParameterAccessPath = new BcfParameterAccessPath("Namespaces") },
-                                    new BcfLinkedParameterSetup<BcfProject> { Name = "result", ParameterAccessPath = new BcfParameterAccessPath("DataSetContext") },
+                                    new BcfValueParameterSetup<BcfProject> { Name = "result" },
                                 },
                             },
                         },
@@ -721,7 +721,7 @@ namespace BcfEditor.Core.Models
                                 {
                                     new BcfLinkedParameterSetup<BcfWorkspace> { Name = "workspace", ParameterAccessPath = new BcfParameterAccessPath("Workspace") },
                                     new BcfLinkedParameterSetup<string[]> { Name = "namespaces", ParameterAccessPath = new BcfParameterAccessPath("Namespaces") },
-                                    new BcfLinkedParameterSetup<BcfProject> { Name = "result", ParameterAccessPath = new BcfParameterAccessPath("FormsContext") },
+                                    new BcfValueParameterSetup<BcfProject> { Name = "result" },
                                 },
                             },
                         },
@@ -766,7 +766,7 @@ namespace BcfEditor.Core.Models
                                 {
                                     new BcfLinkedParameterSetup<BcfWorkspace> { Name = "workspace", ParameterAccessPath = new BcfParameterAccessPath("Workspace") },
                                     new BcfLinkedParameterSetup<string[]> { Name = "namespaces", ParameterAccessPath = new BcfParameterAccessPath("Namespaces") },
-                                    new BcfLinkedParameterSetup<BcfProject> { Name = "result", ParameterAccessPath = new BcfParameterAccessPath("WpfContext") },
+                                    new BcfValueParameterSetup<BcfProject> { Name = "result" },
                                 },
                             },
                         },
