@@ -81,6 +81,7 @@ namespace BcfEditor.Views
             }
 
             var changed = false;
+            var removed = false;
 
             // Without a grid nothing is added, so no refresh follows.
             if (Grid is not null)
@@ -118,6 +119,20 @@ namespace BcfEditor.Views
                     if (ViewManager.DataSet.ColumnOptionsPropertyTable.All(p => p.ColumnOptionsPropertyId != id))
                     {
                         Grid.Columns.Remove(col);
+                        removed = true;
+                    }
+                }
+
+                // Mono binds a grid column to its property only when the column is added, and a
+                // removed option shifts the properties after it, so the option columns left are
+                // added again to bind anew.
+                if (removed)
+                {
+                    foreach (var col in Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName.StartsWith("Option.")).ToArray())
+                    {
+                        var index = col.Index;
+                        Grid.Columns.Remove(col);
+                        Grid.Columns.Insert(index, col);
                     }
                 }
             }

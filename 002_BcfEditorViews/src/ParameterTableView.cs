@@ -19,6 +19,7 @@ namespace BcfEditor.Views {
 			InitializeComponent();
 
 			// Each command drives its toolbar button and its context menu item alike.
+			// tsbAdd holds a fixed separator, which its drop-down adapter needs before the names.
 			CommandManager<ProjectCommands> cmgr = ViewManager.CommandManager;
 			cmgr.RegisterUiCommand(ProjectCommands.AddParameter, tsbAdd, null);
 			cmgr.RegisterUiCommand(ProjectCommands.AddParameters, tsbAddAll, null);
@@ -51,6 +52,7 @@ namespace BcfEditor.Views {
 			this.ctxResetType = new System.Windows.Forms.ToolStripMenuItem();
 			this.toolStrip1 = new System.Windows.Forms.ToolStrip();
 			this.tsbAdd = new System.Windows.Forms.ToolStripDropDownButton();
+			this.tsbAddSeparator = new System.Windows.Forms.ToolStripSeparator();
 			this.tsbAddAll = new System.Windows.Forms.ToolStripButton();
 			this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
 			this.tsbDelete = new System.Windows.Forms.ToolStripButton();
@@ -185,10 +187,16 @@ namespace BcfEditor.Views {
 			// tsbAdd
 			// 
 			this.tsbAdd.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+			this.tsbAdd.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsbAddSeparator});
 			this.tsbAdd.Image = global::BcfEditor.Views.Properties.Resources.Create_16x;
 			this.tsbAdd.ImageTransparentColor = System.Drawing.Color.Magenta;
 			this.tsbAdd.Name = "tsbAdd";
 			this.tsbAdd.Text = "Add Parameter";
+			// 
+			// tsbAddSeparator
+			// 
+			this.tsbAddSeparator.Name = "tsbAddSeparator";
 			// 
 			// tsbAddAll
 			// 
@@ -338,6 +346,7 @@ namespace BcfEditor.Views {
 		private ToolStripMenuItem ctxResetType;
 		private System.Windows.Forms.ToolStrip toolStrip1;
 		private ToolStripDropDownButton tsbAdd;
+		private ToolStripSeparator tsbAddSeparator;
 		private ToolStripButton tsbAddAll;
 		private ToolStripSeparator toolStripSeparator1;
 		private ToolStripButton tsbDelete;

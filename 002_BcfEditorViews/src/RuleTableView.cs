@@ -416,6 +416,7 @@ namespace BcfEditor.Views {
 			if(ViewManager.UpdateProgress != BcfViewManagerUpdateProgress.None) return;
 
 			bool reinitialize = false;
+			bool removed = false;
 
 			if(Grid == null) return;
 
@@ -444,6 +445,18 @@ namespace BcfEditor.Views {
 				var id = Guid.Parse(col.DataPropertyName.Substring("Option.".Length));
 				if(ViewManager.DataSet.RuleOptionsPropertyTable.All(p => p.RuleOptionsPropertyId != id)) {
 					Grid.Columns.Remove(col);
+					removed = true;
+				}
+			}
+
+			// Mono binds a grid column to its property only when the column is added, and a
+			// removed option shifts the properties after it, so the option columns left are added
+			// again to bind anew.
+			if(removed) {
+				foreach(var col in Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName.StartsWith("Option.")).ToArray()) {
+					var index = col.Index;
+					Grid.Columns.Remove(col);
+					Grid.Columns.Insert(index, col);
 				}
 			}
 

@@ -6,6 +6,7 @@ using BcfEditor.Core;
 using BcfEditor.Util;
 using BcfEditor.ViewModels;
 using BcfEditor.Views.Controls;
+using MelbeBex.ViewModel.Forms;
 
 namespace BcfEditor.Views {
 	/// <summary>
@@ -30,6 +31,15 @@ namespace BcfEditor.Views {
 			cmgr.RegisterUiCommand(ProjectCommands.EditTableSummary, ctxEditSummary, null);
 			cmgr.RegisterUiCommand(ProjectCommands.ShowTableForm, ctxProperties, null);
 			cmgr.RegisterUiCommand(ProjectCommands.CloneTables, ctxClone, null);
+
+			viewManager.UpdateProgressChanged += ViewManager_MergeStateChanged;
+		}
+
+		protected override void OnParentChanged(EventArgs e) {
+			base.OnParentChanged(e);
+			// Runs the column sync when the view gets a parent, since the grid may have missed an
+			// earlier None notification. The handler never reads its arguments.
+			if( Parent!=null) ViewManager_MergeStateChanged(null, null);
 		}
 
 		private void InitializeComponent() {
@@ -269,6 +279,54 @@ namespace BcfEditor.Views {
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
+		}
+
+		private void ViewManager_MergeStateChanged(object sender, EventArgs e) {
+			// Option columns are only rebuilt once the update reports None, as in the column and
+			// rule grids.
+			if(ViewManager.UpdateProgress != BcfViewManagerUpdateProgress.None) return;
+
+			bool reinitialize = false;
+			bool removed = false;
+
+			if(Grid == null) return;
+
+			// Each option property maps to one column bound to "Option.{id}".
+			foreach(var option in ViewManager.DataSet.TableOptionsPropertyTable) {
+				var propName = $"Option.{option.TableOptionsPropertyId}";
+				if(Grid.Columns.Cast<DataGridViewColumn>().All(c => c.DataPropertyName != propName)) {
+					Grid.Columns.Add(new AutoCompleteTextBoxColumn() { DataPropertyName = propName });
+					reinitialize = true;
+				}
+			}
+
+			foreach(var option in ViewManager.DataSet.TableOptionsPropertyTable) {
+				var propName = $"Option.{option.TableOptionsPropertyId}";
+				Grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == propName).HeaderText = option.Name;
+			}
+
+			foreach(var col in Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName.StartsWith("Option.")).ToArray()) {
+				var id = Guid.Parse(col.DataPropertyName.Substring("Option.".Length));
+				if(ViewManager.DataSet.TableOptionsPropertyTable.All(p => p.TableOptionsPropertyId != id)) {
+					Grid.Columns.Remove(col);
+					removed = true;
+				}
+			}
+
+			// Mono binds a grid column to its property only when the column is added, and a
+			// removed option shifts the properties after it, so the option columns left are added
+			// again to bind anew.
+			if(removed) {
+				foreach(var col in Grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName.StartsWith("Option.")).ToArray()) {
+					var index = col.Index;
+					Grid.Columns.Remove(col);
+					Grid.Columns.Insert(index, col);
+				}
+			}
+
+			if(reinitialize) {
+				ViewManager.TableBindingSource.CurrencyManager.Refresh();
+			}
 		}
 
 		protected override void Dispose(bool disposing) {

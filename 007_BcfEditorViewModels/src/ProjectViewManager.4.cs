@@ -539,10 +539,10 @@ namespace BcfEditor.ViewModels
 
 		protected override void OnUpdateProgressChanged(EventArgs e)
 		{
-			base.OnUpdateProgressChanged(e);
-
 			// Column, table, rule and relation properties are adjusted only when the update
 			// progress drops back to zero, so nested updates do not trigger repeated adjustments.
+			// They are adjusted before the views hear of it, so an option column a view adds
+			// finds its property and is bound at once.
 			if (UpdateProgress == 0)
 			{
 				AdjustColumnProperties();
@@ -550,6 +550,8 @@ namespace BcfEditor.ViewModels
 				AdjustRuleProperties();
 				AdjustRelationProperties();
 			}
+
+			base.OnUpdateProgressChanged(e);
 		}
 	}
 }

@@ -73,6 +73,75 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void AddParameterDropDownsOfferTheUnusedNamesAndAddTheChosenOne()
+		{
+			Run((control, viewManager) =>
+			{
+				viewManager.ColumnBindingSource.CurrentRowView.PropertyTypeName = "decimal";
+				viewManager.ColumnBindingSource.CurrentRowView.AltFunction = "Price * Quantity";
+				Execute(viewManager, ProjectCommands.AddRule);
+				viewManager.RuleBindingSource.CurrentRowView.AltFunction = "Amount > 0";
+				UiHelper.DoEvents();
+				foreach (var (text, member, name) in new[] { ("Add Parameter", "Parameters", "Quantity"), ("Add Rule Parameter", "ValidatorParameters", "Amount") })
+				{
+					var button = UiHelper.FindAll<ToolStrip>(control).SelectMany(t => t.Items.OfType<ToolStripDropDownButton>()).Single(b => b.Text == text);
+					button.ShowDropDown();
+					var item = button.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == name);
+					item.PerformClick();
+					UiHelper.DoEvents();
+					var grid = Grid(control, member);
+					Assert.Equal(name, grid.Rows.Cast<DataGridViewRow>().Single().Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "Name").Value);
+				}
+				return 0;
+			});
+		}
+
+		[Fact]
+		public void OptionValuesTypedIntoTheGridsAreKeptAndUndone()
+		{
+			Run((control, viewManager) =>
+			{
+				var ds = viewManager.DataSet;
+				Execute(viewManager, ProjectCommands.AddRule);
+				Execute(viewManager, ProjectCommands.AddRelation);
+				var areas = new (string Member, ProjectCommands Add, ProjectCommands Delete, Func<MelbeBex.BusinessModel.BcfRow> FirstOption, Func<string[]> Values)[]
+				{
+					("Columns", ProjectCommands.AddColumnOptionsProperty, ProjectCommands.DeleteColumnOptionsProperty, () => ds.ColumnOptionsPropertyTable.First(), () => ds.ColumnOptionTable.Select(r => r.ValueCode).ToArray()),
+					("Validators", ProjectCommands.AddRuleOptionsProperty, ProjectCommands.DeleteRuleOptionsProperty, () => ds.RuleOptionsPropertyTable.First(), () => ds.RuleOptionTable.Select(r => r.ValueCode).ToArray()),
+					("Tables", ProjectCommands.AddTableOptionsProperty, ProjectCommands.DeleteTableOptionsProperty, () => ds.TableOptionsPropertyTable.First(), () => ds.TableOptionTable.Select(r => r.ValueCode).ToArray()),
+					("Relations", ProjectCommands.AddRelationOptionsProperty, ProjectCommands.DeleteRelationOptionsProperty, () => ds.RelationOptionsPropertyTable.First(), () => ds.RelationOptionTable.Select(r => r.ValueCode).ToArray()),
+				};
+				foreach (var area in areas)
+				{
+					// Two options defined now; a value typed into the second one's column.
+					Execute(viewManager, area.Add);
+					Execute(viewManager, area.Add);
+					var grid = Grid(control, area.Member);
+					grid.CurrentCell = grid.Rows[0].Cells[grid.Columns.Cast<DataGridViewColumn>().Last(c => c.DataPropertyName.StartsWith("Option.")).Index];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "42";
+					grid.EndEdit();
+					UiHelper.DoEvents();
+					Assert.Equal(new[] { "42" }, area.Values());
+
+					// Deleting the first option leaves the second one's column showing its value (the
+					// grid is scrolled back first: Mono's grid fails to paint when a column is removed
+					// while it is scrolled past the new last column).
+					grid.CurrentCell = grid.Rows[0].Cells[0];
+					viewManager.NavigateTo(area.FirstOption());
+					Execute(viewManager, area.Delete);
+					var column = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName.StartsWith("Option."));
+					Assert.Equal("42", grid.Rows[0].Cells[column.Index].Value);
+
+					Execute(viewManager, ProjectCommands.Undo);
+					Execute(viewManager, ProjectCommands.Undo);
+					Assert.Empty(area.Values());
+				}
+				return 0;
+			});
+		}
+
+		[Fact]
 		public void PropertyFormsOpenForEveryArea()
 		{
 			Run((control, viewManager) =>
