@@ -81,6 +81,7 @@ namespace BcfEditor.Views
             }
 
             var changed = false;
+            var removed = false;
 
             // Without a grid nothing is added, so no refresh follows.
             if (Grid is not null)
@@ -118,8 +119,12 @@ namespace BcfEditor.Views
                     if (ViewManager.DataSet.ColumnOptionsPropertyTable.All(p => p.ColumnOptionsPropertyId != id))
                     {
                         Grid.Columns.Remove(col);
+                        removed = true;
                     }
                 }
+
+                if (removed)
+                    Grid.RebindOptionColumns();
             }
 
             if (changed)

@@ -416,6 +416,7 @@ namespace BcfEditor.Views {
 			if(ViewManager.UpdateProgress != BcfViewManagerUpdateProgress.None) return;
 
 			bool reinitialize = false;
+			bool removed = false;
 
 			if(Grid == null) return;
 
@@ -444,8 +445,11 @@ namespace BcfEditor.Views {
 				var id = Guid.Parse(col.DataPropertyName.Substring("Option.".Length));
 				if(ViewManager.DataSet.RuleOptionsPropertyTable.All(p => p.RuleOptionsPropertyId != id)) {
 					Grid.Columns.Remove(col);
+					removed = true;
 				}
 			}
+
+			if(removed) Grid.RebindOptionColumns();
 
 			// The currency manager is refreshed only when columns were added, so the new columns
 			// pick up values for the existing rows.

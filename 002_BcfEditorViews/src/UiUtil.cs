@@ -100,5 +100,20 @@ namespace BcfEditor.Views
             }
             return active;
         }
+
+        /// <summary>
+        /// Mono binds a grid column to its property only when the column is added, and a removed
+        /// option shifts the properties after it, so the option columns left are added again to
+        /// bind anew.
+        /// </summary>
+        public static void RebindOptionColumns(this DataGridView grid)
+        {
+            foreach (var col in grid.Columns.Cast<DataGridViewColumn>().Where(c => c.DataPropertyName.StartsWith("Option.")).ToArray())
+            {
+                var index = col.Index;
+                grid.Columns.Remove(col);
+                grid.Columns.Insert(index, col);
+            }
+        }
     }
 }
