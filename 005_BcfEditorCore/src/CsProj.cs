@@ -12,10 +12,11 @@ namespace BcfEditor.Core {
     using System.IO;
     using System.Linq;
     using System.Xml.Linq;
+    using MelbeBex.BusinessModel;
     using JetBrains.Annotations;
 
 
-    public class CsProj {
+    public class CsProj : IBcfModelObject {
         private static readonly string[] AssemblyFileExt = { ".dll", ".exe", ".winmd" };
         private const string Xns = "http://schemas.microsoft.com/developer/msbuild/2003";
 
@@ -102,6 +103,10 @@ namespace BcfEditor.Core {
             }
 
             return allOutput;
+        }
+
+        string IBcfModelObject.Name {
+            get { return this.FileFullname; }
         }
 
         public string FileFullname {

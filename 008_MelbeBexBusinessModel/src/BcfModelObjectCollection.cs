@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Linq;
-using MelbeBex.BusinessModel.Internal;
+using MelbeBex.BusinessModel.Internals;
 using MelbeBex.BusinessModel.Design;
 namespace MelbeBex.BusinessModel
 {

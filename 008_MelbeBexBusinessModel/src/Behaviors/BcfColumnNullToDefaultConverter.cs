@@ -21,7 +21,7 @@ namespace MelbeBex.BusinessModel.Behaviors
 		[CanBeNull]
 		public object ConvertValue([CanBeNull] object value)
 		{
-			return value ?? Column.GetDefaultValue(true);
+			return value ?? Column.GetDefaultValue();
 		}
 	}
 }

@@ -1,5 +1,5 @@
 using System;
-using MelbeBex.BusinessModel.Internal;
+using MelbeBex.BusinessModel.Internals;
 
 namespace MelbeBex.BusinessModel.Behaviors
 {

@@ -1,4 +1,4 @@
-using MelbeBex.BusinessModel.Internal;
+using MelbeBex.BusinessModel.Internals;
 
 namespace MelbeBex.BusinessModel.Behaviors
 {

@@ -92,7 +92,7 @@ namespace MelbeBex.BusinessModel.Internal
         /// </summary>
         public int GetKeyValueHashCode(BcfRow row)
         {
-            return GetKeyValueHashCode(KeyColumns.Select(c => row.Cells[c].Value).ToArray());
+            return GetKeyValueHashCode(KeyColumns.Select(c => row.Cells[c].GetValueObject()).ToArray());
         }
 
         private static int GetHash(object value)
@@ -105,7 +105,7 @@ namespace MelbeBex.BusinessModel.Internal
 
         internal IEnumerable<object> GetKeyValues(BcfRow row)
         {
-            return KeyColumns.Select(c => row.Cells[c].Value);
+            return KeyColumns.Select(c => row.Cells[c].GetValueObject());
 
         }
 

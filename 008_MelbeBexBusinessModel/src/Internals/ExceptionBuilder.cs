@@ -4,6 +4,7 @@ namespace MelbeBex.BusinessModel.Internals
 
     using System;
     using System.Diagnostics.CodeAnalysis;
+    using System.Globalization;
 
     #endregion
 
@@ -22,6 +23,11 @@ namespace MelbeBex.BusinessModel.Internals
         public static InvalidOperationException TransactionNotCurrent()
         {
             return new InvalidOperationException("transaction is not the datasets current transaction");
+        }
+
+        public static ArgumentException BehaviorAlreadyInUse(string schemaObjectName, Object behavior)
+        {
+            return new ArgumentException(String.Format(CultureInfo.CurrentCulture, "behavior is already in use '{0}' type '{1}'. Behaviors cannot been reused.", schemaObjectName, behavior.GetType().FullName));
         }
 
         /// <summary>

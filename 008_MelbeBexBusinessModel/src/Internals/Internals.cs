@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 
 using JetBrains.Annotations;
@@ -225,6 +226,17 @@ namespace MelbeBex.BusinessModel.Internals
         public const int NullValueHashCode = 999983; // Just a very large number.
         internal const int PositiveIntPartsMask = 2147450879;
         internal const long PositiveLongPartsMask = 9223231299366420479L;
+
+        /// <summary>
+        /// gibt die Anzahl zurück so dass ein Dictionary sinnvoll wirkt.
+        /// </summary>
+        [DebuggerStepThrough]
+        internal static int CountToDictionaryThreshold(int count)
+        {
+            // At 10 or more the result is count - 1, so a dictionary is used from that count
+            // onward (count 25 gives 24). Below 10 the threshold stays at 10.
+            return count >= 10 ? count - 1 : 10;
+        }
 
         /// <summary>
         /// Multiply-and-add hashing with seed 17 and factor 23, unchecked so overflow wraps around
