@@ -11,6 +11,8 @@ namespace BcfEditor.Core.Models
     /// </summary>
     public interface IParameterRow
     {
+        System.Guid ParameterId { get; }
+
         AccessPathParserResult AccessPathParserResult { get; }
 
         string AccessPathString { get; set; }

@@ -565,7 +565,7 @@ namespace BcfEditor.Core.Resolver
 
             try
             {
-                assembly = this.AR.Resolve(name, new ReaderParameters {AssemblyResolver = this});
+                assembly = this.AR.Resolve(AssemblyNameReference.Parse(name), new ReaderParameters {AssemblyResolver = this});
             }
             catch (AssemblyResolutionException ex)
             {
@@ -730,6 +730,11 @@ namespace BcfEditor.Core.Resolver
             if (asm != null)
                 return asm;
             return this.Resolve(name);
+        }
+
+        public void Dispose()
+        {
+            this.AR.Dispose();
         }
     }
 }

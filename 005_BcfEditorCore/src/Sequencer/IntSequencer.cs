@@ -15,7 +15,7 @@ namespace BcfEditor.Core.Sequencer
         protected override int GetDefaultValue()
         {
             var rows = Column.Table.Rows;
-            return rows.Any() ? rows.Max(r => (int)r[Column].Value) + 1 : 1;
+            return rows.Any() ? rows.Max(r => (int)r[Column]) + 1 : 1;
         }
     }
 }

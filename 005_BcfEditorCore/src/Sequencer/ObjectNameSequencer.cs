@@ -27,7 +27,7 @@ namespace BcfEditor.Core.Sequencer
             return intSequencerColumnField == null
                 ? prefixField
                 : prefixField + (Column.Table.Rows.Any()
-                      ? Column.Table.Rows.Max(r => (int)r[intSequencerColumnField].Value) + 1
+                      ? Column.Table.Rows.Max(r => (int)r[intSequencerColumnField]) + 1
                       : 1);
         }
 

@@ -1,3 +1,4 @@
+using MelbeBex.BusinessModel;
 using MelbeBex.BusinessModel.Behaviors;
 
 namespace BcfEditor.Core.TextSystem

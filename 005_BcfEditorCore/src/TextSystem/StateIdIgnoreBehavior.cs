@@ -1,7 +1,6 @@
 /*
  * Adds no members; the column behavior is recognised by its type alone.
  */
-using BcfEditor.Core.Setter;
 using MelbeBex.BusinessModel.Behaviors;
 
 namespace BcfEditor.Core.TextSystem

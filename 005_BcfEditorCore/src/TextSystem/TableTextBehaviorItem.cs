@@ -2,6 +2,7 @@
  * Text behaviour for a table that holds a singular display name and a plural one. The plural falls
  * back to the singular with an s appended.
  */
+using MelbeBex.BusinessModel;
 using MelbeBex.BusinessModel.Behaviors;
 
 namespace BcfEditor.Core.TextSystem

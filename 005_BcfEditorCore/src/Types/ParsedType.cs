@@ -280,7 +280,7 @@ namespace BcfEditor.Core.Types
             }
             var sb = new StringBuilder();
             // Ranks are written in reverse of their stored order: {1, 2} prints as [,][].
-            foreach(var dim in ArrayDimensions.Reverse())
+            foreach(var dim in Enumerable.Reverse(ArrayDimensions))
             {
                 sb.Append(FormatArrayDimension(dim));
             }
