@@ -77,6 +77,33 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void AProjectOpenedAfterAnotherClosedHasSaveAndUndoInTheMenus()
+		{
+			var viewModel = new MainViewModel();
+			using (var form = ShowMainForm(viewModel))
+			{
+				var file = UiHelper.NewProjectFile();
+				UiHelper.Unattended(() => form.New(file, "Shop", "Sample.Shop"));
+				Assert.True(form.CloseProject());
+				UiHelper.Unattended(() => form.Open(file));
+				ToolStripItem Item(string menu, string text) => form.MainMenuStrip.Items.OfType<ToolStripMenuItem>().Single(m => m.Text == menu)
+					.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == text);
+
+				// The message loop updates the command states when it is idle.
+				viewModel.Project.CommandManager.Commands[ProjectCommands.AddTable].Execute();
+				viewModel.Project.CommandManager.UpdateVisualState();
+				Item("&Edit", "Undo").PerformClick();
+				Assert.Single(viewModel.Project.DataSet.TableTable);
+				viewModel.Project.TableBindingSource.CurrentRow.Name = "Invoice";
+				Assert.DoesNotContain("Invoice", File.ReadAllText(file));
+				viewModel.Project.CommandManager.UpdateVisualState();
+				UiHelper.Unattended(Item("&File", "&Save").PerformClick);
+				Assert.Contains("Invoice", File.ReadAllText(file));
+				Assert.True(form.CloseProject());
+			}
+		}
+
+		[Fact]
 		public void RestoreOffersTheUnsavedWorkThatAnEarlierRunLeft()
 		{
 			var viewModel = new MainViewModel();

@@ -31,6 +31,8 @@ namespace BcfEditor.Views.Forms
         private readonly ToolStripMenuItem _miRecentFiles;
         private readonly OpenFileDialog _openProjectDialog;
         private readonly SaveFileDialog _newProjectDialog;
+        private readonly ToolStripMenuItem[] _ownMenus;
+        private readonly ToolStripItem[][] _ownMenuItems;
         private ProjectControl _projectControl;
 
         public MainForm(MainViewModel viewModel)
@@ -71,6 +73,8 @@ namespace BcfEditor.Views.Forms
             miHelp.DropDownItems.AddRange(new ToolStripItem[] { miHelpContents, miFeedback, new ToolStripSeparator(), miLicense, miAbout });
             _menuStrip = new MenuStrip();
             _menuStrip.Items.AddRange(new ToolStripItem[] { miFile, miEdit, miView, miHelp });
+            _ownMenus = new[] { miFile, miEdit };
+            _ownMenuItems = _ownMenus.Select(m => m.DropDownItems.Cast<ToolStripItem>().ToArray()).ToArray();
 
             var tsbNew = new ToolStripButton("New", Properties.Resources.Create_16x) { DisplayStyle = ToolStripItemDisplayStyle.Image };
             _toolStrip = new ToolStrip();
@@ -131,6 +135,13 @@ namespace BcfEditor.Views.Forms
             {
                 ToolStripManager.RevertMerge(_toolStrip, _projectControl.ToolStrip);
                 ToolStripManager.RevertMerge(_menuStrip, _projectControl.MenuStrip);
+                // Mono's RevertMerge does not put back the placeholders that the project's items
+                // replaced (Close, Save, Save As, Undo, Redo), so the next merge would find none.
+                for (var i = 0; i < _ownMenus.Length; i++)
+                {
+                    _ownMenus[i].DropDownItems.Clear();
+                    _ownMenus[i].DropDownItems.AddRange(_ownMenuItems[i]);
+                }
                 _projectPanel.Controls.Remove(_projectControl);
                 _projectControl.TextChanged -= ProjectControlTextChanged;
                 _projectControl.Dispose();
