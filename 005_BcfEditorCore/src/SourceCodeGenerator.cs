@@ -70,7 +70,7 @@ public class CodeGeneratorItem {
 		}
 		Exception = null;
 		IsUndome = false;
-		Status = CodeGeneratorStatus.GeneratedFileUpdated;
+		Status = NewFile ? CodeGeneratorStatus.GeneratedFileCreated : CodeGeneratorStatus.GeneratedFileUpdated;
 		return true;
 	}
 

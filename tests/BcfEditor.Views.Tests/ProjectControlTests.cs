@@ -1,7 +1,10 @@
 namespace BcfEditor.Views.Tests
 {
 	using System;
+	using System.Collections.Generic;
+	using System.IO;
 	using System.Linq;
+	using System.Threading;
 	using System.Windows.Forms;
 	using BcfEditor.Core;
 	using BcfEditor.ViewModels;
@@ -196,21 +199,44 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
-		public void GenerateAllCodeWritesTheFilesAndListsThem()
+		public void GenerateAllCodeWritesAndListsTheFilesAndUndoesAndRedoesTheRun()
 		{
 			Run((control, viewManager) =>
 			{
 				// Typed columns leave no fault that blocks generation.
 				foreach (var column in viewManager.DataSet.ColumnTable)
 					column.PropertyTypeName = "int";
-				string[][] rows = null;
-				UiHelper.WithAnswer(() => Execute(viewManager, ProjectCommands.GenerateAllCode), f => f is PostCodeGenerationForm, f => f.Close(),
-					f => rows = UiHelper.FindAll<ListView>(f).Single().Items.Cast<ListViewItem>().Select(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(x => x.Text).ToArray()).ToArray());
+				// The folder holds an older generated data set file; the setup file is new.
+				var dataSetFile = viewManager.DataSet.MakeAbsolutePath(viewManager.DataSet.DataSetTable[0].DataSetCodeFilePath);
+				var setupFile = viewManager.DataSet.MakeAbsolutePath(viewManager.DataSet.DataSetTable[0].DataSetSetupCodeFilePath);
+				File.WriteAllText(dataSetFile, "// older");
+				var seen = new List<string>();
+				UiHelper.WithAnswer(() => Execute(viewManager, ProjectCommands.GenerateAllCode), f => f is PostCodeGenerationForm, f =>
+				{
+					// Each step runs in the background; the button of the next one is enabled when it is done.
+					foreach (var next in new[] { "Undo", "Redo", "Undo" })
+					{
+						var button = UiHelper.FindAll<Button>(f).Single(b => b.Text == next);
+						for (var i = 0; i < 300 && !button.Enabled; i++)
+						{
+							UiHelper.DoEvents();
+							Thread.Sleep(100);
+						}
+						seen.Add(string.Join("; ", UiHelper.FindAll<ListView>(f).Single().Items.Cast<ListViewItem>().Select(r => r.SubItems[0].Text + " " + r.SubItems[1].Text)));
+						var text = File.ReadAllText(dataSetFile);
+						seen.Add((text == "// older" ? "older" : text.Contains("class Shop") ? "generated" : text) + ", setup " + (File.Exists(setupFile) ? "written" : "gone"));
+						if (seen.Count < 6)
+							button.PerformClick();
+					}
+					f.Close();
+				});
 
-				// A new project generates its data set and setup.
-				Assert.Equal(new[] { "DataSet", "DataSetSetup" }, rows.Select(r => r[0]));
-				Assert.All(rows, r => Assert.Equal("GeneratedFileCreated", r[1]));
-				Assert.All(rows, r => Assert.Contains("class Shop", System.IO.File.ReadAllText(r[2])));
+				Assert.Equal(new[]
+				{
+					"DataSet GeneratedFileUpdated; DataSetSetup GeneratedFileCreated", "generated, setup written",
+					"DataSet Undone; DataSetSetup Undone", "older, setup gone",
+					"DataSet GeneratedFileUpdated; DataSetSetup GeneratedFileCreated", "generated, setup written",
+				}, seen);
 				return 0;
 			});
 		}

@@ -136,12 +136,7 @@ namespace BcfEditor.Views.Forms {
             }
         }
 
-        /// <summary>
-        /// The generators prepared by the data set write their files here, before the outcome is listed.
-        /// </summary>
         private void ProjectDataSet_AllCodeGenerated(object sender, GenerateAllCodeEventArgs e) {
-            foreach (var item in e.Items)
-                item.RunAsync().Wait();
             using (var dlg = new PostCodeGenerationForm(e)) {
                 dlg.ShowDialog(this);
             }
