@@ -6,7 +6,6 @@ namespace BcfEditor.Views.Tests
 	using System.Windows.Forms;
 	using BcfEditor.Core;
 	using BcfEditor.Core.Models;
-	using BcfEditor.Core.UpdateCheck;
 	using BcfEditor.Stubs;
 	using BcfEditor.ViewModels;
 	using BcfEditor.Views.Forms;
