@@ -48,6 +48,10 @@ namespace BcfEditor.Util
         AutoSize = true,
         LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow
       };
+      // Mono keeps an item in its old drop-down's list when it is added to another; the fixed
+      // items are taken out so that disposing the old drop-down leaves them alive.
+      var oldDropDown = _uiElement.DropDown;
+      _defaultItems.ForEach(item => oldDropDown.Items.Remove(item));
       dd.Items.AddRange(_defaultItems.ToArray());
 
       var names = _command.GetSubItems().Select(i => i.ToString()).ToArray();
@@ -70,6 +74,10 @@ namespace BcfEditor.Util
       }).Cast<ToolStripItem>().ToArray());
 
       _uiElement.DropDown = dd;
+      if (oldDropDown != null && oldDropDown != dd)
+      {
+        oldDropDown.Dispose();
+      }
     }
 
     private void uiElement_DropDownItemClicked(object sender, ToolStripItemClickedEventArgs e)
