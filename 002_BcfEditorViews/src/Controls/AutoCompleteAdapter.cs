@@ -61,7 +61,8 @@ namespace BcfEditor.Views.Controls
 						ShowPopupList();
 
 						// ポップアップ入力開始時に選択位置監視を行う
-						WatchSelection();
+						if (_popupVisible)
+							WatchSelection();
 					}
 				}
 				else if (_popupVisible && !value)
@@ -323,8 +324,8 @@ namespace BcfEditor.Views.Controls
 									var selected = Popup.ListBox.SelectedItem;
 
 									// Example: text length 10, selection start 4 and length 2
-									// gives 10 - 4 + 2 = 8.
-									var rest = Textbox.TextLength - Textbox.SelectionStart + Textbox.SelectionLength;
+									// gives 10 - 4 - 2 = 4.
+									var rest = Textbox.TextLength - Textbox.SelectionStart - Textbox.SelectionLength;
 
 									PopupVisible = false;
 									Selected((IAutoCompleteListItem)selected);
@@ -440,7 +441,7 @@ namespace BcfEditor.Views.Controls
 
 			// Example: start 2, length 0, a five-letter word at 2 gives index 5; without Shift the
 			// caret goes to 7, with Shift the selection is (2, 5).
-			Textbox.Select(Textbox.SelectionStart + (shiftPressed ? 0 : index), (shiftPressed ? (sp + index - Textbox.SelectionStart) : 0));
+			Textbox.Select((shiftPressed ? Textbox.SelectionStart : sp + index), (shiftPressed ? (sp + index - Textbox.SelectionStart) : 0));
 		}
 		#endregion
 
