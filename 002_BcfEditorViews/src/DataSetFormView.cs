@@ -362,7 +362,7 @@ namespace BcfEditor.Views
 
 		private void tableLayoutPanel1_SizeChanged(object sender, EventArgs e)
 		{
-			AutoScrollMinSize = new Size(-AutoScrollMinSize.Width, tableLayoutPanel1.Size.Height);
+			AutoScrollMinSize = new Size(AutoScrollMinSize.Width, tableLayoutPanel1.Size.Height);
 		}
 
 		protected override void GotoColumn(BcfColumn column)
