@@ -376,6 +376,10 @@ namespace BcfEditor.Views.Forms {
                 ViewManager.DataSet.AllCodeGenerated -= ProjectDataSet_AllCodeGenerated;
                 ViewManager.BrowseAccessPath -= ViewManager_BrowseAccessPath;
                 ViewManager.EditSummary -= ViewManager_EditSummary;
+                ViewManager.EditNamespaceImports -= ViewManagerOnEditNamespaceImports;
+                ViewManager.ShowPropertyForm -= ViewManager_ShowPropertyForm;
+                ViewManager.ShowWorkspaceDiagnostics -= ViewManagerShowWorkspaceDiagnostics;
+                ViewManager.Closing -= ViewManager_Closing;
                 // Drops the view manager's reference to this control's validation.
                 ViewManager.CommandExecuting = null;
                 RemoveBindings(this);
@@ -570,8 +574,8 @@ namespace BcfEditor.Views.Forms {
             var row = _viewManager.DataSetBindingSource.CurrentRowView;
             // Candidates are the namespaces of all non-null contexts without repeats. A null
             // Namespaces counts as empty.
-            var dlg = new NamespacesDialog(new[] { row.CoreContext, row.DataSetContext, row.FormsContext, row.WpfContext }
-                .Where(x => x != null).Distinct().SelectMany(x => x.GetAllNamespaces()).Distinct().ToArray(), row.Namespaces ?? new string[0]);
+            using (var dlg = new NamespacesDialog(new[] { row.CoreContext, row.DataSetContext, row.FormsContext, row.WpfContext }
+                .Where(x => x != null).Distinct().SelectMany(x => x.GetAllNamespaces()).Distinct().ToArray(), row.Namespaces ?? new string[0]))
             if (dlg.ShowDialog(this) == DialogResult.OK) {
                 var newNamespaces = dlg.NewNamespaces;
                 var currentSet = new HashSet<string>(row.Namespaces ?? new string[0]);
