@@ -197,8 +197,10 @@ namespace BcfEditor.Views.Forms
 
         private void viewManager_SchemaImport(object sender, EventArgs e)
         {
-            var dlg = new SchemaImportDialog(viewManagerField);
-            dlg.ShowDialog();
+            using (var dlg = new SchemaImportDialog(viewManagerField))
+            {
+                dlg.ShowDialog();
+            }
         }
 
         /// <summary>
@@ -842,14 +844,16 @@ namespace BcfEditor.Views.Forms
                 .Distinct()
                 .ToArray();
             
-            var dlg = new NamespacesDialog(namespaces, dataSetRow.Namespaces ?? new string[0]);
-            if (dlg.ShowDialog() == DialogResult.OK)
+            using (var dlg = new NamespacesDialog(namespaces, dataSetRow.Namespaces ?? new string[0]))
             {
-                var newNamespaces = dlg.NewNamespaces;
-                // Compares as sets, ignoring order and duplicates, so reordering {A, B} to {B, A}
-                // leaves the row unchanged and unmodified.
-                if(!new HashSet<string>(dataSetRow.Namespaces ?? new string[0]).SetEquals(new HashSet<string>(newNamespaces)))
-                    dataSetRow.Namespaces = newNamespaces;
+                if (dlg.ShowDialog() == DialogResult.OK)
+                {
+                    var newNamespaces = dlg.NewNamespaces;
+                    // Compares as sets, ignoring order and duplicates, so reordering {A, B} to {B, A}
+                    // leaves the row unchanged and unmodified.
+                    if(!new HashSet<string>(dataSetRow.Namespaces ?? new string[0]).SetEquals(new HashSet<string>(newNamespaces)))
+                        dataSetRow.Namespaces = newNamespaces;
+                }
             }
         }
 
