@@ -215,7 +215,7 @@ namespace BcfEditor.Views.Forms
               // Each key-column pair becomes its own row; a two-column key adds two rows under one
               // RelationId.
               var columns2 = new Dictionary<string, object> {
-                {pds.RelationColumnTable.ColumnRelationColumnId.Name, default( Guid ) },
+                {pds.RelationColumnTable.ColumnRelationColumnId.Name, Guid.NewGuid() },
                 {pds.RelationColumnTable.ColumnRelationId.Name, pRelation.RelationId },
                 {pds.RelationColumnTable.ColumnParentColumnId.Name, pc.ColumnId },
                 {pds.RelationColumnTable.ColumnChildColumnId.Name, cc.ColumnId },
