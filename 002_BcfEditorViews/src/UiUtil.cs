@@ -83,8 +83,8 @@ namespace BcfEditor.Views
                 // The area behind the rows uses the control colour, while the cells use the
                 // container colours.
                 d.BackgroundColor = SystemColors.Control;
-                d.BackColor = ContainerBackColor;
-                d.ForeColor = ContainerForeColor;
+                d.DefaultCellStyle.BackColor = ContainerBackColor;
+                d.DefaultCellStyle.ForeColor = ContainerForeColor;
             }
         }
 
