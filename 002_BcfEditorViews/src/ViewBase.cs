@@ -321,7 +321,8 @@ namespace BcfEditor.Views
             ViewManager = viewManager;
             FaultBindingSource = ViewManager.FaultHelper.BindingSource;
             // Tooltips show after 100 ms and stay for 30 seconds.
-            ToolTip = new ToolTip { AutoPopDelay = 30000, InitialDelay = 100, ReshowDelay = 500 };
+            components = components ?? new Container();
+            ToolTip = new ToolTip(components) { AutoPopDelay = 30000, InitialDelay = 100, ReshowDelay = 500 };
         }
 
         public static void AddButton(TextBox control, Action clickHandler)
@@ -340,7 +341,7 @@ namespace BcfEditor.Views
             button.Click += (sender, e) => clickHandler();
             control.KeyDown += (sender, e) =>
             {
-                if (e.KeyValue == 13 && e.Handled == false && (e.KeyCode & Keys.LButton) == 0) //Enter
+                if (e.KeyValue == 13 && e.Handled == false && (e.KeyData & Keys.Modifiers) == 0) //Enter
                 {
                     control.FindForm().Validate();
                     clickHandler();
@@ -463,6 +464,10 @@ namespace BcfEditor.Views
         {
             try
             {
+                if (disposing && ViewManager != null)
+                {
+                    ViewManager.NavigateToCell -= viewManager_NavigateToCell;
+                }
                 if (disposing && (components != null))
                 {
                     components.Dispose();
