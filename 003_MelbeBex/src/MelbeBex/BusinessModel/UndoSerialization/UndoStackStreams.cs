@@ -203,6 +203,8 @@ namespace MelbeBex.BusinessModel.UndoSerialization
                 rv._dataStart = dataFile.Length;
             }
 
+            rv._includeInitialState = rv._dataStart != 0;
+
             return rv;
         }
 
@@ -521,6 +523,7 @@ namespace MelbeBex.BusinessModel.UndoSerialization
             WriteIndexCurrent(-1);
             WriteIndexLength(0);
             _dataFile.SetLength(0);
+            _dataStart = 0;
             // Resetting the fields first keeps them inside the length set here.
             _indexFile.SetLength(IndexStartPosition);
             if (reinitialize && _includeInitialState)
