@@ -323,6 +323,7 @@ namespace MelbeBex.ViewModel.Windows
             OnCollectionChanged (new NotifyCollectionChangedEventArgs (NotifyCollectionChangedAction.Remove, oldFault, index));
             InnerItems.Insert (index, newFault);
             OnCollectionChanged (new NotifyCollectionChangedEventArgs (NotifyCollectionChangedAction.Add, newFault, index));
+            oldFault.Discard();
         }
 
         /// <summary>
