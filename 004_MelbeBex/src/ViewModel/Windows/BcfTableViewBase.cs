@@ -246,11 +246,10 @@ namespace MelbeBex.ViewModel.Windows
         /// <returns>行ビューを削除したならtrue、そうでなければfalse。<paramref name="rowView"/>がnullならfalse。</returns>
         internal bool TryDeleteRowView([CanBeNull] BcfRowView rowView)
         {
-            // A disposed view reports true without deleting anything, so list callers see success
-            // on an empty view.
+            // A disposed view reports false without deleting anything.
             if (IsDisposed)
             {
-                return true;
+                return false;
             }
             // Short-circuit order matters: AllowDelete and membership are checked before Delete is
             // called, so a row view from another view is never deleted here.
