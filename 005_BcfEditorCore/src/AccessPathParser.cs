@@ -74,7 +74,7 @@ namespace BcfEditor.Core
 
 				// a step that leads to a distinct row makes the path naturally distinct again
 				bool distinctRow = IsDistinctRow(step);
-				if (distinctRow)
+				if (distinctRow && (step[0] == '+' || step[0] == '-'))
 				{
 					naturalDistinct = true;
 				}
