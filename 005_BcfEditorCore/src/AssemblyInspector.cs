@@ -79,9 +79,9 @@ namespace BcfEditor.Core
 			// Create a temp file used by the other process
 			string tempFile = Path.GetTempFileName();
 
-			// First argument is the temp file, WITHOUT quotation marks!
-			// Then the filenames, with quotation marks.
-			psi.Arguments = string.Join(" ", (new string[] { tempFile }).Union(fileFullNames));
+			// First argument is the temp file, then the filenames, each with quotation marks,
+			// so that a path with a space reaches the loader as one argument.
+			psi.Arguments = string.Join(" ", (new string[] { tempFile }).Union(fileFullNames).Select(f => "\"" + f + "\""));
 
 			// No reason to create a standard window
 			psi.UseShellExecute = false;
@@ -138,11 +138,17 @@ namespace BcfEditor.Core
 					Thread.Sleep(500);
 				}
 
+				process.Dispose();
+
 				// Return value is in the temp file we created
 				return LoadTypeLoaderOutput(tempFile);
 			}
 			finally
 			{
+				// Remove the temp file if it is still there
+				try { File.Delete(tempFile); }
+				catch { }
+
 				// Inform client that waiting has ended
 				OnEndLoadingTypes(guid);
 			}
