@@ -602,6 +602,17 @@ namespace BcfEditor.Core
                     yield return ienumType;
                 }
             }
+            else if (self.GetType() == typeof(TypeReference))
+            {
+                var resolved = self.ResolvePreserve();
+                if (resolved != null)
+                {
+                    foreach (var i in resolved.GetInterfacesResolved(context))
+                    {
+                        yield return i;
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -639,9 +650,11 @@ namespace BcfEditor.Core
                         }
                         var pt = md.ReturnType;
                         pt = MapGenericType(rv, pt);
-                        // The copy carries the name, attributes, substituted return type and
-                        // custom attributes, but no declaring type or body.
+                        // The copy carries the name, attributes, substituted return and
+                        // parameter types and custom attributes, but no declaring type or body.
                         var pd = new MethodDefinition(md.Name, md.Attributes, pt);
+                        foreach (var prm in parameters)
+                            pd.Parameters.Add(new ParameterDefinition(prm.Name, prm.Attributes, prm.ParameterType));
                         pd.CustomAttributes.AddAll(md.CustomAttributes);
                         yield return pd;
                     }
@@ -881,7 +894,7 @@ namespace BcfEditor.Core
                 var generic = (GenericParameter)type;
                 // Owners are compared by full name, and the argument is picked by the parameter's
                 // Position. For Dictionary<string,int>, TValue at position 1 maps to System.Int32.
-                if (generic.DeclaringType.FullName == genericInstance.ElementType.FullName) // is mapping for genericInstance
+                if (generic.DeclaringType != null && generic.DeclaringType.FullName == genericInstance.ElementType.FullName) // is mapping for genericInstance
                     return genericInstance.GenericArguments[generic.Position];
                 else // mapping for other generic type: just return the GenericParameter
                     return type;
