@@ -480,9 +480,9 @@ this.Write("        }\r\n");
 #line hidden
 
 #line 80 ""
- // Every table gets a property declaration here, not only those with AddTable. Tables without
- // AddTable are declared but never assigned above, so they stay null at runtime.
- foreach(var t in tableRows){ 
+ // Only tables with AddTable get a property declaration here, matching the assignments in
+ // InitializeSchemaProperties above.
+ foreach(var t in tableRows.Where(t => t.AddTable)){ 
             
 #line default
 #line hidden
