@@ -275,6 +275,11 @@ ClearIndent();
                     }
                     if(!undoIssues || bcfGenerator.GetUndoNamespace(dataSetInfo) != dataSetInfo.DataSetSetupNamespace) {
             Write("}\r\n");
+                        if(undoIssues) {
+            Write("namespace ");
+            Write(ToStringHelper.ToStringWithCulture(bcfGenerator.GetUndoNamespace(dataSetInfo)));
+            Write(" {\r\n");
+                        }
             }
 if(undoIssues) {
             Write("    [");
