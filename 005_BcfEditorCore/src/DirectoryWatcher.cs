@@ -60,6 +60,7 @@ namespace BcfEditor.Core
         {
             try
             {
+                this.directoryField.Refresh();
                 // With an empty snapshot, any matching file that appears in an existing directory
                 // counts as a change.
                 if (this.filesField.Count == 0)
