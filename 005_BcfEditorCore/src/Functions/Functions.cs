@@ -144,7 +144,7 @@ namespace BcfEditor.Core.Functions {
         #region //methods region /////////////////////////////////////////////
 
         public override string Compute() {
-            if (FileNames == null) {
+            if (FileNames == null || Positions == null) {
                 return null;
             }
             // Positions and FileNames are read as parallel arrays. Example: Positions {3, 7} with
