@@ -36,7 +36,9 @@ namespace BcfEditor.Core.Functions
       // tagged rows the result is an empty string.
       for (int i = 0; i < TaggedColumnIds.Length; i++)
       {
-        if (Tagged[i] && TaggedColumnIds[i].HasValue) list.Add(Translate(TaggedColumnIds[i].Value));
+        if (!Tagged[i] || !TaggedColumnIds[i].HasValue) continue;
+        var name = Translate(TaggedColumnIds[i].Value);
+        if (name != null) list.Add(name);
       }
       return string.Join("; ", list);
     }
@@ -46,6 +48,7 @@ namespace BcfEditor.Core.Functions
       // The three AllLinked arrays are parallel, so one index gives both the table name and the
       // column name for the id.
       var index = Array.IndexOf(AllLinkedColumnIds, columnId);
+      if (index < 0) return null;
       var tableName = AllLinkedTableNames[index];
       var columnName = AllLinkedColumnNames[index];
       // Example: in table Order, Amount stays "Amount" while Id in Customer becomes "Customer.Id",
