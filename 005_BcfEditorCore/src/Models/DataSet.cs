@@ -44,7 +44,7 @@ public class ValidatorBehaviorRow : EditorRowBase
 	{
 		if (BehaviorType.IsType())
 		{
-			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: true).ToArray();
+			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: false).ToArray();
 		}
 		else
 			return EmptyArray<string>.Default;
@@ -58,7 +58,7 @@ public class ValidatorBehaviorRow : EditorRowBase
 	{
 		if (BehaviorType.IsType())
 		{
-			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: false).ToArray();
+			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: true).ToArray();
 		}
 		else
 			return EmptyArray<string>.Default;
@@ -432,7 +432,7 @@ public class ValidatorParameterBehaviorRow : EditorRowBase
 	{
 		if (BehaviorType.IsType())
 		{
-			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: true).ToArray();
+			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: false).ToArray();
 		}
 		else
 			return EmptyArray<string>.Default;
@@ -442,7 +442,7 @@ public class ValidatorParameterBehaviorRow : EditorRowBase
 	{
 		if (BehaviorType.IsType())
 		{
-			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: false).ToArray();
+			return BehaviorType.GetBcfPropertyNames(externalOnly: true, mandatoryOnly: true).ToArray();
 		}
 		else
 			return EmptyArray<string>.Default;
