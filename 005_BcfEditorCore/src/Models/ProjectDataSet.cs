@@ -200,7 +200,7 @@ namespace BcfEditor.Core.Models
             // An absolute result means no relative link exists, for example when the path is on
             // another drive. In that case the original path is returned.
             if (!linkUri.IsAbsoluteUri)
-                return WebUtility.UrlDecode(linkUri.ToString()).Replace("/", "\\");
+                return Uri.UnescapeDataString(linkUri.ToString()).Replace("/", "\\");
             return path;
         }
 
@@ -482,9 +482,10 @@ namespace BcfEditor.Core.Models
             try
             {
                 var fileword = FileHelper.GetAddFileData(al);
-                // invalidate is false because the redo below replays the recorded changes, and no
-                // new transaction is open here.
-                SetFilename(fileword, false);
+                // Only the name is set, without invalidation, because the redo below replays the
+                // recorded changes, and no new transaction is open here. The opened add file already
+                // holds this name.
+                _fileName = fileword;
                 RestoreUndoRepository(il,dl);
                 // Replays the history up to and including transactionIndex (a zero-based index;
                 // -1 when nothing was done).
