@@ -402,7 +402,7 @@ namespace BcfEditor.Core.Resolver
                 {
                     // A project that cannot be parsed is recorded by path with its message, and
                     // the caller gets null.
-                    this.UnresolvableCsProj.Add(fileFullname, ex.Message);
+                    this.UnresolvableCsProj[fileFullname] = ex.Message;
                     return null;
                 }
                 this.ResolvedCsProj.Add(proj);
@@ -571,7 +571,7 @@ namespace BcfEditor.Core.Resolver
             {
                 // A failure here is recorded and returned as null rather than thrown, so callers
                 // get null for unresolvable names.
-                this.UnresolvableShortNames.Add(asmName.Name, ex.Message);
+                this.UnresolvableShortNames[asmName.Name] = ex.Message;
                 return null;
             }
             this.ResolvedShortNames.Add(new AsmResolved(assembly));
