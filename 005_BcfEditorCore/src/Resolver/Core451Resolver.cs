@@ -62,7 +62,7 @@ namespace BcfEditor.Core.Resolver {
             // Windows Runtime references go straight to the kit folder by name plus .winmd. Other
             // references fall back to the short-name search, which ignores the version.
             if (assemblyName.IsWindowsRuntime) {
-                return this.winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault();
+                return this.winrtDirField.Exists ? this.winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault() : null;
             }
 
             return Resolve(assemblyName.Name);
@@ -77,7 +77,7 @@ namespace BcfEditor.Core.Resolver {
         /// </summary>
         public IEnumerable<FileInfo> LoadDefaults() {
             return new[] {
-                Resolve(new AssemblyNameReference("Windows", null) { Attributes = AssemblyAttributes.Retargetable }),
+                Resolve(new AssemblyNameReference("Windows", null) { Attributes = AssemblyAttributes.WindowsRuntime }),
                 Resolve("mscorlib")
             };
         }
