@@ -41,6 +41,10 @@ namespace BcfEditor.Core.Resolver {
 
         public FileInfo Resolve(AssemblyNameReference assemblyName) {
             if (assemblyName.IsWindowsRuntime) {
+                if (!this.winrtDirField.Exists) {
+                    return null;
+                }
+
                 if (string.Equals(assemblyName.Name, "Windows", StringComparison.InvariantCultureIgnoreCase)) {
                     return this.winrtDirField.GetFiles("UnionMetadata\\Facade\\windows.winmd").FirstOrDefault();
                 }
@@ -57,7 +61,7 @@ namespace BcfEditor.Core.Resolver {
 
         public IEnumerable<FileInfo> LoadDefaults() {
             return new[] {
-                Resolve(new AssemblyNameReference("Windows", null) { Attributes = AssemblyAttributes.Retargetable }),
+                Resolve(new AssemblyNameReference("Windows", null) { Attributes = AssemblyAttributes.WindowsRuntime }),
                 Resolve("mscorlib")
             };
         }
