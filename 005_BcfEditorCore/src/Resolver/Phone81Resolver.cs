@@ -68,7 +68,7 @@ namespace BcfEditor.Core.Resolver {
         /// </summary>
         public FileInfo Resolve(AssemblyNameReference assemblyName) {
             if (assemblyName.IsWindowsRuntime) {
-                return this.winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault();
+                return this.winrtDirField.Exists ? this.winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault() : null;
             }
 
             return Resolve(assemblyName.Name);
@@ -83,7 +83,7 @@ namespace BcfEditor.Core.Resolver {
         /// </summary>
         public IEnumerable<FileInfo> LoadDefaults() {
             return new[] {
-                Resolve(new AssemblyNameReference("Windows", null) { Attributes = AssemblyAttributes.Retargetable }),
+                Resolve(new AssemblyNameReference("Windows", null) { Attributes = AssemblyAttributes.Retargetable | AssemblyAttributes.WindowsRuntime }),
                 Resolve("mscorlib")
             };
         }
