@@ -70,7 +70,7 @@ namespace BcfEditor.Core.Resolver {
             if (assemblyName.IsWindowsRuntime) {
                 // Windows Runtime references are matched by simple name plus .winmd in the
                 // metadata directory only; the first match wins.
-                return winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault();
+                return winrtDirField.Exists ? winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault() : null;
             }
             return Resolve(assemblyName.Name);
         }
