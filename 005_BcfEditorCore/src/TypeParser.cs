@@ -295,7 +295,7 @@ namespace BcfEditor.Core
 
                             var ch = this.Context.CurrentChar;
 
-                            if (!isFirstOrLast)
+                            if (!isFirstOrLast || ch == ',' || ch == '>')
                             {
                                 this.Context.AddInvalidCharacterError();
                                 return null;
@@ -484,9 +484,9 @@ namespace BcfEditor.Core
 
                         default:
 
-                            // Any other character ends the suffix and returns the ranks in the
-                            // order they were read.
-                            return arrayDimensions.ToArray();
+                            // Any other character ends the suffix and returns the ranks reversed,
+                            // as at the end of the text.
+                            return arrayDimensions.AsEnumerable().Reverse().ToArray();
 
                     }
                 }
