@@ -56,7 +56,7 @@ namespace BcfEditor.Core {
             if(ts == null || ts.IsValueType) {
                 return true;
             }
-            if(ts.SpecialType == SpecialType.System_Object) return true;
+            if(ts.SpecialType == SpecialType.System_Object || ts.SpecialType == SpecialType.System_ValueType) return true;
             return ts.GetAttributes().Any(d => d.AttributeClass.GetMetadataFullName() == typeof(DataContractAttribute).FullName);
         }
         public static string GetMetadataFullName(this ISymbol ts) {
