@@ -103,6 +103,10 @@ public class AccessPathInfo {
             }
         }
 
+        if(tSteps.Length > pSteps.Length) {
+            TupleError = TupleError ?? $"Parameter AccessPath must start with its Tuple AccessPath (mismatch at {pSteps.Length + 1}. relation step.)";
+        }
+
         if(forward) {
             ParameterAccessType = ParameterAccessType.ToMany;
         } else if(reverse) {
