@@ -330,7 +330,7 @@ namespace BcfEditor.Core.Types
             foreach (var key in this.TypeSystem.FullNameRegister.Values)
             {
                 string term = key.Namespace;
-                if (term != null)
+                if (!string.IsNullOrEmpty(term))
                 {
                     ns.Add(term);
                 }
