@@ -323,7 +323,7 @@ namespace BcfEditor.Core.Types
             {
                 // Example: int? becomes System.Nullable<int>, and with ArrayDimensions {1} it
                 // becomes System.Nullable<int>[].
-                return TypeParser.Parse("System.Nullable<" + inner.GetDeclaringTypeString() + inner.Name + ">" + inner.GetArrayDimensionsString(), true).ParsedType;
+                return TypeParser.Parse("System.Nullable<" + inner.GetDeclaringTypeString() + inner.Name + inner.GetTypeArgumentString() + ">" + inner.GetArrayDimensionsString(), true).ParsedType;
             }
             // A non-nullable type is reparsed from its rebuilt text. For example, List<int?> has
             // its argument resolved first and becomes List<System.Nullable<int>>.
