@@ -99,7 +99,7 @@ namespace BcfEditor.Core.Validators
 
                     if (result.ToMany != this.ToMany)
                     {
-                        return new ProjectValidatorMessage(true, false, false, "access path not recognized");
+                        return new ProjectValidatorMessage(false, true, false, "access path not recognized");
                     }
                 }
             }
