@@ -24,7 +24,7 @@ namespace BcfEditor.Core.Validators
     public override BcfValidatorMessage Validate()
     {
       // Fewer than two definitions cannot clash.
-      if (DefaultValueCount < 2) return null;
+      if (DefaultValueCount.GetValueOrDefault() < 2) return null;
 
       // Pairs each flag with the behavior name at the same index, so BehaviorNames must be at
       // least as long as the flag array; only flagged behaviors are kept.
