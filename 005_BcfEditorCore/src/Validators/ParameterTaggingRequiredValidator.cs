@@ -30,7 +30,7 @@ namespace BcfEditor.Core.Validators
 
         public override BcfValidatorMessage Validate()
         {
-            if (ValidatorType == null || Accesspaths == null)
+            if (ValidatorType == null || ParameterNames == null || Accesspaths == null)
                 return null;
 
             // A parameter with no declared tagging falls back to None and so never breaks this
