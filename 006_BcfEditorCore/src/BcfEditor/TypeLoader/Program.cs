@@ -155,7 +155,7 @@ namespace BcfEditor.TypeLoader
 				{
 					foreach(var aName in a.GetReferencedAssemblies().Where(r => !r.Name.ToLower().StartsWith("system") && !r.Name.ToLower().StartsWith("microsoft") && !r.Name.ToLower().StartsWith("mscorlib")))
 					{
-						LoadAssembly(new ResolveEventArgs(aName.Name, a));
+						LoadAssembly(new ResolveEventArgs(aName.FullName, a));
 						// Reset after each request so that loading the same name again from
 						// another pass is not taken as a resolve loop.
 						currentlyResolving = new ResolveEventArgs(string.Empty);
@@ -247,7 +247,7 @@ namespace BcfEditor.TypeLoader
             if (System.IO.Path.IsPathRooted(rel))
                 return rel;
 
-            Uri a = new Uri(anchorFile);
+            Uri a = new Uri(System.IO.Path.GetFullPath(anchorFile));
             // Relative paths resolve against the project file's folder, e.g. "bin\Debug\" next to
             // C:\p\a.csproj gives C:\p\bin\Debug\.
             Uri r = new Uri(a, rel);
