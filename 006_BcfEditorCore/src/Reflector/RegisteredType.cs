@@ -311,7 +311,7 @@ namespace BcfEditor.Core.Reflector
 
                 // For constructed types, the leading arguments belong to the declaring type and
                 // are printed with it, so only the rest follow this name.
-                if (!IsGenericTypeDefinition)
+                else if (!IsGenericTypeDefinition)
                 {
                     var generic_args = GenericArguments;
                     if (DeclaringType != null && DeclaringType.GenericArguments != null)
@@ -485,7 +485,7 @@ namespace BcfEditor.Core.Reflector
                     }
                 }
 
-                if (!IsGenericTypeDefinition)
+                else if (!IsGenericTypeDefinition)
                 {
                     var generic_args = GenericArguments;
                     if (DeclaringType != null && DeclaringType.GenericArguments != null)
