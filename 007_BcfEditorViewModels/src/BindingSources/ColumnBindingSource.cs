@@ -48,6 +48,11 @@ namespace BcfEditor.ViewModels.BindingSources
             // Virtual rows, such as the new-row placeholder, are left out of cloning.
             var rows = SelectedRowViews.Where(r => !r.IsVirtual()).Select(rv => rv.Row).ToArray();
 
+            if (!rows.Any())
+            {
+                return;
+            }
+
             IEnumerable<ColumnRow> newRows = null;
 
             ViewManager.Perform(() =>
