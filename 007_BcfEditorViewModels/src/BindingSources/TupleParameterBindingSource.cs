@@ -20,8 +20,8 @@ namespace BcfEditor.ViewModels.BindingSources
             IEnumerable<TupleParameterRow> newRows = null;
             // The clone and the grid reselection are passed to Perform as one action, under one
             // caption, so the user sees a single step to undo. The reselect callback runs after
-            // the clone action has filled newRows. If it runs with an empty result, First()
-            // throws.
+            // the clone action has filled newRows. If it runs with an empty result, it leaves
+            // the selection as it is.
             ViewManager.Perform(() =>
             {
                 newRows = ViewManager.DataSet.TupleParameterTable.CloneRows(rows);
@@ -30,6 +30,7 @@ namespace BcfEditor.ViewModels.BindingSources
                 // Only the cloned row ids are selected, with no focused column list. The current
                 // cell goes to the Name cell of the first clone, so the user can start renaming
                 // straight away.
+                if (!newRows.Any()) return;
                 base.Grid.SetSelected(newRows.Select(nr => nr.RowId).ToArray(), null, new GridCellId { RowId = newRows.First().RowId, PropertyName = "Name" });
             });
         }
