@@ -151,13 +151,15 @@ namespace BcfEditor.ViewModels
 			if (numNewRows == 0)
 				return;
 			// The first parent names the undo step; it is only used by the name when there is a
-			// single parent or a single new row.
+			// single parent.
 			EditorRowBase singleRow = (EditorRowBase)((TParentRowView)parentRows.First().Key).Row;
 			string undoName;
-			// With exactly one new row, the first parent is the one holding it only if no earlier
-			// parent has an empty array, so the name may come from a different entry.
+			// With exactly one new row, the name and parent come from the entry holding it.
 			if (numNewRows == 1)
-				undoName = $"Add \"{parentRows.First().Value[0]}\" {childBindingSource.Table.GetDisplayName()} to {singleRow.ToUiName()}";
+			{
+				var singleEntry = parentRows.First(p => p.Value.Length > 0);
+				undoName = $"Add \"{singleEntry.Value[0]}\" {childBindingSource.Table.GetDisplayName()} to {((EditorRowBase)singleEntry.Key.Row).ToUiName()}";
+			}
 			else if (parentRows.Keys.Count == 1)
 				undoName = $"Add {numNewRows} {childBindingSource.Table.GetDisplayName2()} to {singleRow.ToUiName()}";
 			else
