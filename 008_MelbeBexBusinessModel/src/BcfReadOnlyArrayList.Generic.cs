@@ -71,9 +71,9 @@ namespace MelbeBex.BusinessModel
     /// Values of another type, and null when T is a value type, are reported as absent instead of
     /// throwing on the cast.
     /// </summary>
-    bool IList.Contains(object value) => value is T && Contains((T)value);
+    bool IList.Contains(object value) => (value is T || (value == null && default(T) == null)) && Contains((T)value);
     void IList.Clear() => throw new NotSupportedException();
-    int IList.IndexOf(object value) => value is T ? IndexOf((T)value) : -1;
+    int IList.IndexOf(object value) => (value is T || (value == null && default(T) == null)) ? IndexOf((T)value) : -1;
     void IList.Insert(int index, object value) => throw new NotSupportedException();
     void IList.Remove(object value) => throw new NotSupportedException();
     void IList.RemoveAt(int index) => throw new NotSupportedException();
