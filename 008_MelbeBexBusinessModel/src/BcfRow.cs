@@ -238,7 +238,7 @@ namespace MelbeBex.BusinessModel
 		/// <summary>
 		/// Gets the sequence of BcfCell instances that have associated been BcfFault instances that are tagged to cell values.
 		/// </summary>
-		public IEnumerable<BcfCell> CellWithFaults => _faultTags == null ? Enumerable.Empty<BcfCell>() : _faultTags.Keys.Select(k => Cells[k.TaggedCellColumnIndex]);
+		public IEnumerable<BcfCell> CellWithFaults => _faultTags == null ? Enumerable.Empty<BcfCell>() : _faultTags.Keys.Select(k => k.TaggedCellColumnIndex).Distinct().Select(i => Cells[i]);
 
 		/// <summary>
 		/// Gets a read-only dictionary that contains the sequences of associated <see cref="BcfFault"/> instances by <see cref="BcfColumn"/>s.
