@@ -60,8 +60,8 @@ namespace MelbeBex.BusinessModel
 
         private void Accept(int[] sequence)
         {
-            // Locks on this and not on _lockObject, the lock that Add, Insert and Remove take.
-            lock (this)
+            // Locks on _lockObject, the lock that Add, Insert and Remove take.
+            lock (_lockObject)
             {
                 var rows = new BcfRow[sequence.Length];
                 for (var i = 0; i < sequence.Length; i++)
@@ -78,7 +78,7 @@ namespace MelbeBex.BusinessModel
 
         private void Accept(ImmutableList<BcfRow> list)
         {
-            lock (this)
+            lock (_lockObject)
             {
                 _innerList = list.ToBuilder();
                 _version++;
@@ -171,7 +171,7 @@ namespace MelbeBex.BusinessModel
             {
                 if (_innerList != null)
                 {
-                    lock (this)
+                    lock (_lockObject)
                     {
                         // Checked again inside the lock because another thread may have frozen the
                         // builder in the meantime.
