@@ -736,7 +736,7 @@ namespace MelbeBex.BusinessModel
                 this.DataSet.PopTransaction();
                 this.IsRolledBack = true;
                 this.OnRollbackComplete();
-                this.Discard(discardItems: true);
+                this.Discard(discardItems: false);
             }
             finally
             {
