@@ -317,10 +317,13 @@ namespace MelbeBex.BusinessModel
 				}
 				else if (parameterSourceColumn.HasFunction)
 				{
-					// SubStep(RelationStepCount - 1) continues the item path from tupleRow's step,
-					// while the optimizer branch above uses RelationStepCount; keep both offsets
-					// as they are.
-					parameter.RootStep.SubStep(RelationStepCount - 1).Visit(tupleRow, parameter.ItemStepCount, (r1, s1) => visitor.AddValueCell(r1, parameterSourceColumn));
+					// SubStep(RelationStepCount) continues the item path from tupleRow's step,
+					// the same offset the optimizer branch above uses; an item without steps of
+					// its own reads tupleRow itself, where that step is null.
+					if (parameter.ItemStepCount == 0)
+						visitor.AddValueCell(tupleRow, parameterSourceColumn);
+					else
+						parameter.RootStep.SubStep(RelationStepCount).Visit(tupleRow, parameter.ItemStepCount, (r1, s1) => visitor.AddValueCell(r1, parameterSourceColumn));
 				}
 			}
 		}
