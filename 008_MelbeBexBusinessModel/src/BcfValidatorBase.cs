@@ -54,16 +54,17 @@ namespace MelbeBex.BusinessModel
         {
             this.Table.DataSet.Diagnostic(d => d.OnBeginValidatingCell(new BcfValidatorCell(row, GetValidatorForAddress()),
                 this.original != null));
-            var parameterValues = CollectParameters(row);
-            AddDefaultParameterValues(parameterValues);
-            ApplyParameters(parameterValues);
-            // Parameters and the current row are set before Validate, which reads both; the row is
-            // cleared in finally even on failure.
-            SetCurrentRow(row);
+            List<ParameterValue> parameterValues;
             BcfValidatorCellContent result;
 
             try
             {
+                parameterValues = CollectParameters(row);
+                AddDefaultParameterValues(parameterValues);
+                ApplyParameters(parameterValues);
+                // Parameters and the current row are set before Validate, which reads both; the row is
+                // cleared in finally even on failure.
+                SetCurrentRow(row);
 
                 result = new BcfValidatorCellContent(GetValidatorForAddress(), row, Validate());
                 this.Table.DataSet.Diagnostic(d => d.OnEndValidatingCell(new BcfValidatorCell(row, this.GetValidatorForAddress()),
