@@ -3,7 +3,7 @@ using System;
 namespace MelbeBex.BusinessModel.Behaviors
 {
     /// <summary>Specifies the property type of a column.</summary>
-    public sealed class BcfColumnType : BcfColumnBehaviorItemBase
+    public class BcfColumnType : BcfColumnBehaviorItemBase
     {
         private readonly Type propertyTypeField;
 
