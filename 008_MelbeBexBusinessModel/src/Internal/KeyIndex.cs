@@ -119,7 +119,7 @@ namespace MelbeBex.BusinessModel.Internal
 				if (candidates != null && candidates.List != null && candidates.List.Count > 1)
 				{
 					var keySet = new HashSet<object[]>(this);
-					var nonUniqueValueArrays = new List<object[]>();
+					var nonUniqueValueArrays = new HashSet<object[]>(this);
 					foreach (var candidate in candidates.List)
 					{
 						var keyValues = GetKeyValues(candidate).ToArray();
