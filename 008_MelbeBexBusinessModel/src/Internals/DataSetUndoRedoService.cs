@@ -143,7 +143,16 @@ namespace MelbeBex.BusinessModel.Internals
 
                 // Constraints are checked after the items are reapplied and before any
                 // recalculation.
-                undoTransaction.EnforceConstraintsInternal();
+                try
+                {
+                    undoTransaction.EnforceConstraintsInternal();
+                }
+                catch (BcfUpdateException)
+                {
+                    undoTransaction.RollbackUndoRedoInternal();
+                    PushBackTransactions(dataSet, transactions, redo, usingInitialStateTransaction);
+                    throw;
+                }
 
                 if (undoTransaction.ShouldCompute(true))
                 {
@@ -265,6 +274,22 @@ namespace MelbeBex.BusinessModel.Internals
                 dataSet.UndoContext = null;
                 dataSet.Undoing = false;
                 dataSet.UndoRedoMode = UndoRedoMode.Collecting;
+            }
+        }
+
+        private static void PushBackTransactions(BcfDataSet dataSet, List<IBcfTransactionData> transactions, bool redo, bool usingInitialStateTransaction)
+        {
+            foreach (var data in Enumerable.Reverse(transactions))
+            {
+                if (redo && !usingInitialStateTransaction)
+                {
+                    dataSet.UndoRepository.PushRedo(data);
+                }
+
+                if (!redo)
+                {
+                    dataSet.UndoRepository.PushUndo(data);
+                }
             }
         }
 
