@@ -41,6 +41,10 @@ namespace MelbeBex.BusinessModel.Internals {
             if (linkedParameter.OptimizerColumn != null)
                 return GetRowsOptimized2(linkedParameter, row);
 
+            if (linkedParameter.RootStep == null)
+                // Target parameter has no path: the starting row is the target.
+                return GetRowsFinal(row);
+
             return GetRowsFromRelationStep(linkedParameter.RootStep, row);
         }
 
