@@ -174,7 +174,7 @@ namespace MelbeBex.BusinessModel.Internals
 								Func = RowArrayDelegate,
 								Parameters = new List<BcfParameterSetup>(1)
 								{
-									new BcfLinkedParameterSetup<BcfRow>
+									new BcfLinkedParameterSetup<ArrayBox<BcfRow>>
 									{
 										ParameterAccessPath = new BcfParameterAccessPath(null, path.ToArray())
 									}
