@@ -85,7 +85,7 @@ namespace MelbeBex.BusinessModel.Internals
 			// parent, so the added items are the lists after the parent's ones plus InnerList.
 			// E.g. parent holding 2 lists and this one holding 3 lists gives the last list and
 			// InnerList.
-			if (ListStack.Count > 0 && parent.ListStack.First.Value == ListStack.First.Value)
+			if (ListStack.Count > 0 && parent.ListStack.Count > 0 && parent.ListStack.First.Value == ListStack.First.Value)
 			{
 				var tc = new TempCollection<T>
 				{
