@@ -87,6 +87,7 @@ namespace MelbeBex.ViewModel.Forms {
 				// walked.
 				foreach (var cbs in this.ChildBindingSources.ToArray())
 					cbs.Dispose();
+				ParentBindingSource?._childBindingSourcesInternal.Remove(this);
 				this.CurrencyManager.PositionChanged -= CurrencyManagerPositionChanged;
 				this.CurrencyManager.BindingComplete -= CurrencyManagerBindingComplete;
 				List.ListChanged -= ListListChanged;
