@@ -22,7 +22,7 @@ namespace MelbeBex.ViewModel.Forms {
 			public bool TryGetValue(string key, out BcfBindingSource value) {
 				// KeyedCollection throws on a null key, so null is answered with false here
 				// instead.
-				if (key == null) {
+				if (key == null || Dictionary == null) {
 					value = null;
 					return false;
 				}
