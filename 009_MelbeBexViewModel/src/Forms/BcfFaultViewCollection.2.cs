@@ -259,6 +259,7 @@ namespace MelbeBex.ViewModel.Forms
 		{
 			InnerItems[index] = newFault;
 			OnListChanged(new ListChangedEventArgs(ListChangedType.ItemChanged, index));
+			oldFault.Discard();
 		}
 		private void AddFault(BcfFault fault)
 		{
