@@ -102,7 +102,7 @@ namespace MelbeBex.ViewModel.Forms
             // Names key the collection and are used as data members in GetRelatedCurrencyManager,
             // so they must be unique.
             if (BindingSources.ContainsKey(name))
-                throw new ArgumentException("unique name required", name);
+                throw new ArgumentException("unique name required", nameof(name));
 
             var source = createBindingSource(new BcfBindingSourceBuilder(this, relation.Name, name, parent));
             if (source == null)
