@@ -30,7 +30,7 @@ namespace MelbeBex.ViewModel.Forms
         /// <summary>
         /// Forward対象行のエラーをターゲット行に対して通知するかどうか。
         /// </summary>
-        public bool ForwardErrors { get; }
+        public bool ForwardErrors { get; } = true;
 
         #endregion
         #region コンストラクタ
