@@ -1359,7 +1359,15 @@ namespace MelbeBex.ViewModel.Forms
             {
 
                 _viewManager.UpdateProgress = BcfViewManagerUpdateProgress.PublishingChangeEvents;
-                action();
+                try
+                {
+                    action();
+                }
+                catch
+                {
+                    _viewManager.UpdateProgress = BcfViewManagerUpdateProgress.None;
+                    throw;
+                }
             
                 // The action may queue further list updates, and those are then published by the
                 // parameterless overload.
