@@ -344,6 +344,10 @@ namespace MelbeBex.ViewModel.Internals
             var itemsToRemove = OrderedByIndexDesc(rowViews);
             foreach(var itemToRemove in itemsToRemove)
             {
+                if(itemToRemove == null)
+                {
+                    break;
+                }
                 UnsubscribeItemChanged(itemToRemove.Item1);
                 InnerList.RemoveAt(itemToRemove.Item2);
                 CollectRemoved(isRowViewSource, itemToRemove.Item1);
