@@ -508,11 +508,10 @@ namespace MelbeBex.ViewModel.Internals
                 // PreferReset is cleared even if applying the changes throws, so the next update
                 // is not forced into a reset.
                 PreferReset = false;
+                // Cleared even if applying the changes throws, so the next source change schedules a new update task.
+                UpdateTaskAdded = false;
                 EndUpdate();
             }
-
-            // Cleared only after success, so the next source change schedules a new update task.
-            UpdateTaskAdded = false;
         }
 
         #endregion
@@ -532,7 +531,7 @@ namespace MelbeBex.ViewModel.Internals
             try
             {
                 var hrc = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
-                AddItem(virtualRowView, hrc, !virtualRowView.IsFakeRowView());
+                AddItem(virtualRowView, hrc, Host.HasListChangedSubscriber());
                 InnerList.Normalize();
                 OnRowViewCollectionChanged(hrc);
             }
