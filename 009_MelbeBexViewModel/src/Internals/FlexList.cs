@@ -35,8 +35,10 @@ namespace MelbeBex.ViewModel.Internals {
 			get {
 				// Folds pending edits into a fresh array so readers get a snapshot that later
 				// edits to the builder cannot change.
-				if (_list != null) Normalize();
-				return _current ?? BcfReadOnlyArrayList<int>.Empty;
+				lock (this) {
+					if (_list != null) Normalize();
+					return _current ?? BcfReadOnlyArrayList<int>.Empty;
+				}
 			}
 		}
 
