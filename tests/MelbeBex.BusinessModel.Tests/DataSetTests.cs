@@ -151,6 +151,23 @@ namespace MelbeBex.BusinessModel.Tests
         }
 
         [Fact]
+        public void RollbackReleasesEachDiscardedValueOnce()
+        {
+            var setup = new OrderDataSetSetup();
+            var discarded = new List<string>();
+            ((BcfReferenceTypeColumnSetup<string, object>)setup.Tables[0].Columns[1]).DiscardAction = (column, value) => discarded.Add(value);
+            var (ds, order, _, _) = CreateOrder(setup);
+
+            var tx = ds.BeginTransaction("Rolled back", null);
+            order.SetValueObject("Customer", "B");
+            ds.AddOrder("C");
+            tx.Rollback();
+
+            Assert.Equal(new[] { "B", "C" }, discarded.OrderBy(v => v));
+            Assert.Equal("A", order.GetValueObject("Customer"));
+        }
+
+        [Fact]
         public void NestedTransactionsCommitIntoTheirParentAndRollBackAlone()
         {
             var (ds, order, line1, line2) = CreateOrder();
@@ -171,6 +188,32 @@ namespace MelbeBex.BusinessModel.Tests
             Assert.Equal(1, ds.Undo());
             Assert.Equal(30, line1.GetValueObject("Amount"));
             Assert.Equal(40, line2.GetValueObject("Amount"));
+        }
+
+        [Fact]
+        public void UndoThatBreaksAKeyIsRefusedAndStaysOnTheUndoStack()
+        {
+            // A key column kept out of undo: its change cannot be undone, so undoing the delete
+            // brings back a row whose key is taken.
+            var setup = new OrderDataSetSetup();
+            setup.Tables[0].Columns[0].IncludeInUndo = false;
+            var (ds, order, _, _) = CreateOrder(setup);
+            var tx = ds.BeginTransaction("Add", null);
+            var b = ds.AddOrder("B");
+            tx.Commit();
+            tx = ds.BeginTransaction("Delete order", null);
+            order.Delete();
+            tx.Commit();
+            Change(b, "OrderId", 1);
+            Assert.Equal(1, ds.Undo());
+
+            Assert.Throws<BcfUniqueKeyConstraintException>(() => ds.Undo());
+
+            Assert.Equal("Delete order", ds.UndoRepository.UndoItems.First().Name);
+            Assert.Equal(new[] { b }, ds.Order.Rows.ToArray());
+            Assert.Empty(ds.Line.Rows);
+            Assert.Equal(BcfRowState.Deleted, order.RowState);
+            Assert.Null(ds.CurrentTransaction);
         }
 
         [Fact]
