@@ -102,6 +102,28 @@ namespace MelbeBex.BusinessModel.UndoSerialization.Tests
             Assert.False(ds.CanUndo());
         }
 
+        // B4, file part: restored work is saved, then edited; the session still reopens
+        [Fact]
+        public void ReopenedSessionIsReopenedAgainAfterItsChangesAreAccepted()
+        {
+            var (index, data) = WriteSession();
+            var reopenedIndex = new MemoryStream(index.ToArray());
+            var reopenedData = new MemoryStream(data.ToArray());
+            var ds = CreateDataSet();
+            ds.Redo(ds.RestoreUndoRepository(reopenedIndex, reopenedData) + 1);
+            ds.AcceptChanges();
+            Change(ds.Line.Rows.Single(r => (int)r.GetValueObject("Amount") == 80), "Amount", 10);
+            var order = ds.Order.Rows.Single();
+            Assert.Equal(50, order.GetValueObject("Total"));
+
+            ds = CreateDataSet();
+            Assert.Equal(0, ds.RestoreUndoRepository(new MemoryStream(reopenedIndex.ToArray()), new MemoryStream(reopenedData.ToArray())));
+            order = ds.Order.Rows.Single();
+            Assert.Equal(120, order.GetValueObject("Total"));
+            Assert.Equal(1, ds.Redo());
+            Assert.Equal(50, order.GetValueObject("Total"));
+        }
+
         [Fact]
         public void DamagedUndoFilesAreRefused()
         {
