@@ -216,14 +216,14 @@ namespace MelbeBex.ViewModel.Internals
 
 		public override void AddVirtualRowView(BcfRowView virtualRowView)
 		{
-			// Fake rows skip the update bracket and collection events, and do not mark this list
+			// Fake rows skip the update bracket and row collection events, and do not mark this list
 			// as holding virtual rows.
 			if(!virtualRowView.IsFakeRowView())
 				BeginUpdate();
 			try
 			{
 				var rowViewCollectionChangedSubscribed = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
-				AddToInnerList(virtualRowView, rowViewCollectionChangedSubscribed, !virtualRowView.IsFakeRowView());
+				AddToInnerList(virtualRowView, rowViewCollectionChangedSubscribed, Host.HasListChangedSubscriber());
 				InnerList.Normalize();
 				if(!virtualRowView.IsFakeRowView())
 					IsVirtualRowViewOwner = true;
