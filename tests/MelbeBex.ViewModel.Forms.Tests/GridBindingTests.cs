@@ -204,6 +204,39 @@ namespace MelbeBex.ViewModel.Forms.Tests
         }
 
         [Fact]
+        public void ParentNavigatesOnAfterItsChildSourceIsDisposed()
+        {
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                viewManager.Parents.CurrentRow = _anna;
+                var children = viewManager.Children;
+                children.List.Dispose();
+                Assert.True(children.IsDisposed);
+
+                viewManager.Parents.CurrentRow = _bert;
+
+                Assert.Equal(_bert, viewManager.Parents.CurrentRow);
+            }
+        }
+
+        [Fact]
+        public void NewRowOfAddNewShowsInGridUntilCancelled()
+        {
+            using (var form = new Form())
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                var grid = Bind(form, viewManager, "Parents");
+                var list = viewManager.Parents.List;
+
+                ((System.ComponentModel.IBindingList)list).AddNew();
+                Assert.Equal(3, grid.Rows.Count);
+
+                ((System.ComponentModel.ICancelAddNew)list).CancelNew(2);
+                Assert.Equal(2, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void FaultShowsInFaultViewAndOnRowView()
         {
             using (var viewManager = new SmallViewManager(_dataSet))
