@@ -256,6 +256,23 @@ namespace MelbeBex.ViewModel.Forms.Tests
         }
 
         [Fact]
+        public void FaultOfAParentIsAnnouncedOnTheChildRowsThatShowItsValue()
+        {
+            using (var viewManager = new BcfViewManager(_dataSet))
+            {
+                var shown = viewManager.Repository["Child"].AddParentRowViewProperties(_dataSet.Relations["Children"], n => n == "Name").Single();
+                var bert1 = viewManager.DefaultViews["Child"].RowViews.Single(r => (string)r.GetValue("Name") == "Bert 1");
+                var announced = new List<string>();
+                bert1.ErrorsChanged += (s, e) => announced.Add(e.PropertyName);
+
+                viewManager.DefaultViews["Parent"].GetRowView(_bert).SetValue("Name", "");
+
+                Assert.True(bert1.HasErrors);
+                Assert.Contains(shown.Name, announced);
+            }
+        }
+
+        [Fact]
         public void FaultViewsKeepTheirFilterAndSortAsFaultsComeAndGo()
         {
             // Sorted the newest parent first, without Anna's faults.
