@@ -5,7 +5,7 @@ using MelbeBex.ViewModel.Windows;
 
 namespace MelbeBex.ViewModel.Windows.Tests
 {
-    /// <summary>Customers with orders, linked by CustomerOrders (Order.CustomerId → Customer.Id); a customer needs a name.</summary>
+    /// <summary>Customers with orders, linked by CustomerOrders (Order.CustomerId → Customer.Id); a customer needs a name and an id that is not negative.</summary>
     public class ShopDataSet : BcfDataSet
     {
         public ShopDataSet() : base(CreateSetup(), new BcfTableFactory()) { }
@@ -37,6 +37,15 @@ namespace MelbeBex.ViewModel.Windows.Tests
                             Parameters = new BcfParameterSetup[]
                             {
                                 new BcfLinkedParameterSetup<string> { Name = "name", ParameterAccessPath = new BcfParameterAccessPath("Name"), TagCells = true }
+                            }
+                        },
+                        new BcfRuleSetup<object>
+                        {
+                            Key = "IdNotNegative",
+                            Func = (parameters, row) => ((IBcfParameter<int>)parameters[0]).GetValueUnchecked(row) < 0 ? new BcfFaultMessage("Id " + ((IBcfParameter<int>)parameters[0]).GetValueUnchecked(row) + " is negative") : null,
+                            Parameters = new BcfParameterSetup[]
+                            {
+                                new BcfLinkedParameterSetup<int> { Name = "id", ParameterAccessPath = new BcfParameterAccessPath("Id"), TagCells = true }
                             }
                         }
                     },

@@ -129,6 +129,55 @@ namespace MelbeBex.ViewModel.Windows.Tests
         }
 
         [Fact]
+        public void AFaultViewReplacedOnAnUpdateIsDiscarded()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new BcfViewManager(dataSet);
+            var faults = new DiscardCountingFaultViewCollection(viewManager);
+            dataSet.AddCustomer(-1, "Ann");
+            var customer = viewManager.DefaultViews[dataSet.Customers].RowViews.Single();
+            var oldView = Assert.Single(faults);
+            Assert.Equal("Id -1 is negative", oldView.MessageText);
+
+            // The fault keeps its id but gets a new message: its view is replaced, and the old one
+            // must be discarded like a removed one.
+            customer.SetValue("Id", -2);
+
+            Assert.Equal("Id -2 is negative", Assert.Single(faults).MessageText);
+            Assert.NotSame(oldView, faults[0]);
+            Assert.True(oldView.Discarded);
+            Assert.False(faults[0].Discarded);
+        }
+
+        [Fact]
+        public void ADisposedTableViewDeletesNothingAndSaysSo()
+        {
+            var dataSet = new ShopDataSet();
+            var viewManager = new ShopViewManager(dataSet);
+            dataSet.AddCustomer(1, "Ann");
+            var view = viewManager.Customers;
+            var ann = view[0];
+
+            view.Dispose();
+
+            Assert.False(((ICollection<CustomerRowView>)view).Remove(ann));
+            Assert.Single(dataSet.Customers.Rows);
+        }
+
+        private class CountingFaultView : BcfFaultView
+        {
+            public CountingFaultView(BcfFault fault) : base(fault) { }
+            public bool Discarded { get; private set; }
+            protected override void OnDiscard() { Discarded = true; }
+        }
+
+        private class DiscardCountingFaultViewCollection : BcfFaultViewCollection<CountingFaultView>
+        {
+            public DiscardCountingFaultViewCollection(BcfViewManager viewManager) : base(viewManager) { }
+            public override CountingFaultView CreateFaultView(BcfFault fault) => new CountingFaultView(fault);
+        }
+
+        [Fact]
         public void HtmlRendererWritesTheRowValues()
         {
             var dataSet = new ShopDataSet();
