@@ -67,7 +67,7 @@ namespace BcfEditor.Core.Resolver {
             // WinRT references bypass the search folders and use only the kit folder, matched by
             // name plus .winmd.
             if (assemblyName.IsWindowsRuntime) {
-                return this.winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault();
+                return this.winrtDirField.Exists ? this.winrtDirField.GetFiles(assemblyName.Name + ".winmd").FirstOrDefault() : null;
             }
 
             return Resolve(assemblyName.Name);
