@@ -244,6 +244,16 @@ namespace BcfEditor.Core.Tests
         }
 
         [Fact]
+        public void CodeFilePathIsKeptRelativeToTheProjectFileWithItsPlusSigns()
+        {
+            // The code file chosen in the dialog is stored relative to the .bcf; a '+' is part of
+            // the name, not an encoded space.
+            var dir = Path.GetDirectoryName(SamplePath);
+            var relative = new ProjectDataSet().MakeRelativePath(Path.Combine(dir, "gen+1", "Shop+.cs"), SamplePath);
+            Assert.Equal("gen+1\\Shop+.cs", relative);
+        }
+
+        [Fact]
         public void OlderFileUpgradesToTheCurrentFields()
         {
             // A version 2 file: the function under its old name, the poco flag as an "omit" flag.
