@@ -16,8 +16,14 @@ namespace BcfEditor.TypeLoader.Tests
 
 		private static string Run(params string[] args)
 		{
+			return RunIn(string.Empty, args);
+		}
+
+		private static string RunIn(string workingDirectory, params string[] args)
+		{
 			var psi = new ProcessStartInfo(Path.Combine(BaseDir, "BcfEditor.TypeLoader.exe"), string.Join(" ", args))
 			{
+				WorkingDirectory = workingDirectory,
 				UseShellExecute = false,
 				CreateNoWindow = true,
 				RedirectStandardInput = true,
@@ -78,6 +84,33 @@ namespace BcfEditor.TypeLoader.Tests
 				var names = XDocument.Load(outFile).Descendants(ns + "basicNameField");
 				Assert.Contains(names, n => n.Value == "TypeRegister");
 				Assert.DoesNotContain(names, n => n.Value == "TypeLoaderTests");
+			}
+			finally
+			{
+				File.Delete(outFile);
+				Directory.Delete(dir, true);
+			}
+		}
+
+		[Fact]
+		public void ReflectsTheBuildOutputOfAProjectGivenByARelativePath()
+		{
+			string dir = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+			string outFile = Path.GetTempFileName();
+			try
+			{
+				Directory.CreateDirectory(Path.Combine(dir, "bin", "Release"));
+				File.Copy(Path.Combine(BaseDir, "BcfEditor.TypeLoader.exe"), Path.Combine(dir, "bin", "Release", "Sample.dll"));
+				File.WriteAllText(Path.Combine(dir, "Sample.csproj"), @"<Project ToolsVersion='15.0' xmlns='http://schemas.microsoft.com/developer/msbuild/2003'>
+  <PropertyGroup><ProjectGuid>{6E0F1B6C-5A43-4F1E-9C39-1D2B6E0C8A11}</ProjectGuid><OutputType>Library</OutputType><AssemblyName>Sample</AssemblyName></PropertyGroup>
+  <PropertyGroup><OutputPath>bin\Release\</OutputPath></PropertyGroup>
+</Project>");
+
+				// The project file is named relative to the folder the loader runs in.
+				RunIn(dir, outFile, "Sample.csproj");
+
+				XNamespace ns = "http://schemas.datacontract.org/2004/07/BcfEditor.Core.Reflector";
+				Assert.Contains(XDocument.Load(outFile).Descendants(ns + "basicNameField"), n => n.Value == "TypeRegister");
 			}
 			finally
 			{
