@@ -19,6 +19,11 @@ namespace BcfEditor.ViewModels.BindingSources
             // selection.
             var rows = SelectedRowViews.Where(r => !r.IsVirtual()).Select(rv => rv.Row).ToArray();
 
+            if (!rows.Any())
+            {
+                return;
+            }
+
             IEnumerable<RelationRow> newRows = null;
 
             ViewManager.Perform(() =>

@@ -48,6 +48,8 @@ namespace BcfEditor.ViewModels.BindingSources
             var rows = SelectedRowViews
                 .Where(r => !r.IsVirtual())
                 .Select(rv => rv.Row).ToArray();
+            // With nothing to clone, no undo step is recorded.
+            if (rows.Length == 0) return;
             // Assigned inside the perform action so the follow-up callback can select the new
             // rows.
             IEnumerable<RuleRow> newRows = null;

@@ -21,13 +21,14 @@ namespace BcfEditor.ViewModels.BindingSources
             IEnumerable<RuleTupleParameterRow> newRows = null;
             // Cloning and the grid reselection run as one Perform step, so a single undo reverses
             // them together. newRows is set inside the action before the callback reads it. If the
-            // result is empty, First() throws in the callback.
+            // result is empty, the callback leaves the selection as it is.
             ViewManager.Perform(() =>
             {
                 newRows = ViewManager.DataSet.RuleTupleParameterTable.CloneRows(rows);
             }, $"Clone {rows.Length} Column(s)", () =>
             {
                 // The clones are selected and the cursor is placed on the first clone's Name cell.
+                if (!newRows.Any()) return;
                 base.Grid.SetSelected(newRows.Select(nr => nr.RowId).ToArray(), null, new GridCellId { RowId = newRows.First().RowId, PropertyName = "Name" });
             });
         }

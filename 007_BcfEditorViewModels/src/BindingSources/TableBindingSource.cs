@@ -21,6 +21,11 @@ namespace BcfEditor.ViewModels.BindingSources
             // Virtual rows are excluded, so the count in the caption counts real tables only.
             var rows = SelectedRowViews.Where(r => !r.IsVirtual()).Select(rv => rv.Row).ToArray();
 
+            if (!rows.Any())
+            {
+                return;
+            }
+
             IEnumerable<TableRow> newRows = null;
 
             ViewManager.Perform(() =>
