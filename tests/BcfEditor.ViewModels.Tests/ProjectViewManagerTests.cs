@@ -184,6 +184,24 @@ namespace BcfEditor.ViewModels.Tests
         }
 
         [Fact]
+        public void FunctionParameters_AddTheOneMissingNameOfSeveralSelectedColumns()
+        {
+            // Of several selected columns only the current, last one uses a name that has no parameter.
+            for (var i = 0; i < 4; i++)
+                Run(ProjectCommands.AddColumn);
+            var columns = DataSet.ColumnTable.GetRowsOrdered().ToArray();
+            columns.Last().PropertyTypeName = "decimal";
+            columns.Last().AltFunction = "quantity";
+            Project.ColumnBindingSource.SelectedRowViews = Project.ColumnBindingSource.List.RowViews.Cast<ColumnRowViewModel>().ToArray();
+            Project.ColumnBindingSource.CurrentRow = columns.Last();
+
+            Run(ProjectCommands.AddParameters);
+            Assert.Equal("quantity", DataSet.ParameterTable.Single().Name);
+            Assert.StartsWith("Add \"quantity\" ", DataSet.UndoRepository.UndoItems.First().Name);
+            Assert.EndsWith(" to " + columns.Last().ToUiName(), DataSet.UndoRepository.UndoItems.First().Name);
+        }
+
+        [Fact]
         public void FunctionParameterType_NullableNotNullableArrayReset()
         {
             Run(ProjectCommands.AddParameter, Project.ColumnBindingSource.GetUnusedParameterNames().FirstOrDefault());
