@@ -113,6 +113,38 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void AutoCompleteKeysPutTheCaretAfterTheWordWhenTextIsSelected()
+		{
+			using (var form = new Form())
+			{
+				var box = new AutoCompleteTextBox();
+				form.Controls.Add(box);
+				form.Show();
+				box.EnableAutoComplete(() => new IAutoCompleteListItem[] { new AutoCompleteString("Customer") }, (b, item) => box.SelectedText = item.ToCodeString(false));
+				var keys = box.AutoCompleteAdapter.GetKeyMappings();
+
+				// Ctrl+Right with "cd" selected goes to the end of the word "cdef".
+				box.Text = "ab cdef gh";
+				box.Select(3, 2);
+				keys.Single(k => k.Key == Keys.Right && k.RequiredModifiers == Keys.Control).Execute();
+				Assert.Equal(7, box.SelectionStart);
+				Assert.Equal(0, box.SelectionLength);
+
+				// A period puts the offered word in place of the selected "Cu"; the caret follows the word.
+				box.Text = "Cu Total";
+				box.Select(0, 2);
+				box.AutoCompleteAdapter.PopupVisible = true;
+				UiHelper.DoEvents();
+				var period = keys.Single(k => k.Key == Keys.OemPeriod);
+				Assert.True(period.CanExecute());
+				period.Execute();
+				Assert.Equal("Customer Total", box.Text);
+				Assert.Equal(8, box.SelectionStart);
+				box.AutoCompleteAdapter.PopupVisible = false;
+			}
+		}
+
+		[Fact]
 		public void AddParameterDropDownsOfferTheUnusedNamesAndAddTheChosenOne()
 		{
 			Run((control, viewManager) =>
