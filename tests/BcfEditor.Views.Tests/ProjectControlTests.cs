@@ -145,6 +145,23 @@ namespace BcfEditor.Views.Tests
 		}
 
 		[Fact]
+		public void AdvancedTogglesKeepTheProjectFormsScrollWidth()
+		{
+			Run((control, viewManager) =>
+			{
+				var view = UiHelper.FindAll<DataSetFormView>(control).Single();
+				var width = view.AutoScrollMinSize.Width;
+				foreach (var toggle in UiHelper.FindAll<CheckBox>(view).Where(c => c.Text == "Advanced"))
+				{
+					toggle.Checked = !toggle.Checked;
+					UiHelper.DoEvents();
+					Assert.Equal(width, view.AutoScrollMinSize.Width);
+				}
+				return 0;
+			});
+		}
+
+		[Fact]
 		public void AddParameterDropDownsOfferTheUnusedNamesAndAddTheChosenOne()
 		{
 			Run((control, viewManager) =>
