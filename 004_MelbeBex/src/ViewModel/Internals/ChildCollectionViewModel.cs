@@ -181,7 +181,7 @@ namespace MelbeBex.ViewModel.Internals {
         public override bool IsCustomView => false;
 
         /// <summary>
-        /// A fake row view is added without an update bracket, without events and without marking
+        /// A fake row view is added without an update bracket, without view events and without marking
         /// this view as a virtual row owner.
         /// </summary>
         public override void AddVirtualRowView(Windows.BcfRowView virtualRowView) {
@@ -190,7 +190,7 @@ namespace MelbeBex.ViewModel.Internals {
             }
             try {
                 var showRowViewCollectionChanged = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
-                AddToInnerList(virtualRowView, showRowViewCollectionChanged, !virtualRowView.IsFakeRowView());
+                AddToInnerList(virtualRowView, showRowViewCollectionChanged, Host.HasListChangedSubscriber());
                 InnerList.Normalize();
                 if (!virtualRowView.IsFakeRowView()) {
                     IsVirtualRowViewOwner = true;

@@ -265,6 +265,10 @@ namespace MelbeBex.ViewModel.Internals
 			// 添え字の大きい方から順に消していく。
 			foreach (var i in OrderedByIndexDesc(rowViews))
 			{
+				if (i == null)
+				{
+					break;
+				}
 				UnsubscribeItemChanged(i.Item1);
 				list.RemoveAt(i.Item2);
 				CollectRemoved(isRowViewSource, i.Item1);

@@ -552,10 +552,11 @@ namespace MelbeBex.ViewModel.Internals
                 PreferReset = false;
 
                 EndUpdate();
-            }
 
-            // Cleared after EndUpdate so a change raised during the update queues a fresh task.
-            UpdateTaskAdded = false;
+                // Cleared after EndUpdate, also when applying the changes throws, so the next source
+                // change schedules a new update task.
+                UpdateTaskAdded = false;
+            }
         }
 
         #endregion
@@ -565,7 +566,7 @@ namespace MelbeBex.ViewModel.Internals
         #region Virtual属性
 
         /// <summary>
-        /// Fake rows skip the update bracket and raise no list or view events.
+        /// Fake rows skip the update bracket and raise no view events.
         /// </summary>
         public override void AddVirtualRowView(BcfRowView virtualRowView)
         {
@@ -579,7 +580,7 @@ namespace MelbeBex.ViewModel.Internals
                 // ビューの外側でリスナーがいればイベントを発行する。
                 var hasViewChanged = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
 
-                AddItem(virtualRowView, hasViewChanged, !virtualRowView.IsFakeRowView());
+                AddItem(virtualRowView, hasViewChanged, Host.HasListChangedSubscriber());
 
                 InnerList.Normalize();
 

@@ -26,10 +26,12 @@ namespace MelbeBex.ViewModel.Internals {
         /// </summary>
         public BcfReadOnlyArrayList<int> Immutable {
             get {
-                if (_list != null) {
-                    Normalize();
+                lock (this) {
+                    if (_list != null) {
+                        Normalize();
+                    }
+                    return _current ?? BcfReadOnlyArrayList<int>.Empty;
                 }
-                return _current ?? BcfReadOnlyArrayList<int>.Empty;
             }
         }
 

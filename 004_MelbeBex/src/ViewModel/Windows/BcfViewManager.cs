@@ -879,7 +879,15 @@ namespace MelbeBex.ViewModel.Windows
             {
 
                 _viewManager.UpdateProgress = BcfViewManagerUpdateProgress.PublishingChangeEvents;
-                action();
+                try
+                {
+                    action();
+                }
+                catch
+                {
+                    _viewManager.UpdateProgress = BcfViewManagerUpdateProgress.None;
+                    throw;
+                }
             
                 // The action may queue further list updates, and those are then published by the
                 // parameterless overload.
