@@ -608,8 +608,8 @@ namespace MelbeBex.ViewModel.Forms
         {
             if (IsDisposed)
             {
-                // On a disposed view this reports true without deleting anything.
-                return true;
+                // On a disposed view this reports false without deleting anything.
+                return false;
             }
             if (!AllowDelete)
             {
