@@ -998,7 +998,8 @@ namespace BcfEditor.Core
                 // tagged must be at least as long as taggedColumnIds.
                 if (tagged[i] && taggedColumnIds[i].HasValue)
                 {
-                    names.Add(Translate(taggedColumnIds[i].Value, allLinkedColumnIds, allLinkedTableNames, allLinkedColumnNames, tableName));
+                    var name = Translate(taggedColumnIds[i].Value, allLinkedColumnIds, allLinkedTableNames, allLinkedColumnNames, tableName);
+                    if (name != null) names.Add(name);
                 }
             }
 
@@ -1007,9 +1008,9 @@ namespace BcfEditor.Core
 
         private static string Translate(Guid columnId, Guid[] allLinkedColumnIds, string[] allLinkedTableNames, string[] allLinkedColumnNames, string tableName)
         {
-            // The id must exist in allLinkedColumnIds. Otherwise IndexOf returns -1 and the
-            // indexing throws.
+            // An id that is not in allLinkedColumnIds gives null.
             var j = Array.IndexOf(allLinkedColumnIds, columnId);
+            if (j < 0) return null;
             var relatedTableName = allLinkedTableNames[j];
             var relatedColumnName = allLinkedColumnNames[j];
             // Columns of the same table are shown by bare name, and others as Table.Column.
