@@ -204,6 +204,39 @@ namespace MelbeBex.ViewModel.Forms.Tests
         }
 
         [Fact]
+        public void ParentNavigatesOnAfterItsChildSourceIsDisposed()
+        {
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                viewManager.Parents.CurrentRow = _anna;
+                var children = viewManager.Children;
+                children.List.Dispose();
+                Assert.True(children.IsDisposed);
+
+                viewManager.Parents.CurrentRow = _bert;
+
+                Assert.Equal(_bert, viewManager.Parents.CurrentRow);
+            }
+        }
+
+        [Fact]
+        public void NewRowOfAddNewShowsInGridUntilCancelled()
+        {
+            using (var form = new Form())
+            using (var viewManager = new SmallViewManager(_dataSet))
+            {
+                var grid = Bind(form, viewManager, "Parents");
+                var list = viewManager.Parents.List;
+
+                ((System.ComponentModel.IBindingList)list).AddNew();
+                Assert.Equal(3, grid.Rows.Count);
+
+                ((System.ComponentModel.ICancelAddNew)list).CancelNew(2);
+                Assert.Equal(2, grid.Rows.Count);
+            }
+        }
+
+        [Fact]
         public void FaultShowsInFaultViewAndOnRowView()
         {
             using (var viewManager = new SmallViewManager(_dataSet))
@@ -219,6 +252,23 @@ namespace MelbeBex.ViewModel.Forms.Tests
 
                 Assert.Empty(faults);
                 Assert.False(bert.HasErrors);
+            }
+        }
+
+        [Fact]
+        public void FaultOfAParentIsAnnouncedOnTheChildRowsThatShowItsValue()
+        {
+            using (var viewManager = new BcfViewManager(_dataSet))
+            {
+                var shown = viewManager.Repository["Child"].AddParentRowViewProperties(_dataSet.Relations["Children"], n => n == "Name").Single();
+                var bert1 = viewManager.DefaultViews["Child"].RowViews.Single(r => (string)r.GetValue("Name") == "Bert 1");
+                var announced = new List<string>();
+                bert1.ErrorsChanged += (s, e) => announced.Add(e.PropertyName);
+
+                viewManager.DefaultViews["Parent"].GetRowView(_bert).SetValue("Name", "");
+
+                Assert.True(bert1.HasErrors);
+                Assert.Contains(shown.Name, announced);
             }
         }
 
