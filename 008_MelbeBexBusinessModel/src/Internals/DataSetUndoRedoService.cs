@@ -169,7 +169,7 @@ namespace MelbeBex.BusinessModel.Internals
                     }
 
                     // Clearing dirty flags first lets completion start from a uniform state.
-                    undoTransaction.CalculatingValuesCompleted(); // <- throws BcfCalculationException
+                    undoTransaction.CalculatingValuesCompleted();
 
                     // Restore cells, that must be undoable
                     foreach (var cell in cellsToKeep)
