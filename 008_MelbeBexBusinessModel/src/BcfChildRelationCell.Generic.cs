@@ -29,7 +29,7 @@ namespace MelbeBex.BusinessModel
 		IEnumerator<TRow> IEnumerable<TRow>.GetEnumerator() => GetEnumeratorObject();
 
 		/// <summary>
-		/// foreach on the cell binds to this typed enumerator; the interface forms at 31 and 33 go
+		/// foreach on the cell binds to this typed enumerator; the interface forms above go
 		/// through GetEnumeratorObject instead.
 		/// </summary>
 		public new BcfListEnumerator<TRow> GetEnumerator() => Immutable.GetEnumerator(this);
