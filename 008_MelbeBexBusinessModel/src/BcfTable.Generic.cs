@@ -91,7 +91,7 @@ namespace MelbeBex.BusinessModel
         
         internal sealed override BcfRow CreateRowInternal(BcfRowBuilder builder)
         {
-            return (BcfRow)CreateRow(builder);
+            return CreateRow(builder);
         }
 
         public sealed override Type RowType => typeof(TRow);
@@ -99,33 +99,32 @@ namespace MelbeBex.BusinessModel
         [NotNull]
         public new virtual TRow AddNewRow()
         {
-            // The cast through object is needed because the base returns BcfRow and TRow is only
-            // constrained to it; it cannot fail while CreateRow makes every row.
-            return (TRow)(object)base.AddNewRow();
+            // The base returns BcfRow; the cast to TRow cannot fail while CreateRow makes every row.
+            return (TRow)base.AddNewRow();
         }
         
         [NotNull]
         public new virtual TRow Load([CanBeNull] IDictionary<string, object> values, bool update = true)
         {
-            return (TRow)(object)base.Load(values, update);
+            return (TRow)base.Load(values, update);
         }
 
         [NotNull]
         public new virtual TRow CreateNewRow(bool initializeDefaultValues = true)
         {
-            return (TRow)(object)base.CreateNewRow(initializeDefaultValues);
+            return (TRow)base.CreateNewRow(initializeDefaultValues);
         }
 
         [NotNull]
         public new virtual TRow Load([NotNull] object[] values, bool update = true)
         {
-            return (TRow)(object)base.Load(values, update);
+            return (TRow)base.Load(values, update);
         }
 
         public int Count => Rows.Count;
 
         [NotNull]
-        public new TRow this[int index] => (TRow)(object)Rows.Immutable[index];
+        public new TRow this[int index] => (TRow)Rows.Immutable[index];
 
         internal sealed override BcfChildRelationCell CreateRelationCell(BcfRelation relation, BcfRow owningRow)
         {
@@ -146,13 +145,13 @@ namespace MelbeBex.BusinessModel
         [NotNull]
         public new TRow GetRowFromId(int rowId)
         {
-            return (TRow)(object)base.GetRowFromId(rowId);
+            return (TRow)base.GetRowFromId(rowId);
         }
 
         [CanBeNull]
         public new TRow TryGetRowFromId(int? rowId)
         {
-            return (TRow)(object)base.TryGetRowFromId(rowId);
+            return (TRow)base.TryGetRowFromId(rowId);
         }
 
         [ContractAnnotation("null=>false")]
