@@ -336,7 +336,7 @@ namespace MelbeBex.BusinessModel {
 			EnsureMaterialized();
 		}
 
-		public BcfChildRelationCellId ChildRelationCellId => new BcfChildRelationCellId(new BcfChildRelationId((int)OwningRow.Table.Index, ChildRelationIndex), OwningRow.RowId);
+		public BcfChildRelationCellId ChildRelationCellId => new BcfChildRelationCellId(new BcfChildRelationId(OwningRow.Table.Index, ChildRelationIndex), OwningRow.RowId);
 
 		/// <summary>
 		/// Lazily rebuilds the builder from the materialized array the first time an edit follows
@@ -621,7 +621,7 @@ namespace MelbeBex.BusinessModel {
 		/// Returns an <see cref="IReadOnlyList{T}" /> of rows.
 		/// </summary>
 		[NotNull]
-		public IReadOnlyList<BcfRow> ChildRows => (IReadOnlyList<BcfRow>)(object)this;
+		public IReadOnlyList<BcfRow> ChildRows => (IReadOnlyList<BcfRow>)this;
 
 		internal void UndoRedoSort(int[] sequence, BcfTransaction transaction) {
 			Accept(sequence);

@@ -150,7 +150,7 @@ namespace MelbeBex.BusinessModel
         public BcfColumnId ColumnId
         {
             // The table index and the column index together identify the column across tables.
-            get { return new BcfColumnId((int)Table.Index, Index); }
+            get { return new BcfColumnId(Table.Index, Index); }
         }
 
         /// <summary>
