@@ -92,7 +92,7 @@ namespace MelbeBex.BusinessModel.Internals
       internal override int GetValueHashCode()
       {
          // Returns a large arbitrary constant if it's null, and an actual value if not.
-         return this.IsValueNull() ? 999983 : this.GetInnerValue().GetHashCode();
+         return this.IsValueNull() ? Util.NullValueHashCode : this.GetInnerValue().GetHashCode();
       }
 
       /// <summary>

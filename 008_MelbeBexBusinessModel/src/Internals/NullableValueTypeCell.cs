@@ -104,7 +104,7 @@ namespace MelbeBex.BusinessModel.Internals
       internal override int GetValueHashCode()
       {
          // Returns a large arbitrary constant.
-         return this.IsValueNull() ? 999983 : this._innerValue.GetHashCode();
+         return this.IsValueNull() ? Util.NullValueHashCode : this._innerValue.GetHashCode();
       }
 
       /// <summary>
