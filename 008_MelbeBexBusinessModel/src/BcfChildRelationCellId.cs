@@ -54,7 +54,7 @@ namespace MelbeBex.BusinessModel
 		{
 			// Clears bit 63 and bit 47, the same sign bits BcfChildRelationId masks in its two
 			// halves. The row bits are kept whole.
-			_innerValue = childRelationCellId & 0x7FFF7FFFFFFFFFFF;
+			_innerValue = childRelationCellId & Internals.Util.PositiveLongPartsMask;
 		}
 
 		public override bool Equals (object obj)

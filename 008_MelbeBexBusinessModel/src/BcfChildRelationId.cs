@@ -43,14 +43,14 @@ namespace MelbeBex.BusinessModel
 		{
 			// The parent table index goes in the upper 16 bits and the child relation index in the
 			// lower 16. Example: table 2 with relation 3 gives 0x00020003 (131075).
-			_innerValue = ((parentTableIndex & 0x7FFF7FFF) << 16) | (childRelationIndex & 0x7FFF7FFF);
+			_innerValue = ((parentTableIndex & Internals.Util.PositiveIntPartsMask) << 16) | (childRelationIndex & Internals.Util.PositiveIntPartsMask);
 		}
 
 		public BcfChildRelationId (int childRelationId)
 		{
 			// Clearing bits 31 and 15 keeps both 16-bit halves non-negative when they are read
 			// back as short.
-			_innerValue = childRelationId & 0x7FFF7FFF;
+			_innerValue = childRelationId & Internals.Util.PositiveIntPartsMask;
 		}
 
 		public override bool Equals (object obj)

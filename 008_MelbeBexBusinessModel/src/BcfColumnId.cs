@@ -50,14 +50,14 @@ namespace MelbeBex.BusinessModel
             // Table goes into the high 16 bits and column into the low 16, so table 2, column 5
             // gives 0x00020005 = 131077. The mask clears bits 15 and 31, which keeps both halves
             // non-negative when read back as short.
-            _innerValue = ((tableIndex & 0x7FFF7FFF) << 16) | (columnIndex & 0x7FFF7FFF);
+            _innerValue = ((tableIndex & Internals.Util.PositiveIntPartsMask) << 16) | (columnIndex & Internals.Util.PositiveIntPartsMask);
         }
 
         public BcfColumnId(int columnId)
         {
             // Same mask as the two-argument constructor, so any int, negative included, yields
             // halves that read as non-negative shorts.
-            _innerValue = columnId & 0x7FFF7FFF;
+            _innerValue = columnId & Internals.Util.PositiveIntPartsMask;
         }
 
         public override bool Equals(object obj)

@@ -34,7 +34,7 @@ namespace MelbeBex.BusinessModel
             // Clears bit 63 and bit 47, so a value read back from a long is never negative. For
             // example, -1 becomes 0x7FFF7FFFFFFFFFFF. The (rule, row) constructor applies no such
             // mask.
-            _innerValue = faultId & 0x7FFF7FFFFFFFFFFFL;
+            _innerValue = faultId & Internals.Util.PositiveLongPartsMask;
         }
 
         public override bool Equals(object obj)

@@ -34,7 +34,7 @@ namespace MelbeBex.BusinessModel {
             // matches the mask BcfParentRelationId applies. Any long therefore maps to an id whose
             // indexes are non-negative.
             _innerValue =
-                (parentRelationCellId & 0x7FFF7fff_FFFFffffL);
+                (parentRelationCellId & Internals.Util.PositiveLongPartsMask);
         }
 
         public override bool Equals(object obj) {

@@ -28,14 +28,14 @@ namespace MelbeBex.BusinessModel {
             // The masks keep bits 31 and 15 clear, so both halves read back as non-negative
             // shorts. Both indexes must lie in 0..32767 to read back unchanged.
             _innerValue =
-                ((childTableIndex & 0x7FFF7FFF) << 16) |
-                ((parentRelationIndex & 0x7FFF7FFF));
+                ((childTableIndex & Internals.Util.PositiveIntPartsMask) << 16) |
+                ((parentRelationIndex & Internals.Util.PositiveIntPartsMask));
         }
         public BcfParentRelationId(int parentRelationId) {
             // Masks the same bits as the two-index constructor, so a cast from any int yields
             // non-negative indexes.
             _innerValue =
-                (parentRelationId & 0x7FFF7FFF);
+                (parentRelationId & Internals.Util.PositiveIntPartsMask);
         }
 
         public override bool Equals(object obj) {
