@@ -257,8 +257,7 @@ namespace MelbeBex.BusinessModel
 			}
 
 			// ReSharper disable once PossibleNullReferenceException
-			var dict = _faultTags.ToLookup(kvp => kvp.Key.TaggedCellColumnIndex).Where(kvp => kvp.Any()).ToDictionary(g => Table.Columns[(int)g.Key], g => g.Select(e => e.Value), ReferenceComparer<BcfColumn>.Default);
-			return dict;
+			return _faultTags.ToLookup(kvp => kvp.Key.TaggedCellColumnIndex).Where(kvp => kvp.Any()).ToDictionary(g => Table.Columns[(int)g.Key], g => g.Select(e => e.Value), ReferenceComparer<BcfColumn>.Default);
 		}
 
 		#endregion
