@@ -32,8 +32,8 @@ namespace MelbeBex.BusinessModel.UndoSerialization
     public FileUndoRepository(Stream indexFile, Stream dataFile, BcfDataSet dataSet, out List<IBcfUndoRedoItem> initialData, out int currentIndex) {
       _dataSet = dataSet;
       _streams = UndoStackStreams.Create(indexFile, dataFile, dataSet, out _itemCount, out currentIndex, out initialData);
-      // Opening starts with an empty undo and redo position even though the stored count is
-      // loaded; the stored current index goes back to the caller.
+      // Opening starts with nothing to undo and every stored slot on the redo side (from slot 0
+      // up to the loaded count); the stored current index goes back to the caller.
       _undoIndex = -1;
       _redoIndex = 0;
     }
