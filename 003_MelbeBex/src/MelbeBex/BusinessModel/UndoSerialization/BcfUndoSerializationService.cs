@@ -47,7 +47,7 @@ namespace MelbeBex.BusinessModel.UndoSerialization
     {
       // Creates the configured container type so the serializer writes the exact type it was built
       // for.
-      return (List<object>)Activator.CreateInstance<TItemContainer>();
+      return Activator.CreateInstance<TItemContainer>();
     }
 
     protected override IBcfInternalUndoRepository CreateRepository(Stream indexFile, Stream dataFile, byte[] customHeader, bool includeInitialData)
