@@ -173,21 +173,21 @@ namespace MelbeBex.BusinessModel.UndoSerialization
             };
 
             indexFile.Position = IndexFileHeader.Length;
-            var f = BitConverter.ToInt32(Read(indexFile, 4), 0);
+            var customHeaderLength = BitConverter.ToInt32(Read(indexFile, 4), 0);
 
-            rv._indexCurrentPosition = IndexFileHeader.Length + 4 + f;
+            rv._indexCurrentPosition = IndexFileHeader.Length + 4 + customHeaderLength;
 
             transactionCount = rv.ReadIndexLength();
             currentIndex = rv.ReadIndexCurrent();
 
             // The first entry's TrP is where the initial-state snapshot ends; a nonzero value
             // means a snapshot fills data bytes 0 to TrP.
-            var ff = rv.ReadIndexEntry(0);
+            var firstEntry = rv.ReadIndexEntry(0);
 
-            if (ff != null && ff.TrP != 0)
+            if (firstEntry != null && firstEntry.TrP != 0)
             {
-                initialData = RecreateUndoItems(rv.LoadItems(ff.TrP, 0), dataSet.UndoSerializationService.RestoreItem);
-                rv._dataStart = ff.TrP;
+                initialData = RecreateUndoItems(rv.LoadItems(firstEntry.TrP, 0), dataSet.UndoSerializationService.RestoreItem);
+                rv._dataStart = firstEntry.TrP;
             }
             else
             {
@@ -218,24 +218,24 @@ namespace MelbeBex.BusinessModel.UndoSerialization
             indexFile.Position = 0;
             dataFile.Position = 0;
 
-            var typeResolutionProvider = (IBcfUndoStateService)dataset.UndoSerializationService;
+            var provider = (IBcfUndoStateService)dataset.UndoSerializationService;
             var rv = new UndoStackStreams(indexFile, dataFile, null)
             {
-                _infoSerializer = typeResolutionProvider.TransactionInfoSerializer,
+                _infoSerializer = provider.TransactionInfoSerializer,
                 _compress = dataset.UndoSerializationService.Compress
             };
             indexFile.Position = IndexFileHeader.Length;
-            var f = BitConverter.ToInt32(Read(indexFile, 4), 0);
+            var customHeaderLength = BitConverter.ToInt32(Read(indexFile, 4), 0);
 
-            rv._indexCurrentPosition = IndexFileHeader.Length + 4 + f;
+            rv._indexCurrentPosition = IndexFileHeader.Length + 4 + customHeaderLength;
             transactionCount = rv.ReadIndexLength();
             currentIndex = rv.ReadIndexCurrent();
 
-            var ff = rv.ReadIndexEntry(0);
+            var firstEntry = rv.ReadIndexEntry(0);
 
-            if (ff != null && ff.TrP != 0)
+            if (firstEntry != null && firstEntry.TrP != 0)
             {
-                rv._dataStart = ff.TrP;
+                rv._dataStart = firstEntry.TrP;
             }
             else
             {
@@ -439,7 +439,7 @@ namespace MelbeBex.BusinessModel.UndoSerialization
         {
             // Slot 0 starts after the initial state; later slots start right after the previous
             // slot's items.
-            var afe = new UndoIndexFileEntry()
+            var entry = new UndoIndexFileEntry()
             {
                 TrP = index == 0
                  ? _dataStart
@@ -447,12 +447,12 @@ namespace MelbeBex.BusinessModel.UndoSerialization
             };
 
             // Info runs from TrP to DaP, so its length is DaP - TrP.
-            afe.DaP = afe.TrP + WriteInfo(transactionInfo, afe.TrP);
-            afe.DaL = WriteItems(serializableItems, afe.DaP);
+            entry.DaP = entry.TrP + WriteInfo(transactionInfo, entry.TrP);
+            entry.DaL = WriteItems(serializableItems, entry.DaP);
 
             // The entry is written before the length, so the count never includes a slot whose
             // entry has not been written.
-            WriteEntry(afe, index);
+            WriteEntry(entry, index);
             WriteIndexCurrent(index);
             WriteIndexLength(index + 1);
         }
@@ -505,9 +505,9 @@ namespace MelbeBex.BusinessModel.UndoSerialization
 
             var info = LoadInfo(entry.DaP - entry.TrP, entry.TrP);
 
-            var itemsX = LoadItems(entry.DaL, entry.DaP);
+            var items = LoadItems(entry.DaL, entry.DaP);
 
-            return new BcfTransactionData(info, RecreateUndoItems(itemsX, _restoreFunc));
+            return new BcfTransactionData(info, RecreateUndoItems(items, _restoreFunc));
         }
 
         /// <summary>
