@@ -351,8 +351,7 @@ namespace BcfEditor.Core.Reflector
                 sb.Append(GenericArguments[0].ToString() + "?");
             }
 
-            string rv = sb.ToString();
-            return rv;
+            return sb.ToString();
         }
 
         /// <summary>

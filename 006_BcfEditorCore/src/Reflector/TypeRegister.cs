@@ -62,9 +62,7 @@ namespace BcfEditor.Core.Reflector
                 throw new ArgumentNullException("type");
             }
 
-            RegisteredType result = GetRegisteredType(type);
-
-            return result;
+            return GetRegisteredType(type);
         }
 
         #region Public methods

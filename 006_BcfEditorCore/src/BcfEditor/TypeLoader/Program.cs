@@ -136,8 +136,7 @@ namespace BcfEditor.TypeLoader
 			// Order matters: every loaded assembly is added first, then the ones seen after
 			// dependency loading are marked, then the explicit inputs.
 			ret.UpdateExplicitAssemblies(as_);
-			var tlo = new TypeLoaderOutput(ret.Dictionary.Values.ToArray(), lerr.ToArray(), ret.Assemblies.ToArray());
-			return tlo;
+			return new TypeLoaderOutput(ret.Dictionary.Values.ToArray(), lerr.ToArray(), ret.Assemblies.ToArray());
 		}
 
 		/// <summary>
