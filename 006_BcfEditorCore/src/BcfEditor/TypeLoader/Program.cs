@@ -64,8 +64,8 @@ namespace BcfEditor.TypeLoader
 			AppDomain.CurrentDomain.ReflectionOnlyAssemblyResolve += CurrentDomain_ReflectionOnlyAssemblyResolve;
 			WindowsRuntimeMetadata.ReflectionOnlyNamespaceResolve += WindowsRuntimeMetadata_ReflectionOnlyNamespaceResolve;
 
-			Assembly[] as_ = null;
-			List<AssemblyLoadErrors> lerr = new List<AssemblyLoadErrors>();
+			Assembly[] explicitAssemblies = null;
+			List<AssemblyLoadErrors> loadErrors = new List<AssemblyLoadErrors>();
 			List<string> dlls = GetDlls(args);
 
 			foreach(var dll in dlls)
@@ -79,7 +79,7 @@ namespace BcfEditor.TypeLoader
 					try
 					{
 						// A FileLoadException skips the file silently; any other exception is
-						// recorded in lerr with its path.
+						// recorded in loadErrors with its path.
 						asm = Assembly.ReflectionOnlyLoadFrom(dll);
 					}
 					catch(FileLoadException) { }
@@ -96,7 +96,7 @@ namespace BcfEditor.TypeLoader
 				}
 				catch(Exception ex)
 				{
-					lerr.Add(new AssemblyLoadErrors(dll, ex.Message));
+					loadErrors.Add(new AssemblyLoadErrors(dll, ex.Message));
 				}
 			}
 
@@ -104,7 +104,7 @@ namespace BcfEditor.TypeLoader
 			// read from their attributes.
 			frameworkName = ComputeFrameworkName();
 
-			as_ = asdict.Values.ToArray();
+			explicitAssemblies = asdict.Values.ToArray();
 
 			//Load mscorlib to add the generic types to the register
 			foreach(Type t in Assembly.Load("mscorlib").GetExportedTypes().Where(t => t.Namespace != null))
@@ -114,17 +114,17 @@ namespace BcfEditor.TypeLoader
 
 			// GetTypes, unlike GetExportedTypes, also returns non-public types, but only for the
 			// explicitly given assemblies.
-			foreach(Type t in as_.SelectMany(a => a.GetTypes().Where(t => t.Namespace != null)).ToArray())
+			foreach(Type t in explicitAssemblies.SelectMany(a => a.GetTypes().Where(t => t.Namespace != null)).ToArray())
 			{
 				ret.GetRegisteredType(t);
 			}
 
 			LoadDependencies();
-			Assembly[] as_2 = AppDomain.CurrentDomain.ReflectionOnlyGetAssemblies().ToArray();
+			Assembly[] loadedAssemblies = AppDomain.CurrentDomain.ReflectionOnlyGetAssemblies().ToArray();
 			List<Type> types = new List<Type>();
-			foreach(var adll in as_2)
+			foreach(var assembly in loadedAssemblies)
 			{
-				types.AddRange(adll.GetExportedTypes().Where(t => t.Namespace != null));
+				types.AddRange(assembly.GetExportedTypes().Where(t => t.Namespace != null));
 			}
 			foreach(Type t in types)
 			{
@@ -132,11 +132,11 @@ namespace BcfEditor.TypeLoader
 			}
 
 			ret.AddAssemblies(AppDomain.CurrentDomain.ReflectionOnlyGetAssemblies().ToArray());
-			ret.UpdateFullLoadedAssemblies(as_2);
+			ret.UpdateFullLoadedAssemblies(loadedAssemblies);
 			// Order matters: every loaded assembly is added first, then the ones seen after
 			// dependency loading are marked, then the explicit inputs.
-			ret.UpdateExplicitAssemblies(as_);
-			return new TypeLoaderOutput(ret.Dictionary.Values.ToArray(), lerr.ToArray(), ret.Assemblies.ToArray());
+			ret.UpdateExplicitAssemblies(explicitAssemblies);
+			return new TypeLoaderOutput(ret.Dictionary.Values.ToArray(), loadErrors.ToArray(), ret.Assemblies.ToArray());
 		}
 
 		/// <summary>
@@ -148,9 +148,9 @@ namespace BcfEditor.TypeLoader
 			int lastCount = 0;
 			do
 			{
-				Assembly[] as_ = AppDomain.CurrentDomain.ReflectionOnlyGetAssemblies();
-				lastCount = as_.Count();
-				foreach(var a in as_.Where(a => !a.GetName().Name.ToLower().StartsWith("system") && !a.GetName().Name.ToLower().StartsWith("microsoft") && !a.GetName().Name.ToLower().StartsWith("mscorlib")))
+				Assembly[] loadedAssemblies = AppDomain.CurrentDomain.ReflectionOnlyGetAssemblies();
+				lastCount = loadedAssemblies.Count();
+				foreach(var a in loadedAssemblies.Where(a => !a.GetName().Name.ToLower().StartsWith("system") && !a.GetName().Name.ToLower().StartsWith("microsoft") && !a.GetName().Name.ToLower().StartsWith("mscorlib")))
 				{
 					foreach(var aName in a.GetReferencedAssemblies().Where(r => !r.Name.ToLower().StartsWith("system") && !r.Name.ToLower().StartsWith("microsoft") && !r.Name.ToLower().StartsWith("mscorlib")))
 					{
