@@ -191,8 +191,8 @@ namespace MelbeBex.BusinessModel.UndoSerialization
             }
             else
             {
-                // With no first entry or TrP 0, entries can only be absent, so a nonzero count
-                // means the index does not match the data.
+                // With no first entry or TrP 0 there is no initial-state snapshot; a nonzero count
+                // is then taken as a corrupt index.
                 if (transactionCount != 0)
                 {
                     throw new ArgumentException("indexFile corrupt");
