@@ -370,10 +370,10 @@ namespace MelbeBex.ViewModel.Internals
             // Fast path for a single id: IndexOf returns -1 if the id is not in the list.
             if(verifySet.Count == 1)
             {
-                var raking = verifySet.First();
+                var entry = verifySet.First();
                 return new[]
                 {
-                    new Tuple<BcfRowView, int>(raking.Value, list.IndexOf(raking.Key))
+                    new Tuple<BcfRowView, int>(entry.Value, list.IndexOf(entry.Key))
                 };
             }
             var result = new Tuple<BcfRowView, int>[verifySet.Count];
