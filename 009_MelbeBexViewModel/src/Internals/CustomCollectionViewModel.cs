@@ -234,7 +234,7 @@ namespace MelbeBex.ViewModel.Internals
         /// <summary>
         /// メソッドから仮想行の行ビューを削除します。
         /// </summary>
-        private void RemoveOwningVirtaulRowView(BcfRowView rowView, bool isRowViewSource, bool withEvent)
+        private void RemoveOwningVirtualRowView(BcfRowView rowView, bool isRowViewSource, bool withEvent)
         {
             var id = rowView.RowViewId;
             // Virtual rows are not copy-counted: the entry is dropped whatever its copy count.
@@ -551,7 +551,7 @@ namespace MelbeBex.ViewModel.Internals
             var hrc = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
             try
             {
-                RemoveOwningVirtaulRowView(virtualRowView, hrc, Host.HasListChangedSubscriber());
+                RemoveOwningVirtualRowView(virtualRowView, hrc, Host.HasListChangedSubscriber());
                 InnerList.Normalize();
                 OnRowViewCollectionChanged(hrc);
             }
