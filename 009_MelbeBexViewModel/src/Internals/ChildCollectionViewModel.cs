@@ -90,13 +90,13 @@ namespace MelbeBex.ViewModel.Internals
 
 		internal void MergeRows(BcfChildRelationCell childRelationCell)
 		{
-			var parentRepo = Repository.ViewManager.Repository[Relation.ChildTable];
-			var itemChangedSubscribed = Host.HasListChangedSubscriber();
+			var childRepository = Repository.ViewManager.Repository[Relation.ChildTable];
+			var listChangedSubscribed = Host.HasListChangedSubscriber();
 			var rowViewCollectionChangedSubscribed = HasRowViewCollectionChangedSubscriber();
 			
 			// With no listeners, no virtual rows and no sort, the list is replaced in one step and
 			// no events are raised.
-			if(!itemChangedSubscribed && !rowViewCollectionChangedSubscribed && !IsVirtualRowViewOwner && Sort== null)
+			if(!listChangedSubscribed && !rowViewCollectionChangedSubscribed && !IsVirtualRowViewOwner && Sort== null)
 			{
 				if(childRelationCell.Immutable.Count==0)
 				{
@@ -139,7 +139,7 @@ namespace MelbeBex.ViewModel.Internals
 					{
 						// A viewed id is removed when it left the relation or its row will no
 						// longer exist.
-						if(!childRelationIds.Contains(id) || !parentRepo.WillExist(id))
+						if(!childRelationIds.Contains(id) || !childRepository.WillExist(id))
 						{
 							var rowView = GetRowViewFromId(id);
 							if(removedRowViews == null)
@@ -154,7 +154,7 @@ namespace MelbeBex.ViewModel.Internals
 					if(viewedRelationIds == null || !viewedRelationIds.Contains(id))
 					{
 						// Rows currently being deleted are not added.
-						var rowView = parentRepo.TryGetRowViewFromIdExceptDeleting(id);
+						var rowView = childRepository.TryGetRowViewFromIdExceptDeleting(id);
 						if(rowView != null)
 						{
 							if(addedRowViews == null)
@@ -171,8 +171,8 @@ namespace MelbeBex.ViewModel.Internals
 					// of per-item add and remove events.
 					var listResetOnUpdate = itemChangesCount > Repository.ListResetOnUpdateThreshold ||
 						InnerList.AsList().Count == 0;
-					var listAddDelToRVcollection =
-						itemChangedSubscribed && !listResetOnUpdate;
+					var withEvent =
+						listChangedSubscribed && !listResetOnUpdate;
 
 					Comparison<BcfRowView> prevSort = null;
 
@@ -187,9 +187,9 @@ namespace MelbeBex.ViewModel.Internals
 						}
 					}
 					if(removedRowViews != null)
-						RemoveRangeFromInnerList(removedRowViews, rowViewCollectionChangedSubscribed, listAddDelToRVcollection);
+						RemoveRangeFromInnerList(removedRowViews, rowViewCollectionChangedSubscribed, withEvent);
 					if(addedRowViews != null)
-						AddRangeToInnerList(addedRowViews, rowViewCollectionChangedSubscribed, listAddDelToRVcollection);
+						AddRangeToInnerList(addedRowViews, rowViewCollectionChangedSubscribed, withEvent);
 					if(prevSort != null)
 					{
 						// Add/RemoveRangeでSort解除済みのため再設定
@@ -201,7 +201,7 @@ namespace MelbeBex.ViewModel.Internals
 					{
 						InnerList.Normalize();
 					}
-					if(listResetOnUpdate && itemChangedSubscribed)
+					if(listResetOnUpdate && listChangedSubscribed)
 						RaiseListChangedReset();
 					if(rowViewCollectionChangedSubscribed)
 						OnRowViewCollectionChanged(new RowViewCollectionChangedEventArgs(addedRowViews, removedRowViews));
