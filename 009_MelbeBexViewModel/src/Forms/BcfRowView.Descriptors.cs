@@ -274,7 +274,7 @@ namespace MelbeBex.ViewModel.Forms
 					.OrderBy(r => r.ToChildRelationIndex)
 					.ToArray();
 			// Same -1 filled map as for columns, keyed by ToChildRelationIndex. E.g. relation
-			// indexes 2 and 0 give map [1, -1, 0].
+			// indexes 2 and 0 give map [0, -1, 1].
 			int[] indexs = new int[list.Max(c => c.ToChildRelationIndex) + 1];
 			for (int i = 0; i < indexs.Length; i++)
 				indexs[i] = -1;
