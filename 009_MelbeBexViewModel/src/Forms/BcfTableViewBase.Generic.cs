@@ -8,16 +8,16 @@ using JetBrains.Annotations;
 
 namespace MelbeBex.ViewModel.Forms {
 	/// <summary>
-	/// Represents casted row-view collection - typeof(BcfCommonRowView) as most basing row-view type.
+	/// Represents casted row-view collection - typeof(BcfRowView) as most basing row-view type.
 	/// </summary>
-	/// <typeparam name="TRowView">Derived class of BcfCommonRowView used for casting enumerated items.</typeparam>
+	/// <typeparam name="TRowView">Derived class of BcfRowView used for casting enumerated items.</typeparam>
 	[ToolboxItem(false)]
 	public abstract class BcfTableViewBase<TRowView> : BcfTableViewBase, IRaiseItemChangedEvents, IList<TRowView>, IReadOnlyList<TRowView> where TRowView : BcfRowView {
 		/// <summary>
 		/// Must be overriden by derived class. Creates row-view using RowViewBuilder
 		/// </summary>
 		/// <param name="builder">RowViewBuilder</param>
-		/// <returns>BcfCommonRowView or derived class.</returns>
+		/// <returns>BcfRowView-derived class.</returns>
 		[NotNull]
 		protected abstract TRowView CreateRowView([NotNull] BcfRowViewBuilder builder);
 
