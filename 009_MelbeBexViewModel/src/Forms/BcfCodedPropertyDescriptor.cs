@@ -74,8 +74,7 @@ namespace MelbeBex.ViewModel.Forms {
 		/// <param name="value">新しい値 </param>
 		/// <exception cref="ArgumentNullException"><paramref name="component"/> is null </exception>
 		public override void SetValue([NotNull] object component, object value) {
-			// A null value throws in this method before ToNull is reached, so callers must pass a
-			// non-null value.
+			// A null component throws here; a null value passes through ToNull as null.
 			if (component == null) throw new ArgumentNullException(nameof(component));
 			((BcfRowView)component).Imp.SetValue(this, value.ToNull());
 		}
