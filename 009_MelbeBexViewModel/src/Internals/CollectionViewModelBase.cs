@@ -481,8 +481,7 @@ namespace MelbeBex.ViewModel.Internals
             var sort = Sort;
             if(sort == null)
             {
-                var insert = InnerList.Add(rowView.RowViewId);
-                return insert;
+                return InnerList.Add(rowView.RowViewId);
             }
             else
             {
