@@ -306,24 +306,24 @@ namespace MelbeBex.ViewModel.Internals
             else
             {
                 // Hash-based diff, O(n)
-                var exclusive = RowViewSources.Intersect(np);
-                // Sources that are new, for example old {A,B} and new {B,C} give np2 = {C}, so
+                var common = RowViewSources.Intersect(np);
+                // Sources that are new, for example old {A,B} and new {B,C} give addedSources = {C}, so
                 // only C's rows are added and wired.
-                var np2 = np.Except(exclusive);
-                var op2 = RowViewSources.Except(exclusive);
+                var addedSources = np.Except(common);
+                var removedSources = RowViewSources.Except(common);
 
-                removed = GetRowViewsFromSources(op2);
-                added = GetRowViewsFromSources(np2);
+                removed = GetRowViewsFromSources(removedSources);
+                added = GetRowViewsFromSources(addedSources);
 
                 // Wiring throws on a circular dependency before RowViewSources is replaced, so a
                 // failed call leaves the current sources as they were, though sources wired
                 // earlier in this loop stay subscribed.
-                foreach (var add in np2)
+                foreach (var add in addedSources)
                 {
                     WireupRowViewSource(add);
                 }
 
-                foreach (var remove in op2)
+                foreach (var remove in removedSources)
                 {
                     UnwireRowViewSource(remove);
                 }
