@@ -452,26 +452,26 @@ namespace MelbeBex.ViewModel.Internals
             {
                 // Totals over all queued batches decide whether the update is a reset; for
                 // example, with a threshold of 100, 60 adds and 50 removes give a reset.
-                var toAddC = _addersList?.Sum(l => l.Count) ?? 0;
-                var toRemoveC = _removersList?.Sum(l => l.Count) ?? 0;
+                var addCount = _addersList?.Sum(l => l.Count) ?? 0;
+                var removeCount = _removersList?.Sum(l => l.Count) ?? 0;
 
-                if (toAddC + toRemoveC != 0)
+                if (addCount + removeCount != 0)
                 {
                     var isReset = PreferReset
-                                  || toAddC + toRemoveC > Repository.ListResetOnUpdateThreshold
+                                  || addCount + removeCount > Repository.ListResetOnUpdateThreshold
                                   || InnerList.AsList().Count == 0;
-                    var hs = Host.HasListChangedSubscriber();
-                    var hrc = HasRowViewCollectionChangedSubscriber();
+                    var listChangedSubscribed = Host.HasListChangedSubscriber();
+                    var rowViewCollectionChangedSubscribed = HasRowViewCollectionChangedSubscriber();
                     // Single item events go out only when the list is not reset and a grid is
                     // listening; a reset is raised once at the end.
-                    var withEvent = hs && !isReset;
+                    var withEvent = listChangedSubscribed && !isReset;
 
-                    Comparison<BcfRowView> s = null;
+                    Comparison<BcfRowView> prevSort = null;
                     // With many adds, sorting is switched off while adding and the list is sorted
                     // once at the end, instead of placing each row in sorted order.
-                    if (isReset && toAddC > Repository.ListResetOnUpdateThreshold)
+                    if (isReset && addCount > Repository.ListResetOnUpdateThreshold)
                     {
-                        s = Sort;
+                        prevSort = Sort;
                         Sort = null;
                     }
 
@@ -479,28 +479,28 @@ namespace MelbeBex.ViewModel.Internals
                     {
                         // Add event runs earlier than remove.
                         foreach (var ae in _addersList.SelectMany(l => l))
-                            AddItem(ae, hrc, withEvent);
+                            AddItem(ae, rowViewCollectionChangedSubscribed, withEvent);
                         _addersList = null;
                     }
 
                     if (_removersList != null)
                     {
-                        RemoveItemRange(_removersList.SelectMany(l => l), hrc, withEvent);
+                        RemoveItemRange(_removersList.SelectMany(l => l), rowViewCollectionChangedSubscribed, withEvent);
                         _removersList = null;
                     }
 
-                    if (s != null)
+                    if (prevSort != null)
                     {
-                        Sort = s;
-                        SortInternalList(s);
+                        Sort = prevSort;
+                        SortInternalList(prevSort);
                     }
                     else
                         InnerList.Normalize();
 
-                    if (isReset & hs)
+                    if (isReset & listChangedSubscribed)
                         RaiseListChangedReset();
 
-                    OnRowViewCollectionChanged(hrc);
+                    OnRowViewCollectionChanged(rowViewCollectionChangedSubscribed);
                 }
             }
             finally
@@ -530,10 +530,10 @@ namespace MelbeBex.ViewModel.Internals
 
             try
             {
-                var hrc = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
-                AddItem(virtualRowView, hrc, Host.HasListChangedSubscriber());
+                var rowViewCollectionChangedSubscribed = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
+                AddItem(virtualRowView, rowViewCollectionChangedSubscribed, Host.HasListChangedSubscriber());
                 InnerList.Normalize();
-                OnRowViewCollectionChanged(hrc);
+                OnRowViewCollectionChanged(rowViewCollectionChangedSubscribed);
             }
             finally
             {
@@ -548,12 +548,12 @@ namespace MelbeBex.ViewModel.Internals
             if (!virtualRowView.IsFakeRowView())
                 BeginUpdate();
 
-            var hrc = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
+            var rowViewCollectionChangedSubscribed = !virtualRowView.IsFakeRowView() && HasRowViewCollectionChangedSubscriber();
             try
             {
-                RemoveOwningVirtualRowView(virtualRowView, hrc, Host.HasListChangedSubscriber());
+                RemoveOwningVirtualRowView(virtualRowView, rowViewCollectionChangedSubscribed, Host.HasListChangedSubscriber());
                 InnerList.Normalize();
-                OnRowViewCollectionChanged(hrc);
+                OnRowViewCollectionChanged(rowViewCollectionChangedSubscribed);
             }
             finally
             {
@@ -600,13 +600,13 @@ namespace MelbeBex.ViewModel.Internals
                 }
 
 
-                var hs = Host.HasListChangedSubscriber();
-                var hrc = HasRowViewCollectionChangedSubscriber();
+                var listChangedSubscribed = Host.HasListChangedSubscriber();
+                var rowViewCollectionChangedSubscribed = HasRowViewCollectionChangedSubscriber();
                 // Unlike UpdateList, reaching the threshold exactly already counts as a reset
                 // here.
                 var isReset = InnerList.AsList().Count == 0
                               || toAdd.Count + toRemove.Count >= Repository.ListResetOnUpdateThreshold;
-                var withEvent = hs && !isReset;
+                var withEvent = listChangedSubscribed && !isReset;
 
                 Comparison<BcfRowView> sort = null;
 
@@ -627,10 +627,10 @@ namespace MelbeBex.ViewModel.Internals
                 else
                     InnerList.Normalize();
 
-                if (hs && !withEvent)
+                if (listChangedSubscribed && !withEvent)
                     RaiseListChangedReset();
 
-                if (hrc)
+                if (rowViewCollectionChangedSubscribed)
                 {
                     _added = toAdd;
                     _removed = toRemove;
