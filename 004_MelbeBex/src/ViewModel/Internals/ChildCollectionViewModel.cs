@@ -106,7 +106,7 @@ namespace MelbeBex.ViewModel.Internals {
 
             ICollection<int> left = null;
             if (InnerList.Immutable.Count != 0) {
-                // left must be include negative number, because virtual rowviews could be reset while paging.
+                // left holds only the ordinary rows (negative ids); virtual rowviews (positive ids) are left out, because they could be reset while paging.
                 left = InnerList.Immutable.Where(i => i < 0).ToImmutableHashSet();
             }
 
