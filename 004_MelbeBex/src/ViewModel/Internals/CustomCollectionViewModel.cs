@@ -387,7 +387,7 @@ namespace MelbeBex.ViewModel.Internals
 
             var viewSource = ((BcfTableViewBase) sender).Imp;
 
-            SetRowViewSources(RowViewSources.Remove((IRowViewSource) viewSource), initializing : false);
+            SetRowViewSources(RowViewSources.Remove(viewSource), initializing : false);
         }
 
         private void RowViewSourceOnRowViewCollectionChanged(object sender, RowViewCollectionChangedEventArgs e)
