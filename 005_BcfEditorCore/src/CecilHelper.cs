@@ -626,7 +626,7 @@ namespace BcfEditor.Core
         {
             // Because this is an iterator, the null check fires only when enumeration begins.
             // Generic parameters and unresolvable plain references fall through every branch and
-            // yield no interfaces.
+            // yield no methods.
             if (self == null)
                 throw new ArgumentNullException(nameof(self));
 
