@@ -28,16 +28,16 @@ namespace BcfEditor.Core.Models
                     }
                     var columnOptions = (ProjectColumnOptions)column.Options;
                     // ユーザー定義パラメータを取り出し
-                    if (column.Parameters?.FirstOrDefault(p => p.Name == "SchemaReference") is IBcfLinkedParameterSetup laink)
+                    if (column.Parameters?.FirstOrDefault(p => p.Name == "SchemaReference") is IBcfLinkedParameterSetup link)
                     {
                         // Only single-step paths are rewritten. Longer paths keep their existing
                         // options.
-                        if (laink.ParameterAccessPath.RelationStepCount == 1)
+                        if (link.ParameterAccessPath.RelationStepCount == 1)
                         {
-                            var parentRelationName = laink.ParameterAccessPath.RelationSteps.First().RelationName;
+                            var parentRelationName = link.ParameterAccessPath.RelationSteps.First().RelationName;
                             // First throws if the relation or its parent table is not found.
                             var referencedTable = rv.Tables.First(t => t.Name == rv.Relations.First(r => r.Name == parentRelationName).ParentTable);
-                            var referencedColumnName = laink.ParameterAccessPath.SourceColumnName;
+                            var referencedColumnName = link.ParameterAccessPath.SourceColumnName;
                             var referencedColumn = referencedTable.Columns.First(c => c.Name == referencedColumnName);
 
                             var hasRef = referencedColumn.HasFunction && referencedColumn.Parameters?.Any(p => p.Name == "SchemaReference") == true;
