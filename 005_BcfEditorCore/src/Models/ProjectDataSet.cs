@@ -481,11 +481,10 @@ namespace BcfEditor.Core.Models
             FileHelper.OpenSessionFiles(index, ref il, data, ref dl, add, ref al);
             try
             {
-                var fileword = FileHelper.GetAddFileData(al);
                 // Only the name is set, without invalidation, because the redo below replays the
                 // recorded changes, and no new transaction is open here. The opened add file already
                 // holds this name.
-                _fileName = fileword;
+                _fileName = FileHelper.GetAddFileData(al);
                 RestoreUndoRepository(il,dl);
                 // Replays the history up to and including transactionIndex (a zero-based index;
                 // -1 when nothing was done).
