@@ -132,7 +132,7 @@ namespace BcfEditor.Core
                 // definition, so the loop checks that definition and then its bases; the reference
                 // comparison stops this from repeating when the type already is its own
                 // definition.
-                if (type == null && tAsNamedType != null && tAsNamedType.Arity != 0 && (object)tAsNamedType != tAsNamedType.ConstructedFrom)
+                if (type == null && tAsNamedType != null && tAsNamedType.Arity != 0 && tAsNamedType != tAsNamedType.ConstructedFrom)
                 {
                     type = tAsNamedType.ConstructedFrom;
                 }

@@ -9,7 +9,7 @@ public class TrimStringConverter {
 	/// </summary>
 	public static string Trim(BcfColumn<string> column, string value) {
 		if (value is not null) value = value.Trim();
-		if (string.IsNullOrEmpty(value) && ((BcfColumn)column).AllowNull) return null;
+		if (string.IsNullOrEmpty(value) && column.AllowNull) return null;
 		return value;
 	}
 }

@@ -476,7 +476,7 @@ namespace BcfEditor.Core
                         if(!(defaultExpression.TypeSymbol is INamedTypeSymbol))
                             return ctx?.CompileOpenGenericType("object");
 
-                        return ctx?.CompileOpenGenericType((ITypeSymbol)(defaultExpression.TypeSymbol as INamedTypeSymbol));
+                        return ctx?.CompileOpenGenericType(defaultExpression.TypeSymbol as INamedTypeSymbol);
                     }
                     else
                     {
@@ -627,7 +627,7 @@ namespace BcfEditor.Core
                 // Same output as the overload above, except that the relation step type name comes
                 // from the project context, so it can be written without its namespace when the
                 // namespace is imported.
-                sb.Append("new " + ctx.CompileOpenGenericType((ITypeSymbol)ctx.SpecialTypes.BcfRelationStep).ToCsCode() + "(" + (!step.ToMany ? "true" : "false") + ", \"" + step.Relation.Name + "\", " + (step.DistinctRow ? "true" : "false") + ")");
+                sb.Append("new " + ctx.CompileOpenGenericType(ctx.SpecialTypes.BcfRelationStep).ToCsCode() + "(" + (!step.ToMany ? "true" : "false") + ", \"" + step.Relation.Name + "\", " + (step.DistinctRow ? "true" : "false") + ")");
 
                 if (i < apParsed.RelationSteps.Count - 1)
                 {

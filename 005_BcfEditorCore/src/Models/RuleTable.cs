@@ -18,7 +18,7 @@ namespace BcfEditor.Core.Models {
 		/// Orders first by the owning table's position, so rules of one table stay together even
 		/// when their own positions overlap with another table's.
 		/// </summary>
-		public override IEnumerable<RuleRow> GetRowsOrdered() => ((IEnumerable<RuleRow>)this).AsQueryable().OrderBy(r => r.TableRow.Position).ThenBy(r => r.Position);
+		public override IEnumerable<RuleRow> GetRowsOrdered() => this.AsQueryable().OrderBy(r => r.TableRow.Position).ThenBy(r => r.Position);
 
 		#region Cloning
 
