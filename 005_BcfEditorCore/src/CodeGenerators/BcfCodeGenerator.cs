@@ -125,7 +125,7 @@ namespace BcfEditor.Core.CodeGenerators {
         public string GetViewManagerClassName(DataSetRow dataSet) => dataSet.ViewManagerClassName;
         public string GetRowGetterName(TableRow table) => "Get" + GetRowClassName(table);
 
-        public string GetRelationPropertyName2(RelationRow relation) => relation.RelationPropertyName;
+        public string GetRelationPropertyName(RelationRow relation) => relation.RelationPropertyName;
         
         public string GetFormsTableViewBaseType([NotNull] TableRow table) {
             var dataSetRow = table!.DataSetRow;
@@ -199,7 +199,7 @@ namespace BcfEditor.Core.CodeGenerators {
             return omitTableReference ? r : tableRef + "." + r;
         }
         public string HtmlEncode(string text) => WebUtility.HtmlEncode(text);
-        public string GetRelationDocumentationReference([NotNull]RelationRow relationRow) => $@"<see cref=""P:{DataSetRow.DataSetNamespace}.{GetDataSetClassName(DataSetRow)}.{GetRelationPropertyName2(relationRow)}"">{relationRow.Name}</see>";
+        public string GetRelationDocumentationReference([NotNull]RelationRow relationRow) => $@"<see cref=""P:{DataSetRow.DataSetNamespace}.{GetDataSetClassName(DataSetRow)}.{GetRelationPropertyName(relationRow)}"">{relationRow.Name}</see>";
         public string GetRowDocumentationReference([NotNull] TableRow table) => table.AddTable ? $@"<see cref=""T:{DataSetRow.DataSetNamespace}.{GetRowClassName(table)}""/>" : "row";
         public string GetTableClassSummaryComment([NotNull]TableRow tableRow) {
             if(string.IsNullOrWhiteSpace(tableRow.Summary))

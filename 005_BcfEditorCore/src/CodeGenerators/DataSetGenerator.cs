@@ -400,7 +400,7 @@ this.Write("            ");
 #line hidden
             
 #line 68 ""
-this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName2(r)));
+this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName(r)));
             
 #line default
 #line hidden
@@ -746,7 +746,7 @@ this.Write(" ");
 #line hidden
             
 #line 99 ""
-this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName2(r)));
+this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName(r)));
             
 #line default
 #line hidden
@@ -2695,7 +2695,7 @@ this.Write(")GetChildRows(Table.DataSet.");
 #line hidden
             
 #line 249 ""
-this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName2(ir)));
+this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName(ir)));
             
 #line default
 #line hidden
@@ -2797,7 +2797,7 @@ this.Write(" row){\r\n            AddChildRow(Table.DataSet.");
 #line hidden
             
 #line 255 ""
-this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName2(ir)));
+this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName(ir)));
             
 #line default
 #line hidden
@@ -2925,7 +2925,7 @@ this.Write(")GetParentRow(Table.DataSet.");
 #line hidden
             
 #line 266 ""
-this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName2(pr)));
+this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName(pr)));
             
 #line default
 #line hidden
@@ -2937,7 +2937,7 @@ this.Write("); }\r\n            set { SetParentRow(Table.DataSet.");
 #line hidden
             
 #line 267 ""
-this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName2(pr)));
+this.Write(this.ToStringHelper.ToStringWithCulture(cGen.GetRelationPropertyName(pr)));
             
 #line default
 #line hidden

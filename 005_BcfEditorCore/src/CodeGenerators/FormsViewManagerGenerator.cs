@@ -272,7 +272,7 @@ namespace BcfEditor.Core.CodeGenerators {
             this.Write("        /// <summary>Gets the child-<see cref=\"T:");
             this.Write(this.ToStringHelper.ToStringWithCulture(g.GetFullFormsTableViewModel(ct)));
             this.Write("\"/> associated by <see cref=\"P:");
-            this.Write(this.ToStringHelper.ToStringWithCulture(g.GetFullDataSetClassName(ds) + "." + g.GetRelationPropertyName2(r)));
+            this.Write(this.ToStringHelper.ToStringWithCulture(g.GetFullDataSetClassName(ds) + "." + g.GetRelationPropertyName(r)));
             this.Write("\">\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(r.Name));
             this.Write("\"</see>-relation.</summary>\r\n        /// <returns><see cref=\"T:");
@@ -288,7 +288,7 @@ namespace BcfEditor.Core.CodeGenerators {
             this.Write(" {\r\n            get { return (");
             this.Write(this.ToStringHelper.ToStringWithCulture(g.GetViewClassName(ct)));
             this.Write(")GetChildView(");
-            this.Write(this.ToStringHelper.ToStringWithCulture("ViewManager.DataSet." + g.GetRelationPropertyName2(r)));
+            this.Write(this.ToStringHelper.ToStringWithCulture("ViewManager.DataSet." + g.GetRelationPropertyName(r)));
             this.Write("); }\r\n        }\r\n");
              } 
             
@@ -298,7 +298,7 @@ namespace BcfEditor.Core.CodeGenerators {
             this.Write("        /// <summary>Gets the parent-<see cref=\"T:");
             this.Write(this.ToStringHelper.ToStringWithCulture(g.GetFullFormsRowViewModel(pt)));
             this.Write("\"/> associated by <see cref=\"P:");
-            this.Write(this.ToStringHelper.ToStringWithCulture(g.GetFullDataSetClassName(ds) + "." + g.GetRelationPropertyName2(r)));
+            this.Write(this.ToStringHelper.ToStringWithCulture(g.GetFullDataSetClassName(ds) + "." + g.GetRelationPropertyName(r)));
             this.Write("\">\"");
             this.Write(this.ToStringHelper.ToStringWithCulture(r.Name));
             this.Write("\"</see>-relation.</summary>\r\n        /// <returns><see cref=\"T:");
@@ -314,9 +314,9 @@ namespace BcfEditor.Core.CodeGenerators {
             this.Write(" {\r\n            get { return (");
             this.Write(this.ToStringHelper.ToStringWithCulture(g.GetRowViewClassName(pt)));
             this.Write(")GetParentRowView(");
-            this.Write(this.ToStringHelper.ToStringWithCulture("ViewManager.DataSet." + g.GetRelationPropertyName2(r)));
+            this.Write(this.ToStringHelper.ToStringWithCulture("ViewManager.DataSet." + g.GetRelationPropertyName(r)));
             this.Write("); }\r\n            set { SetParentRowView(");
-            this.Write(this.ToStringHelper.ToStringWithCulture("ViewManager.DataSet." + g.GetRelationPropertyName2(r)));
+            this.Write(this.ToStringHelper.ToStringWithCulture("ViewManager.DataSet." + g.GetRelationPropertyName(r)));
             this.Write(", value); }\r\n        }\r\n");
              } 
             this.Write("    }\r\n");
