@@ -1,52 +1,111 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
+using System.ComponentModel;
+using System.Threading.Tasks;
 
 namespace BcfEditor.Util
 {
-  /// <summary>
-  /// Command whose action takes a parameter set through Param just before Execute.
-  /// </summary>
-  public class Command<TParam> : Command
-  {
-    private Func<IEnumerable<TParam>> subItemsFunc;
-
-    public Command(Action<TParam> executeAction, Func<IEnumerable<TParam>> subItemsFunc, Func<bool> canExecuteFunc)
-      : base(null, canExecuteFunc, null)
+    public class Command : IDisposable
     {
-      ExecuteAction = () =>
+        public Command(Action executeAction = null, Func<bool> canExecuteFunc = null, Func<bool> isCheckedFunc = null)
         {
-          // Param is reset to its default after every run, so each execute needs a fresh Param.
-          executeAction(Param);
-          Param = default(TParam);
-        };
-      SubItemsFunc = subItemsFunc;
-    }
+            ExecuteAction = executeAction;
+            CanExecuteFunc = canExecuteFunc;
+            IsCheckedFunc = isCheckedFunc;
+        }
 
-    public TParam Param { get; set; }
+        public bool Enabled { get; set; }
+        public bool Checked { get; set; }
+        
+        public Action ExecuteAction { get; set; }
 
-    public Func<IEnumerable<TParam>> SubItemsFunc
-    {
-      get { return subItemsFunc; }
-      set { subItemsFunc = value; }
-    }
+        public Func<bool> CanExecuteFunc { get; set; }
 
-    protected override void Dispose(bool disposing)
-    {
-      base.Dispose(disposing);
-      if (disposing)
-      {
-        subItemsFunc = null;
-      }
-    }
+        public Func<bool> IsCheckedFunc { get; set; }
 
-    public override IEnumerable<object> GetSubItems()
-    {
-      // Without a sub-item function the base list is used; with one, the function runs on every
-      // call.
-      return SubItemsFunc == null
-        ? base.GetSubItems()
-        : SubItemsFunc().Cast<object>();
+        public void Update(bool forceDisabled)
+        {
+            // A command with no action is always disabled, whatever CanExecuteFunc returns.
+            Enabled = !forceDisabled && ExecuteAction != null && (CanExecuteFunc == null || CanExecuteFunc());
+
+            // Forced disabling leaves Checked at its last value.
+            if (!forceDisabled)
+            {
+                Checked = IsCheckedFunc != null && IsCheckedFunc();
+            }
+        }
+
+        /// <summary>
+        /// The order is: no action, then CanExecuteFunc, then listeners, who may cancel before the
+        /// action runs.
+        /// </summary>
+        public void Execute()
+        {
+            if (ExecuteAction == null)
+                return;
+
+            if (!CanExecute())
+                return;
+
+            CancelEventArgs e = new CancelEventArgs();
+            OnExecuting(e);
+            if (e.Cancel)
+                return;
+
+            ExecuteAction();
+        }
+
+        private void CommandTaskCompleted(Task commandTask)
+        {
+            throw commandTask.Exception;
+        }
+
+        protected bool CanExecute()
+        {
+            return CanExecuteFunc == null || CanExecuteFunc();
+        }
+        
+        public event CancelEventHandler Executing;
+
+        protected virtual void OnExecuting(CancelEventArgs e)
+        {
+            Executing?.Invoke(this, e);
+        }
+
+        #region Subitems
+
+        /// <summary>
+        /// By default there are no subitems. Subclasses return entries for drop-down lists.
+        /// </summary>
+        public virtual IEnumerable<object> GetSubItems()
+        {
+            return new object[0];
+        }
+
+        #endregion
+
+        #region Dispose
+
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                // Drops subscriber and delegate references. Afterwards Execute does nothing and
+                // Update yields Enabled false.
+                Executing = null;
+                
+                ExecuteAction = null;
+                CanExecuteFunc = null;
+                IsCheckedFunc = null;
+            }
+        }
+
+        #endregion
     }
-  }
 }
