@@ -44,7 +44,7 @@ namespace BcfEditor.Util
       // this button.
       var dd = new ToolStripDropDown
       {
-        OwnerItem = (ToolStripItem)_uiElement,
+        OwnerItem = _uiElement,
         AutoSize = true,
         LayoutStyle = ToolStripLayoutStyle.VerticalStackWithOverflow
       };

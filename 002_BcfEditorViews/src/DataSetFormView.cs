@@ -367,7 +367,7 @@ namespace BcfEditor.Views
 
 		protected override void GotoColumn(BcfColumn column)
 		{
-			if (column.Table == ((BcfBindingSource)BindingSource).Table)
+			if (column.Table == BindingSource.Table)
 			{
 				// Enabled and Visible bindings are skipped because the group panels bind Enabled
 				// to the Generate* fields. Without this, a panel could match before the actual

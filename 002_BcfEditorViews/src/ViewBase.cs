@@ -305,8 +305,7 @@ namespace BcfEditor.Views
 
         public DataSetRowViewModel DataSetRowView
         {
-            // The cast throws if the manager's data set binding source is of another generic type.
-            get { return ((ProjectBindingSource<DataSetTableViewModel, DataSetRowViewModel, DataSetRow>)ViewManager.DataSetBindingSource).CurrentRowView; }
+            get { return ViewManager.DataSetBindingSource.CurrentRowView; }
         }
 
         protected override void OnLostFocus(EventArgs e)
