@@ -20,8 +20,7 @@ namespace BcfEditor.Views
         /// </summary>
         public static void ApplySettings(this Control control)
         {
-            // Cast to Control lets the loop use the typed extension call on each child.
-            foreach (Control child in control.Controls.Cast<Control>())
+            foreach (Control child in control.Controls)
             {
                 child.ApplySettings();
             }
