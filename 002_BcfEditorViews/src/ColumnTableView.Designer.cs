@@ -25,7 +25,7 @@ namespace BcfEditor.Views
 
         private static global::System.Drawing.Image _fxImage = global::BcfEditor.Views.Properties.Resources.fx;
         private static global::System.Drawing.Image _pkImage = global::BcfEditor.Views.Properties.Resources.PrimaryKeyHS;
-        private static global::System.Drawing.Image _pkImage2 = global::BcfEditor.Views.Properties.Resources.ParentKeyHS;
+        private static global::System.Drawing.Image _parentKeyImage = global::BcfEditor.Views.Properties.Resources.ParentKeyHS;
         private static global::System.Drawing.Image _fkImage = global::BcfEditor.Views.Properties.Resources.ForeignKeyHS;
 
         #region コンポーネント デザイナーで生成されたコード

@@ -325,7 +325,7 @@ namespace BcfEditor.Views
 
             if (columnRow.ParentRelationColumnRows.Any())
             {
-                return _pkImage2;
+                return _parentKeyImage;
             }
 
             return null;

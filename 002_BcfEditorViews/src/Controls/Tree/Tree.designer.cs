@@ -49,12 +49,12 @@ namespace BcfEditor.Views.Controls.Tree
             NodeRow previous = null;
             foreach (var childNodeObject in nodeTable.DataSet.GetChildNodeObjects(nodeRow.NodeObject))
             {
-              var nodeRow2 = nodeTable.AddNewRow();
-              nodeRow2.MainRow = nodeRow.MainRow;
-              nodeRow2.NodeObject = childNodeObject;
-              nodeRow2.ParentNodeRow = nodeRow;
-              nodeRow2.PreviousSiblingRow = previous;
-              previous = nodeRow2;
+              var childNodeRow = nodeTable.AddNewRow();
+              childNodeRow.MainRow = nodeRow.MainRow;
+              childNodeRow.NodeObject = childNodeObject;
+              childNodeRow.ParentNodeRow = nodeRow;
+              childNodeRow.PreviousSiblingRow = previous;
+              previous = childNodeRow;
             }
 
             nodeRow.ChildNodesInitialized = true;
