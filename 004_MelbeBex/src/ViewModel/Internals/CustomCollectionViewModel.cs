@@ -205,7 +205,7 @@ namespace MelbeBex.ViewModel.Internals
         /// Removes the row outright, ignoring its copy count; the inner list is touched only if the
         /// row was visible. The row must already be tracked, else the indexer throws.
         /// </summary>
-        private void RemoveOwningVirtaulRowView(BcfRowView rowView, bool isRowViewSource, bool withEvent)
+        private void RemoveOwningVirtualRowView(BcfRowView rowView, bool isRowViewSource, bool withEvent)
         {
             var key = rowView.RowViewId;
 
@@ -606,7 +606,7 @@ namespace MelbeBex.ViewModel.Internals
 
             try
             {
-                RemoveOwningVirtaulRowView(virtualRowView, hasViewChanged, Host.HasListChangedSubscriber());
+                RemoveOwningVirtualRowView(virtualRowView, hasViewChanged, Host.HasListChangedSubscriber());
 
                 InnerList.Normalize();
 
