@@ -96,7 +96,7 @@ namespace BcfEditor.ViewModels
 			if (parentRows.Length == 0)
 				return;
 			var newRows = new List<BcfRow>();
-			var childTableTextItem = (ProjectTableOptions)childBindingSource.Table.GetOptions();
+			var childTableOptions = (ProjectTableOptions)childBindingSource.Table.GetOptions();
 			string undoName;
 			// The name is wrapped in spaces and quotes so the undo text reads naturally both with
 			// and without a name.
@@ -125,7 +125,7 @@ namespace BcfEditor.ViewModels
 						.Select(r => r.RowViewId)
 						.ToArray());
 				(childBindingSource.Grid as Control)?.Focus();
-				childBindingSource.Grid?.SetCurrentColumn(childTableTextItem.DefaultColumnName);
+				childBindingSource.Grid?.SetCurrentColumn(childTableOptions.DefaultColumnName);
 			});
 		}
 
@@ -146,7 +146,7 @@ namespace BcfEditor.ViewModels
 			if (parentRows.All(e => e.Value.All(v => v.Length == 0)))
 				return;
 			var newRows = new List<BcfRow>();
-			var childTableTextItem = (ProjectTableOptions)childBindingSource.Table.GetOptions();
+			var childTableOptions = (ProjectTableOptions)childBindingSource.Table.GetOptions();
 			int numNewRows = parentRows.Values.Sum(v => v.Length);
 			if (numNewRows == 0)
 				return;
@@ -187,7 +187,7 @@ namespace BcfEditor.ViewModels
 						.Select(r => r.RowViewId)
 						.ToArray());
 				(childBindingSource.Grid as Control)?.Focus();
-				childBindingSource.Grid?.SetCurrentColumn(childTableTextItem.DefaultColumnName);
+				childBindingSource.Grid?.SetCurrentColumn(childTableOptions.DefaultColumnName);
 			});
 		}
 

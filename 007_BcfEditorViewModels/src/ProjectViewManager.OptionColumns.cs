@@ -106,15 +106,15 @@ namespace BcfEditor.ViewModels
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
             var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
-            foreach (var columnOptionsPropertyRowView in TableOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
+            foreach (var tableOptionsPropertyRowView in TableOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
-                string propName = $"Option.{columnOptionsPropertyRowView.TableOptionsPropertyId}";
+                string propName = $"Option.{tableOptionsPropertyRowView.TableOptionsPropertyId}";
                 var prop = propertyDescriptorCollection.Find(propName, true);
                 if (prop == null)
                 {
                     prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(TableOptionRowViewModel.ValueCode), DataSet.TableOptionInTableRelation, false,
-                                                    rv => ((TableOptionRowViewModel)rv).TableOptionsPropertyId == columnOptionsPropertyRowView.TableOptionsPropertyId,
-                                                    (rv, v) => Perform(() => DataSet.TableOptionTable.Load(new Dictionary<string, object> { { "TableId", ((TableRowViewModel)rv).TableId }, { "TableOptionsPropertyId", columnOptionsPropertyRowView.TableOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Table Option"),
+                                                    rv => ((TableOptionRowViewModel)rv).TableOptionsPropertyId == tableOptionsPropertyRowView.TableOptionsPropertyId,
+                                                    (rv, v) => Perform(() => DataSet.TableOptionTable.Load(new Dictionary<string, object> { { "TableId", ((TableRowViewModel)rv).TableId }, { "TableOptionsPropertyId", tableOptionsPropertyRowView.TableOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Table Option"),
                                                     string.Empty, TableOptionsPropRowChanged,
                                                     false, typeof(string));
                     repository.AddProperty(prop);
@@ -148,15 +148,15 @@ namespace BcfEditor.ViewModels
 			var propertyDescriptorCollection = repository.GetRowViewProperties();
 
 			var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
-			foreach (var columnOptionsPropertyRowView in RuleOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
+			foreach (var ruleOptionsPropertyRowView in RuleOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
 			{
-				string propName = $"Option.{columnOptionsPropertyRowView.RuleOptionsPropertyId}";
+				string propName = $"Option.{ruleOptionsPropertyRowView.RuleOptionsPropertyId}";
 				var prop = propertyDescriptorCollection.Find(propName, true);
 				if (prop == null)
 				{
 					prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(RuleOptionRowViewModel.ValueCode), DataSet.RuleOptionInRuleRelation, false,
-												rv => ((RuleOptionRowViewModel)rv).RuleOptionsPropertyId == columnOptionsPropertyRowView.RuleOptionsPropertyId,
-												(rv, v) => Perform(() => DataSet.RuleOptionTable.Load(new Dictionary<string, object> { { "RuleId", ((RuleRowViewModel)rv).ValidatorId }, { "RuleOptionsPropertyId", columnOptionsPropertyRowView.RuleOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Rule Option"),
+												rv => ((RuleOptionRowViewModel)rv).RuleOptionsPropertyId == ruleOptionsPropertyRowView.RuleOptionsPropertyId,
+												(rv, v) => Perform(() => DataSet.RuleOptionTable.Load(new Dictionary<string, object> { { "RuleId", ((RuleRowViewModel)rv).ValidatorId }, { "RuleOptionsPropertyId", ruleOptionsPropertyRowView.RuleOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Rule Option"),
 												string.Empty, RuleOptionsPropRowChanged,
 												false, typeof(string));
 					repository.AddProperty(prop);
@@ -190,15 +190,15 @@ namespace BcfEditor.ViewModels
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
             var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
-            foreach (var columnOptionsPropertyRowView in RelationOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
+            foreach (var relationOptionsPropertyRowView in RelationOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
-                string propName = $"Option.{columnOptionsPropertyRowView.RelationOptionsPropertyId}";
+                string propName = $"Option.{relationOptionsPropertyRowView.RelationOptionsPropertyId}";
                 var prop = propertyDescriptorCollection.Find(propName, true);
                 if (prop == null)
                 {
                     prop = new BcfReflectedRowViewPropertyDescriptor(propName, nameof(RelationOptionRowViewModel.ValueCode), DataSet.RelationOptionInRelationRelation, false,
-                                                    rv => ((RelationOptionRowViewModel)rv).RelationOptionsPropertyId == columnOptionsPropertyRowView.RelationOptionsPropertyId,
-                                                    (rv, v) => Perform(() => DataSet.RelationOptionTable.Load(new Dictionary<string, object> { { "RelationId", ((RelationRowViewModel)rv).RelationId }, { "RelationOptionsPropertyId", columnOptionsPropertyRowView.RelationOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Relation Option"),
+                                                    rv => ((RelationOptionRowViewModel)rv).RelationOptionsPropertyId == relationOptionsPropertyRowView.RelationOptionsPropertyId,
+                                                    (rv, v) => Perform(() => DataSet.RelationOptionTable.Load(new Dictionary<string, object> { { "RelationId", ((RelationRowViewModel)rv).RelationId }, { "RelationOptionsPropertyId", relationOptionsPropertyRowView.RelationOptionsPropertyId }, { "ValueCode", v?.ToString() } }, true), "Add Relation Option"),
                                                     string.Empty, RelationOptionsPropRowChanged,
                                                     false, typeof(string));
                     repository.AddProperty(prop);
