@@ -234,7 +234,7 @@ namespace BcfEditor.ViewModels
 
             #region Fatal diagnostics
 
-            // Each toggle flips one diagnostic category filter. execState reports the current flag
+            // Each toggle flips one diagnostic category filter. isCheckedFunc reports the current flag
             // so the menu item can show a checked state.
             CommandManager.AddCommand(ProjectCommands.ShowFatalIssues,
                 new Util.Command(executeAction: () => this.FaultHelper.ShowFatalIssues = !this.FaultHelper.ShowFatalIssues,
@@ -321,7 +321,7 @@ namespace BcfEditor.ViewModels
                 new Util.Command(() => NavigateTo((BcfRow)ParameterBindingSource.CurrentRow.SourceColumnRow),
                     () => ParameterBindingSource.GetHasRow() &&
                           ParameterBindingSource.CurrentRowView.ParentParameterSourcesInColumnRowView != null));
-            // This mirrors NavigateToSourceColumn for rule parameters. Here the gate uses the
+            // This mirrors GotoParameterSourceColumn for rule parameters. Here the gate uses the
             // HasRow property rather than GetHasRow().
             CommandManager.AddCommand(ProjectCommands.GotoRuleParameterSourceColumn,
                 new Util.Command(() => NavigateTo((BcfRow)RuleParameterBindingSource.CurrentRow.SourceColumnRow),

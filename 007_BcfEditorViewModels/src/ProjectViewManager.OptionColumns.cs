@@ -94,7 +94,7 @@ namespace BcfEditor.ViewModels
 
         /// <summary>
         /// Table counterpart of AdjustColumnProperties. It uses TableOptionsPropertyBindingSource,
-        /// TableOptionInTableRelation and BcfTableRowView, with the same naming, ordering and
+        /// TableOptionInTableRelation and TableRowViewModel, with the same naming, ordering and
         /// removal rules.
         /// </summary>
         private void AdjustTableProperties()
@@ -136,7 +136,7 @@ namespace BcfEditor.ViewModels
 
         /// <summary>
         /// Rule counterpart of AdjustColumnProperties. It uses RuleOptionsPropertyBindingSource,
-        /// RuleOptionInRuleRelation and BcfRuleRowView, with the same naming, ordering and removal
+        /// RuleOptionInRuleRelation and RuleRowViewModel, with the same naming, ordering and removal
         /// rules.
         /// </summary>
         private void AdjustRuleProperties()
@@ -179,7 +179,7 @@ namespace BcfEditor.ViewModels
         /// <summary>
         /// Relation counterpart of AdjustColumnProperties. It uses
         /// RelationOptionsPropertyBindingSource, RelationOptionInRelationRelation and
-        /// BcfRelationRowView, with the same naming, ordering and removal rules.
+        /// RelationRowViewModel, with the same naming, ordering and removal rules.
         /// </summary>
         private void AdjustRelationProperties()
         {
