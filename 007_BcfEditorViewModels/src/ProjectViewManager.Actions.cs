@@ -671,8 +671,7 @@ namespace BcfEditor.ViewModels
 			string groupName = bcfRows[0].Table.GetDisplayName2();
 			var caption = $"Delete {bcfRows.Length} {groupName}";
 
-			Action action = () => BcfRow.DeleteRows(bcfRows);
-			Perform(action, caption);
+			Perform(() => BcfRow.DeleteRows(bcfRows), caption);
 		}
 
 		public event EventHandler<EventArgs<ColumnRow>> BrowseColumnDependencies;

@@ -315,16 +315,16 @@ namespace BcfEditor.ViewModels
                 new Util.Command(DataSet.ReanalyzeAll, () => DataSetBindingSource.HasRow));
             CommandManager.AddCommand(ProjectCommands.EditNamespaceImports,
                 new Util.Command(this.OnEditNamespaceImports));
-            // Navigation casts the source column row to BcfRow. It is enabled only when the
+            // Navigation goes to the source column row. It is enabled only when the
             // parameter view is tied to a source column.
             CommandManager.AddCommand(ProjectCommands.GotoParameterSourceColumn,
-                new Util.Command(() => NavigateTo((BcfRow)ParameterBindingSource.CurrentRow.SourceColumnRow),
+                new Util.Command(() => NavigateTo(ParameterBindingSource.CurrentRow.SourceColumnRow),
                     () => ParameterBindingSource.GetHasRow() &&
                           ParameterBindingSource.CurrentRowView.ParentParameterSourcesInColumnRowView != null));
             // This mirrors GotoParameterSourceColumn for rule parameters. Here the gate uses the
             // HasRow property rather than GetHasRow().
             CommandManager.AddCommand(ProjectCommands.GotoRuleParameterSourceColumn,
-                new Util.Command(() => NavigateTo((BcfRow)RuleParameterBindingSource.CurrentRow.SourceColumnRow),
+                new Util.Command(() => NavigateTo(RuleParameterBindingSource.CurrentRow.SourceColumnRow),
                     () => RuleParameterBindingSource.HasRow &&
                           RuleParameterBindingSource.CurrentRowView.ParentValidatorParameterSourceInColumnRowView != null));
             CommandManager.AddCommand(ProjectCommands.MakeParameterTypeNullable,

@@ -152,7 +152,7 @@ namespace BcfEditor.ViewModels
 				return;
 			// The first parent names the undo step; it is only used by the name when there is a
 			// single parent.
-			EditorRowBase singleRow = (EditorRowBase)((TParentRowView)parentRows.First().Key).Row;
+			EditorRowBase singleRow = (EditorRowBase)parentRows.First().Key.Row;
 			string undoName;
 			// With exactly one new row, the name and parent come from the entry holding it.
 			if (numNewRows == 1)
