@@ -100,8 +100,7 @@ namespace BcfEditor.ViewModels
 
         private static ProjectViewManager CreateProjectViewManager(ProjectDataSet projectDataSet)
         {
-            var projectViewManager = new ProjectViewManager(projectDataSet);
-            return projectViewManager;
+            return new ProjectViewManager(projectDataSet);
         }
 
         public static ProjectDataSet CreateProjectDataSet()
