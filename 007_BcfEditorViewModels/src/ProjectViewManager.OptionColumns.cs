@@ -45,7 +45,7 @@ namespace BcfEditor.ViewModels
 
             // Starts as the removal set: every "Option." descriptor. Each name that still matches a
             // current option is struck out in the loop, so whatever is left afterwards is removed.
-            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+            var staleProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
             // New descriptors are added in Position order, so on a first pass the grid columns
             // follow the option order. A descriptor that already exists is kept where it is and is
             // not moved.
@@ -75,13 +75,13 @@ namespace BcfEditor.ViewModels
                 }
                 // Any descriptor with this name counts as still wanted, whether it was just added
                 // or already existed, so it survives the removal below.
-                fixedProperties.RemoveAll(x => x.Name == propName);
+                staleProperties.RemoveAll(x => x.Name == propName);
             }
             // When nothing is left, no removal runs and the repository is untouched. Removal goes
             // by name, after the loop has finished with the snapshot.
-            if (fixedProperties.Count != 0)
+            if (staleProperties.Count != 0)
             {
-                foreach (var prop in fixedProperties)
+                foreach (var prop in staleProperties)
                 {
                     repository.RemoveProperty(prop.Name);
                 }
@@ -105,7 +105,7 @@ namespace BcfEditor.ViewModels
             var repository = TableBindingSource.List.Repository;
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+            var staleProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
             foreach (var tableOptionsPropertyRowView in TableOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
                 string propName = $"Option.{tableOptionsPropertyRowView.TableOptionsPropertyId}";
@@ -119,11 +119,11 @@ namespace BcfEditor.ViewModels
                                                     false, typeof(string));
                     repository.AddProperty(prop);
                 }
-                fixedProperties.RemoveAll(x => x.Name == propName);
+                staleProperties.RemoveAll(x => x.Name == propName);
             }
-            if (fixedProperties.Count != 0)
+            if (staleProperties.Count != 0)
             {
-                foreach (var prop in fixedProperties)
+                foreach (var prop in staleProperties)
                 {
                     repository.RemoveProperty(prop.Name);
                 }
@@ -147,7 +147,7 @@ namespace BcfEditor.ViewModels
 			var repository = RuleBindingSource.List.Repository;
 			var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-			var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+			var staleProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
 			foreach (var ruleOptionsPropertyRowView in RuleOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
 			{
 				string propName = $"Option.{ruleOptionsPropertyRowView.RuleOptionsPropertyId}";
@@ -161,11 +161,11 @@ namespace BcfEditor.ViewModels
 												false, typeof(string));
 					repository.AddProperty(prop);
 				}
-				fixedProperties.RemoveAll(x => x.Name == propName);
+				staleProperties.RemoveAll(x => x.Name == propName);
 			}
-            if (fixedProperties.Count != 0)
+            if (staleProperties.Count != 0)
 			{
-				foreach (var prop in fixedProperties)
+				foreach (var prop in staleProperties)
 				{
 					repository.RemoveProperty(prop.Name);
 				}
@@ -189,7 +189,7 @@ namespace BcfEditor.ViewModels
             var repository = RelationBindingSource.List.Repository;
             var propertyDescriptorCollection = repository.GetRowViewProperties();
 
-            var fixedProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
+            var staleProperties = propertyDescriptorCollection.Cast<PropertyDescriptor>().Where(x => x.Name.StartsWith("Option.")).ToList();
             foreach (var relationOptionsPropertyRowView in RelationOptionsPropertyBindingSource.List.OrderBy(x => x.Position))
             {
                 string propName = $"Option.{relationOptionsPropertyRowView.RelationOptionsPropertyId}";
@@ -203,11 +203,11 @@ namespace BcfEditor.ViewModels
                                                     false, typeof(string));
                     repository.AddProperty(prop);
                 }
-				fixedProperties.RemoveAll(x => x.Name == propName);
+				staleProperties.RemoveAll(x => x.Name == propName);
             }
-            if (fixedProperties.Count != 0)
+            if (staleProperties.Count != 0)
             {
-                foreach (var prop in fixedProperties)
+                foreach (var prop in staleProperties)
                 {
                     repository.RemoveProperty(prop.Name);
                 }
