@@ -41,6 +41,6 @@ namespace BcfEditor.Core {
 		/// </summary>
 		void SetSelected(int[] rowViewIds, GridCellId[] cellIds = null, GridCellId stateCurrentCellId = null);
 		void SetCurrentColumn(string columnName);
-        bool HiddenColumns1Visible { get; set; }
+        bool HiddenColumnsVisible { get; set; }
 	}
 }

@@ -434,7 +434,7 @@ namespace BcfEditor.ViewModels.Tests
             }
             public void SetSelected(int[] rowViewIds, GridCellId[] cellIds = null, GridCellId stateCurrentCellId = null) { Selected = rowViewIds; }
             public void SetCurrentColumn(string columnName) { }
-            public bool HiddenColumns1Visible { get; set; }
+            public bool HiddenColumnsVisible { get; set; }
         }
     }
 }

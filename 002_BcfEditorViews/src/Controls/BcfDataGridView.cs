@@ -19,7 +19,7 @@ namespace BcfEditor.Views.Controls
 	public class BcfDataGridView : DataGridView, IBcfGridView
 	{
 		private readonly HashSet<DataGridViewColumn> _hiddenColumns = new HashSet<DataGridViewColumn>();
-		private bool _hiddenColumns1Visible;
+		private bool _hiddenColumnsVisible;
 
 		public BcfDataGridView()
 		{
@@ -95,8 +95,8 @@ namespace BcfEditor.Views.Controls
 				{
 					_extendedMenu = menu;
 					var item = new ToolStripMenuItem("Show Hidden Columns");
-					item.Click += (sender, e) => HiddenColumns1Visible = !HiddenColumns1Visible;
-					menu.Opening += (sender, e) => item.Checked = HiddenColumns1Visible;
+					item.Click += (sender, e) => HiddenColumnsVisible = !HiddenColumnsVisible;
+					menu.Opening += (sender, e) => item.Checked = HiddenColumnsVisible;
 					menu.Items.Add(new ToolStripSeparator());
 					menu.Items.Add(item);
 				}
@@ -230,9 +230,9 @@ namespace BcfEditor.Views.Controls
 		/// <summary>
 		/// Shows or hides the columns that the view hid at design time.
 		/// </summary>
-		public bool HiddenColumns1Visible
+		public bool HiddenColumnsVisible
 		{
-			get { return _hiddenColumns1Visible; }
+			get { return _hiddenColumnsVisible; }
 			set
 			{
 				if (_hiddenColumns.Count == 0)
@@ -240,7 +240,7 @@ namespace BcfEditor.Views.Controls
 					foreach (var column in Columns.Cast<DataGridViewColumn>().Where(c => !c.Visible))
 						_hiddenColumns.Add(column);
 				}
-				_hiddenColumns1Visible = value;
+				_hiddenColumnsVisible = value;
 				foreach (var column in _hiddenColumns)
 					column.Visible = value;
 			}

@@ -56,10 +56,10 @@ namespace BcfEditor.ViewModels.BindingSources
 	    public void ToggleHiddenColumns()
 	    {
 		    if (Grid != null)
-			    Grid.HiddenColumns1Visible = !Grid.HiddenColumns1Visible;
+			    Grid.HiddenColumnsVisible = !Grid.HiddenColumnsVisible;
 	    }
 
-	    public bool HiddenColumnsVisible => Grid != null && Grid.HiddenColumns1Visible;
+	    public bool HiddenColumnsVisible => Grid != null && Grid.HiddenColumnsVisible;
 
 	    /// <summary>
 	    /// Falls back to deleting only the current row view when no grid is attached.
