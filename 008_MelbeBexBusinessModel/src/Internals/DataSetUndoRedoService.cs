@@ -205,20 +205,7 @@ namespace MelbeBex.BusinessModel.Internals
                         undoTransaction.RollbackUndoRedoInternal();
 
                         // revert changes to undo/redo stack before terminating
-                        foreach (var data in Enumerable.Reverse(transactions))
-                        {
-                            // An initial-state replay was never popped from redo, so nothing is
-                            // pushed back for it.
-                            if (redo && !usingInitialStateTransaction)
-                            {
-                                dataSet.UndoRepository.PushRedo(data);
-                            }
-
-                            if (!redo)
-                            {
-                                dataSet.UndoRepository.PushUndo(data);
-                            }
-                        }
+                        PushBackTransactions(dataSet, transactions, redo, usingInitialStateTransaction);
 
                         throw;
                     }
@@ -281,6 +268,8 @@ namespace MelbeBex.BusinessModel.Internals
         {
             foreach (var data in Enumerable.Reverse(transactions))
             {
+                // An initial-state replay was never popped from redo, so nothing is
+                // pushed back for it.
                 if (redo && !usingInitialStateTransaction)
                 {
                     dataSet.UndoRepository.PushRedo(data);
