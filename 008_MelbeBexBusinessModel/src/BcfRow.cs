@@ -1211,10 +1211,11 @@ namespace MelbeBex.BusinessModel
 		private static CellUpdateDependencySet[] GetChildRowsCellSetForDelete(ChildRowsCellSet foreignKeyCells)
 		{
 			// For set default, each key column takes its next sequence value or its default; for
-			// set null, each takes null.
+			// set null, each takes null. The sets are built as deleting, so the child keys follow
+			// the relation's delete rule rather than its update rule.
 			return foreignKeyCells.SetDefault.SelectMany(childRowsCell =>
-				childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetDefault, col.GetNextFromSequenceOrDefaultValueObject(), false)))
-					.Concat(foreignKeyCells.SetNull.SelectMany(childRowsCell => childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetNull, null, false)))).ToArray();
+				childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetDefault, col.GetNextFromSequenceOrDefaultValueObject(), true)))
+					.Concat(foreignKeyCells.SetNull.SelectMany(childRowsCell => childRowsCell.ChildRelation.ParentKeyColumns.Select(col => new CellUpdateDependencySet(childRowsCell.OwningRow.Cells.GetUnchecked(col), BcfRelationRule.SetNull, null, true)))).ToArray();
 		}
 
 		private static IEnumerable<RowToken> OptimizeDeleteOrder(HashSet<BcfRow> rowsInDataSet)

@@ -293,6 +293,26 @@ namespace MelbeBex.BusinessModel.Tests
         }
 
         [Fact]
+        public void SetDefaultMovesTheChildrenToTheDefaultParentOnDelete()
+        {
+            var setup = WithRules(BcfRelationRule.Cascade, BcfRelationRule.SetDefault);
+            ((BcfNullableValueTypeColumnSetup<int, object>)setup.Tables[1].Columns[1]).DefaultValue = 2;
+            var ds = new OrderDataSet(setup);
+            var tx = ds.BeginTransaction("Add", null);
+            var order1 = ds.AddOrder("A");
+            var order2 = ds.AddOrder("B");
+            var line1 = ds.AddLine(order1, 30);
+            tx.Commit();
+            Assert.Equal(1, line1.GetValueObject("OrderId"));
+            tx = ds.BeginTransaction("Delete order", null);
+            order1.Delete();
+            tx.Commit();
+            Assert.Single(ds.Line.Rows);
+            Assert.Equal(2, line1.GetValueObject("OrderId"));
+            Assert.Same(order2, line1.GetParentRow(ds.OrderLines));
+        }
+
+        [Fact]
         public void RuleReadingTheParentTableFollowsTheParentsChange()
         {
             var setup = new OrderDataSetSetup();
