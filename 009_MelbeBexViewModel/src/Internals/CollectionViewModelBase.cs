@@ -367,13 +367,15 @@ namespace MelbeBex.ViewModel.Internals
             var verifySet = System.Collections.Immutable.ImmutableSortedDictionary.ToImmutableSortedDictionary(distinctRowViewsOfThisTable, v => v.RowViewId, v => v);
 
             var list = InnerList.Immutable;
-            // Fast path for a single id: IndexOf returns -1 if the id is not in the list.
+            // Fast path for a single id: an id that is not in the list gives a null entry, as
+            // below.
             if(verifySet.Count == 1)
             {
                 var entry = verifySet.First();
+                var entryIndex = list.IndexOf(entry.Key);
                 return new[]
                 {
-                    new Tuple<BcfRowView, int>(entry.Value, list.IndexOf(entry.Key))
+                    entryIndex < 0 ? null : new Tuple<BcfRowView, int>(entry.Value, entryIndex)
                 };
             }
             var result = new Tuple<BcfRowView, int>[verifySet.Count];

@@ -287,11 +287,13 @@ namespace MelbeBex.ViewModel.Internals
 		{
 			var table = distinctRowViewsOfThisTable.ToImmutableSortedDictionary(v => v.RowViewId, v => v);
 			var list = InnerList.Immutable;
-			// A single row needs no scan; IndexOf finds it directly.
+			// A single row needs no scan; IndexOf finds it directly, and an absent id gives a
+			// null slot as below.
 			if (table.Count == 1)
 			{
 				var i = table.First();
-				return new[] { Tuple.Create(i.Value, list.IndexOf(i.Key)) };
+				var index = list.IndexOf(i.Key);
+				return new[] { index < 0 ? null : Tuple.Create(i.Value, index) };
 			}
 			var result = new Tuple<BcfRowView, int>[table.Count];
 			var ti = 0;
