@@ -14,8 +14,14 @@ namespace MelbeBex.BusinessModel
 	public sealed class BcfTableUndoSerializationService<TRowUndoData> : BcfTableUndoSerializationService
 		where TRowUndoData : new()
 	{
+		/// <summary>
+		/// Copies data from a row into undo data that is passed by reference, so a struct is filled
+		/// in place.
+		/// </summary>
+		public delegate void CopyToStateObject(BcfRow row, ref TRowUndoData rowUndoData);
+
 		[JetBrains.Annotations.NotNull]
-		private readonly Action<BcfRow, TRowUndoData> _copyToStateObject;
+		private readonly CopyToStateObject _copyToStateObject;
 		[JetBrains.Annotations.NotNull]
 		private readonly Action<TRowUndoData, BcfRow> _copyToRow;
 
@@ -24,7 +30,7 @@ namespace MelbeBex.BusinessModel
 		/// </summary>
 		/// <param name="copyToStateObject">Copies data from row to undo data.</param>
 		/// <param name="copyToRow">Copies data from state object to row.</param>
-		public BcfTableUndoSerializationService([JetBrains.Annotations.NotNull] Action<BcfRow, TRowUndoData> copyToStateObject,
+		public BcfTableUndoSerializationService([JetBrains.Annotations.NotNull] CopyToStateObject copyToStateObject,
 												[JetBrains.Annotations.NotNull] Action<TRowUndoData, BcfRow> copyToRow)
 		{
 			if (copyToStateObject == null)
@@ -38,11 +44,8 @@ namespace MelbeBex.BusinessModel
 
 		internal override IBcfUndoRedoItem? Added([JetBrains.Annotations.NotNull] BcfRow row)
 		{
-			// TRowUndoData only has a new() constraint, so if it is a struct the copy delegate
-			// gets a copy of the value and any writes it makes are lost; when it is a class, the
-			// delegate fills this same instance.
 			var rowUndoData = new TRowUndoData();
-			_copyToStateObject(row, rowUndoData);
+			_copyToStateObject(row, ref rowUndoData);
 
 			// The row id is narrowed to int because the undo state stores it as Int32; the Redo
 			// and Undo paths turn it back with RowId.FromInt32.
@@ -56,7 +59,7 @@ namespace MelbeBex.BusinessModel
 			// The snapshot is taken before the row is removed, so the delete item keeps the values
 			// the row had at this moment.
 			var rowUndoData = new TRowUndoData();
-			_copyToStateObject(row, rowUndoData);
+			_copyToStateObject(row, ref rowUndoData);
 
 			// rowIndex is the row's position before the delete; undo uses it to put the row back
 			// in the same place.
