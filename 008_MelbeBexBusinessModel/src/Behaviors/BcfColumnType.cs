@@ -24,5 +24,10 @@ namespace MelbeBex.BusinessModel.Behaviors
         {
             get { return propertyTypeField; }
         }
+
+        internal virtual Type GetDataType()
+        {
+            return propertyTypeField;
+        }
     }
 }
